@@ -1,0 +1,17 @@
+using System.Windows.Forms;
+
+namespace veltalinSqlExplorer
+{
+	enum MODE
+	{
+		TABLE,
+		RECORDGRID,
+		STATEMENTGRID,
+	}
+
+	enum FORMAT
+	{
+		CSV,
+		XML,
+	}
+}
