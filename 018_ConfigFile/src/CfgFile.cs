@@ -591,8 +591,8 @@ namespace ConfigFile
 		}
 
 		/// <summary>
-		/// Trims the line and, for lines starting with ";", "/" or "COMMENTS", strips every ";" and
-		/// "/" so the text can still be recognised, for example a commented-out SUBSYSTEM line.
+		/// Trims the line and, for lines starting with ";" or "/", strips every ";" and "/" so the
+		/// text can still be recognised, for example a commented-out SUBSYSTEM line.
 		/// </summary>
 		private Boolean cleanComment(ref String input)
 		{
@@ -602,8 +602,6 @@ namespace ConfigFile
 			if(input.StartsWith(";"))
 				canDiscard=true;
 			else if(input.StartsWith("/"))
-				canDiscard=true;
-			else if(input.ToUpper().StartsWith("COMMENTS"))
 				canDiscard=true;
 
 			if(canDiscard)
