@@ -195,6 +195,23 @@ namespace  TorraTra.VeltalinDb
         /// fixed.
         /// </summary>
         INVMRT_RECSIZ        = 4164,  /*  Invalid value for RECORD_SIZE in MRT(Multi Recovery Type) processing */
+        /// <summary>
+        /// Other names the classes use for the codes above.
+        /// </summary>
+        NO_ERROR             = OK,
+        DBERR_GET_MEMORY     = NOMEMORY,
+        NOMEM_ERR            = NOMEMORY,
+        DBERR_NO_CONTEXT     = NOTATTACHED,
+        SYNTAX_ERR           = INVTYPE,
+        TABHND_ERR           = NOTTABLE,
+        RECHND_ERR           = NOTRECORD,
+        FLDNA_ERR            = NOSUCHFIELD,
+        CTDATETIME_ERR       = INVDATETIME,
+        /// <summary>
+        /// Engine codes below BASE.
+        /// </summary>
+        NOT_FND              = 101,   /* record or resource not found (INOT_ERR) */
+        BATCHEOF             = 428,   /* no more records in the batch */
     } ;
 
     //////////////////////// enums ////////////////////////
@@ -258,5 +275,19 @@ namespace  TorraTra.VeltalinDb
         /// The default of 65535 index entries applies only when the callback returns YES.
         /// </summary>
         CONFIRM_MAXIDXENTRIES          = 27, //  return ctdbRETURN_YES to use common default maximum index file entries (65535) with READER API programs
+        /// <summary>
+        /// Questions asked while a data file is added to an SQL database (AddTable).
+        /// </summary>
+        SQLCBM_ALLOWDUPKEYS            = 28, //  return YES to allow duplicate keys
+        SQLCBM_ALLOWLVARCHR            = 29, //  return YES to allow long variable-length fields
+        SQLCBM_GETLVARSIZE             = 30, //  write the maximum long variable-length field size (int) to extra
+        SQLCBM_CHECKNULLENDSEG         = 31, //  return YES to check for a null end segment
+        SQLCBM_FORCESPACEPAD           = 32, //  return YES to pad string fields with spaces
+        SQLCBM_GETPROMOTETYPE          = 33, //  return YES to promote unsigned types
+        SQLCBM_IDX_DUPKEYS             = 34, //  return YES to allow duplicate keys in the index
+        SQLCBM_MAKEALLKEYS             = 35, //  return NO to skip building the indexes
+        SQLCBM_MAKEPRIKEY              = 36, //  return YES after writing the primary key name to extra (512 bytes)
+        SQLCBM_NEWTABLENAME            = 37, //  return YES after writing the new table name to extra (512 bytes)
+        SQLCBM_GETDELSKIP              = 38, //  return YES to skip deleted fields
     } ;
 }

@@ -145,6 +145,8 @@ namespace TorraTra.VeltalinDb
         PARTAUTO_CREATE  = 2048,
         V8DELFLD_CREATE  = 4096,
         COMPRESS_CREATE  = 8192,
+        NORMAL             = NORMAL_CREATE,
+        LARGE_FILE_ENABLED = HUGEFILE_CREATE,
     } ;
 
     /// <summary>
@@ -225,6 +227,7 @@ namespace TorraTra.VeltalinDb
     /// </summary>
     public enum DEBUG_FLAG : int
     {
+        NONE          = 0,
         ALLOC_SESSION = 1,
     } ;
 
@@ -292,8 +295,36 @@ namespace TorraTra.VeltalinDb
         VUNICODE     = 185,
         F2UNICODE    = 193,
         V2UNICODE    = 201,
+        CT_BOOL      = 8,
+        CT_INT2      = 33,
+        CT_INT2U     = 41,
+        CT_INT4      = 51,
+        CT_INT4U     = 59,
+        CT_MONEY     = 67,
+        CT_DATE      = 75,
+        CT_TIME      = 83,
+        CT_TIMEMS    = 258,
+        CT_SFLOAT    = 91,
+        CT_DFLOAT    = 103,
+        CT_TIMES     = 124,
+        CT_TIMESMS   = 257,
+        CT_EFLOAT    = 119,
+        CT_BIGINT    = 231,
+        CT_NUMBER    = 105,
+        CT_CURRENCY  = 143,
+        BFLOAT       = 231,
+        CDATE        = 75,
+        LOGICAL      = 8,
         BIT          = 8,
         TINYINT      = 16,
+        UTINYINT     = 24,
+        USMALLINT    = 41,
+        UINTEGER     = 59,
+        /// <summary>
+        /// No other name has the unsigned 8-byte integer; its code follows the +8 step of the
+        /// other unsigned types.
+        /// </summary>
+        UBIGINT      = 239,
         SMALLINT     = 33,
         INTEGER      = 51,
         NUMERIC      = 105,
@@ -308,6 +339,10 @@ namespace TorraTra.VeltalinDb
         LVC          = 146,
         VARBINARY    = 162,
         LVB          = 170,
+        WCHARS       = 177,
+        WSTRING      = 193,
+        WVARCHAR     = 185,
+        WLVC         = 201,
     } ;
 
     /// <summary>
@@ -482,6 +517,7 @@ namespace TorraTra.VeltalinDb
         LOCK_KEEP   = 1,
         OUT_KEEP    = 2,
         OUTALL_KEEP = 3,
+        NEED_LOCKS  = 4,
     } ;
 
     /// <summary>
@@ -510,6 +546,8 @@ namespace TorraTra.VeltalinDb
         THREA  = 32,
         TRAN   = 64,
         HUGE   = 128,
+        SADMIN = 256,
+        DBSRV  = CLIENT,
     } ;
 
     /// <summary>
@@ -549,6 +587,10 @@ namespace TorraTra.VeltalinDb
         /// RAW holds the bit for 32 plus the bit for 256, so it includes READONLY_OPEN.
         /// </summary>
         RAW            = 288,
+        RAW_OPEN       = RAW,
+        VERIFY_OPEN    = CORRUPT_OPEN,
+        SHARED         = NORMAL_OPEN,
+        TRANS          = 512,
     } ;
 
     /// <summary>
@@ -725,6 +767,7 @@ namespace TorraTra.VeltalinDb
         SCHSRL_SEG     = 257,
         GNXSEG_SEG     = 1024,
         INVALID_SEG    = 65535,
+        SCHSEG_DESCENDING = DESCENDING_SEG,
     } ;
 
     /// <summary>
@@ -737,6 +780,10 @@ namespace TorraTra.VeltalinDb
         SECT     = 3,
         DBUFS    = 4,
         USERPROF = 5,
+        CT_BUFS     = BUFS,
+        CT_SECT     = SECT,
+        CT_DBUFS    = DBUFS,
+        CT_USERPROF = USERPROF,
     } ;
 
     /// <summary>
@@ -747,5 +794,8 @@ namespace TorraTra.VeltalinDb
         CTDB_SESSION  = 0,
         VELTALIN_SESSION = 1,
         SQL_SESSION   = 2,
+        STYPE_LOCAL     = CTDB_SESSION,
+        RDBMS           = SQL_SESSION,
+        STYPE_LOGONONLY = 3,
     } ;
  }

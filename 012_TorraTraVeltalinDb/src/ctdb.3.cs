@@ -2134,5 +2134,768 @@ namespace TorraTra.VeltalinDb
       {
          return ctdbNumberToLong(out Number, out Long);
       }
+
+      public static Int32 NumberOfKeyEntries(IntPtr Record, Int32 Index)
+      {
+         return ctdbNumberOfKeyEntries(Record, Index);
+      }
+
+      public static CTDBRET NumberRound(ref CTNUMBER Number, Int32 Scale)
+      {
+         return ctdbNumberRound(ref Number, Scale);
+      }
+
+      public static CTDBRET NumberToMoney(CTNUMBER Number, out Int32 Money)
+      {
+         return ctdbNumberToMoney(out Number, out Money);
+      }
+
+      public static CTDBRET NumberToString(CTNUMBER Number, StringBuilder Buffer, Int32 BufferSize)
+      {
+         return ctdbNumberToString(out Number, Buffer, BufferSize);
+      }
+
+      public static CTDBRET NumberZero(out CTNUMBER Number)
+      {
+         return ctdbNumberZero(out Number);
+      }
+
+      public static CTDBRET OpenTable(IntPtr Table, string TableName, OPEN_MODE Mode)
+      {
+         return ctdbOpenTable(Table, TableName, Mode);
+      }
+
+      public static CTDBRET PrevRecord(IntPtr Record)
+      {
+         return ctdbPrevRecord(Record);
+      }
+
+      public static CTDBRET ReadRecord(IntPtr Record)
+      {
+         return ctdbReadRecord(Record);
+      }
+
+      public static CTDBRET RecordAtPercentile(IntPtr Record, Int32 Percent)
+      {
+         return ctdbRecordAtPercentile(Record, Percent);
+      }
+
+      public static CTDBRET RecordBlockingReadOff(IntPtr Record)
+      {
+         return ctdbRecordBlockingReadOff(Record);
+      }
+
+      public static CTDBRET RecordBlockingReadOn(IntPtr Record, Int32 TimeoutSec, string Condition)
+      {
+         return ctdbRecordBlockingReadOn(Record, TimeoutSec, Condition);
+      }
+
+      public static bool IsRecordBlockingReadOn(IntPtr Record)
+      {
+         return ctdbIsRecordBlockingReadOn(Record);
+      }
+
+      public static CTDBRET RecordRangeOff(IntPtr Record)
+      {
+         return ctdbRecordRangeOff(Record);
+      }
+
+      /** /brief This method is used to set a range of index entries; the operators array holds one
+       *  RANGE_OP per segment and stays pinned for the call.
+       **/
+      unsafe public static CTDBRET RecordRangeOn(IntPtr Record, Int32 SegCount, IntPtr lRange, IntPtr uRange, RANGE_OP[] Operators)
+      {
+         fixed (RANGE_OP* ops = Operators)
+         {
+            return ctdbRecordRangeOn(Record, SegCount, lRange, uRange, (Int32*)ops);
+         }
+      }
+
+      public static CTDBRET RecordSetOff(IntPtr Record)
+      {
+         return ctdbRecordSetOff(Record);
+      }
+
+      public static CTDBRET RecordSetOn(IntPtr Record, Int32 SigLen)
+      {
+         return ctdbRecordSetOn(Record, SigLen);
+      }
+
+      public static CTDBRET RemoveTable(IntPtr Table)
+      {
+         return ctdbRemoveTable(Table);
+      }
+
+      public static CTDBRET RenameTable(IntPtr Database, string OldName, string NewName)
+      {
+         return ctdbRenameTable(Database, OldName, NewName);
+      }
+
+      public static CTDBRET ResetRecord(IntPtr Record)
+      {
+         return ctdbResetRecord(Record);
+      }
+
+      public static CTDBRET RestoreSavePoint(IntPtr Session, Int32 SavePoint)
+      {
+         return ctdbRestoreSavePoint(Session, SavePoint);
+      }
+
+      public static CTDBRET SeekRecord(IntPtr Record, Int64 Offset)
+      {
+         return ctdbSeekRecord(Record, Offset);
+      }
+
+      public static Double ServerDateTime(IntPtr Session)
+      {
+         return ctdbServerDateTime(Session);
+      }
+
+      /** /brief The native call returns nothing, so the result is the error the engine keeps for
+       *  the handle.
+       **/
+      public static CTDBRET SetAutoCommit(IntPtr Handle, bool Flag)
+      {
+         ctdbSetAutoCommit(Handle, Flag);
+         return ctdbGetError(Handle);
+      }
+
+      public static CTDBRET SetBatch(IntPtr Record, BATCH_MODE Mode, Int32 TargetLen, Int32 BufferLen)
+      {
+         return ctdbSetBatch(Record, Mode, TargetLen, BufferLen);
+      }
+
+      public static CTDBRET SetConfigurationFile(string ConfigFile)
+      {
+         return ctdbSetConfigurationFile(ConfigFile);
+      }
+
+      public static CTDBRET SetCurrentNodeName(IntPtr Session, string NodeName)
+      {
+         return ctdbSetCurrentNodeName(Session, NodeName);
+      }
+
+      public static CTDBRET SetDatabaseExclusive(IntPtr Database, bool Flag)
+      {
+         return ctdbSetDatabaseExclusive(Database, Flag);
+      }
+
+      public static CTDBRET SetDefDateType(IntPtr Handle, DATE_TYPE DateType)
+      {
+         return ctdbSetDefDateType(Handle, DateType);
+      }
+
+      public static CTDBRET SetDefFloatFormat(IntPtr Handle, string Format)
+      {
+         return ctdbSetDefFloatFormat(Handle, Format);
+      }
+
+      public static CTDBRET SetDefTimeType(IntPtr Handle, TIME_TYPE TimeType)
+      {
+         return ctdbSetDefTimeType(Handle, TimeType);
+      }
+
+      public static void SetDefaultFullTextIndex(IntPtr Record, Int32 IndexNo)
+      {
+         ctdbSetDefaultFTI(Record, IndexNo);
+      }
+
+      public static CTDBRET SetDefaultIndex(IntPtr Record, Int32 IndexNo)
+      {
+         return ctdbSetDefaultIndex(Record, IndexNo);
+      }
+
+      public static CTDBRET SetDefaultIndexByName(IntPtr Record, string Name)
+      {
+         return ctdbSetDefaultIndexByName(Record, Name);
+      }
+
+      public static CTDBRET SetDefaultSqlTableOwner(IntPtr Handle, string Owner)
+      {
+         return ctdbSetDefaultSqlTableOwner(Handle, Owner);
+      }
+
+      public static CTDBRET SetEditedRecord(IntPtr Record, bool Flag)
+      {
+         return ctdbSetEditedRecord(Record, Flag);
+      }
+
+      public static CTDBRET SetError(IntPtr Handle, CTDBRET Error)
+      {
+         return ctdbSetError(Handle, Error);
+      }
+
+      public static CTDBRET SetFieldBinaryFlag(IntPtr Field, BINARY_FLAG Flag)
+      {
+         return ctdbSetFieldBinaryFlag(Field, Flag);
+      }
+
+      public static CTDBRET SetFieldDefaultDateTimeType(IntPtr Field, DATE_TYPE DateType, TIME_TYPE TimeType)
+      {
+         return ctdbSetFieldDefaultDateTimeType(Field, DateType, TimeType);
+      }
+
+      public static CTDBRET SetFieldDefaultValue(IntPtr Field, string Value, Int32 Length)
+      {
+         return ctdbSetFieldDefaultValue(Field, Value, Length);
+      }
+
+      public static CTDBRET SetFieldLength(IntPtr Field, Int32 Length)
+      {
+         return ctdbSetFieldLength(Field, Length);
+      }
+
+      public static CTDBRET SetFieldName(IntPtr Field, string Name)
+      {
+         return ctdbSetFieldName(Field, Name);
+      }
+
+      public static CTDBRET SetFieldNullFlag(IntPtr Field, bool Flag)
+      {
+         return ctdbSetFieldNullFlag(Field, Flag);
+      }
+
+      public static CTDBRET SetFieldPrecision(IntPtr Field, Int32 Precision)
+      {
+         return ctdbSetFieldPrecision(Field, Precision);
+      }
+
+      public static CTDBRET SetFieldScale(IntPtr Field, Int32 Scale)
+      {
+         return ctdbSetFieldScale(Field, Scale);
+      }
+
+      public static CTDBRET SetFieldType(IntPtr Field, FIELD_TYPE Type)
+      {
+         return ctdbSetFieldType(Field, Type);
+      }
+
+      public static CTDBRET SetFieldValue(IntPtr Record, Int32 FieldNumber, bool Bool)
+      {
+         return ctdbSetFieldAsBool(Record, FieldNumber, Bool);
+      }
+
+      public static CTDBRET SetFieldValue(IntPtr Record, Int32 FieldNumber, Int32 Value)
+      {
+         return ctdbSetFieldAsSigned(Record, FieldNumber, Value);
+      }
+
+      public static CTDBRET SetFieldValue(IntPtr Record, Int32 FieldNumber, UInt32 Value)
+      {
+         return ctdbSetFieldAsUnsigned(Record, FieldNumber, Value);
+      }
+
+      public static CTDBRET SetFieldValue(IntPtr Record, Int32 FieldNumber, Int64 Value)
+      {
+         return ctdbSetFieldAsBigint(Record, FieldNumber, Value);
+      }
+
+      public static CTDBRET SetFieldValue(IntPtr Record, Int32 FieldNumber, UInt64 Value)
+      {
+         return ctdbSetFieldAsUnsignedBigint(Record, FieldNumber, Value);
+      }
+
+      public static CTDBRET SetFieldValue(IntPtr Record, Int32 FieldNumber, string Value)
+      {
+         return ctdbSetFieldAsString(Record, FieldNumber, Value);
+      }
+
+      public static CTDBRET SetFieldValue(IntPtr Record, Int32 FieldNumber, Double Float)
+      {
+         return ctdbSetFieldAsFloat(Record, FieldNumber, Float);
+      }
+
+      /** /brief Stores the bytes of Arr as the field's binary value; the array stays pinned for
+       *  the call.
+       **/
+      unsafe public static CTDBRET SetFieldValue(IntPtr Record, Int32 FieldNbr, byte[] Arr)
+      {
+         fixed (byte* p = Arr)
+         {
+            return ctdbSetFieldAsBinary(Record, FieldNbr, (IntPtr)p, Arr.Length);
+         }
+      }
+
+      public static CTDBRET SetFieldValue(IntPtr Record, Int32 FieldNbr, ctdbBLOB pBlob)
+      {
+         return ctdbSetFieldAsBlob(Record, FieldNbr, out pBlob);
+      }
+
+      public static CTDBRET SetFieldValue(IntPtr Record, Int32 FieldNumber, CTNUMBER Number)
+      {
+         return ctdbSetFieldAsNumber(Record, FieldNumber, out Number);
+      }
+
+      public static CTDBRET SetFieldValue(IntPtr Record, Int32 FieldNumber, CTCurrency Curr)
+      {
+         return ctdbSetFieldAsCurrency(Record, FieldNumber, Curr.m_currency);
+      }
+
+      [Obsolete("You shouldn't use this method anymore. Use SetFieldValue(...) instead")]
+      public static CTDBRET SetFieldAsBigint(IntPtr Record, Int32 FieldNumber, Int64 Value)
+      {
+         return ctdbSetFieldAsBigint(Record, FieldNumber, Value);
+      }
+
+      [Obsolete("You shouldn't use this method anymore. Use SetFieldValue(...) instead")]
+      public static CTDBRET SetFieldAsBlob(IntPtr Record, Int32 FieldNbr, ctdbBLOB pBlob)
+      {
+         return ctdbSetFieldAsBlob(Record, FieldNbr, out pBlob);
+      }
+
+      [Obsolete("You shouldn't use this method anymore. Use SetFieldValue(...) instead")]
+      public static CTDBRET SetFieldAsBool(IntPtr Record, Int32 FieldNumber, bool Bool)
+      {
+         return ctdbSetFieldAsBool(Record, FieldNumber, Bool);
+      }
+
+      [Obsolete("You shouldn't use this method anymore. Use SetFieldValue(...) instead")]
+      public static CTDBRET SetFieldAsBytes(IntPtr Record, Int32 FieldNbr, byte[] Arr)
+      {
+         return SetFieldValue(Record, FieldNbr, Arr);
+      }
+
+      [Obsolete("You shouldn't use this method anymore. Use SetFieldValue(...) instead")]
+      public static CTDBRET SetFieldAsCurrency(IntPtr Record, Int32 FieldNumber, Int64 Currency)
+      {
+         return ctdbSetFieldAsCurrency(Record, FieldNumber, Currency);
+      }
+
+      [Obsolete("You shouldn't use this method anymore. Use SetFieldValue(...) instead")]
+      public static CTDBRET SetFieldAsDate(IntPtr Record, Int32 FieldNumber, UInt32 Date)
+      {
+         return ctdbSetFieldAsDate(Record, FieldNumber, Date);
+      }
+
+      [Obsolete("You shouldn't use this method anymore. Use SetFieldValue(...) instead")]
+      public static CTDBRET SetFieldAsDateTime(IntPtr Record, Int32 FieldNumber, Double DateTime)
+      {
+         return ctdbSetFieldAsDateTime(Record, FieldNumber, DateTime);
+      }
+
+      [Obsolete("You shouldn't use this method anymore. Use SetFieldValue(...) instead")]
+      public static CTDBRET SetFieldAsFloat(IntPtr Record, Int32 FieldNumber, Double Float)
+      {
+         return ctdbSetFieldAsFloat(Record, FieldNumber, Float);
+      }
+
+      [Obsolete("You shouldn't use this method anymore. Use SetFieldValue(...) instead")]
+      public static CTDBRET SetFieldAsMoney(IntPtr Record, Int32 FieldNumber, Int32 Money)
+      {
+         return ctdbSetFieldAsMoney(Record, FieldNumber, Money);
+      }
+
+      [Obsolete("You shouldn't use this method anymore. Use SetFieldValue(...) instead")]
+      public static CTDBRET SetFieldAsNumber(IntPtr Record, Int32 FieldNumber, CTNUMBER Number)
+      {
+         return ctdbSetFieldAsNumber(Record, FieldNumber, out Number);
+      }
+
+      [Obsolete("You shouldn't use this method anymore. Use SetFieldValue(...) instead")]
+      public static CTDBRET SetFieldAsSigned(IntPtr Record, Int32 FieldNumber, Int32 Value)
+      {
+         return ctdbSetFieldAsSigned(Record, FieldNumber, Value);
+      }
+
+      [Obsolete("You shouldn't use this method anymore. Use SetFieldValue(...) instead")]
+      public static CTDBRET SetFieldAsString(IntPtr Record, Int32 FieldNumber, string Value)
+      {
+         return ctdbSetFieldAsString(Record, FieldNumber, Value);
+      }
+
+      [Obsolete("You shouldn't use this method anymore. Use SetFieldValue(...) instead")]
+      public static CTDBRET SetFieldAsTime(IntPtr Record, Int32 FieldNumber, UInt32 Time)
+      {
+         return ctdbSetFieldAsTime(Record, FieldNumber, Time);
+      }
+
+      [Obsolete("You shouldn't use this method anymore. Use SetFieldValue(...) instead")]
+      public static CTDBRET SetFieldAsUnsigned(IntPtr Record, Int32 FieldNumber, UInt32 Value)
+      {
+         return ctdbSetFieldAsUnsigned(Record, FieldNumber, Value);
+      }
+
+      [Obsolete("You shouldn't use this method anymore. Use SetFieldValue(...) instead")]
+      public static CTDBRET SetFieldAsUnsignedBigint(IntPtr Record, Int32 FieldNumber, UInt64 Value)
+      {
+         return ctdbSetFieldAsUnsignedBigint(Record, FieldNumber, Value);
+      }
+
+      public static CTDBRET SetFTIOption(IntPtr Handle, FTI_OPTION Option, string Value, UInt32 Lvalue)
+      {
+         return ctdbSetFTIOption(Handle, Option, Value, Lvalue);
+      }
+
+      public static CTDBRET SetIndexCndxExpr(IntPtr Index, string CondExpr)
+      {
+         return ctdbSetIndexCndxExpr(Index, CondExpr);
+      }
+
+      public static CTDBRET SetIndexDuplicateFlag(IntPtr Index, bool DupFlag)
+      {
+         return ctdbSetIndexDuplicateFlag(Index, DupFlag);
+      }
+
+      public static CTDBRET SetIndexEmptyChar(IntPtr Index, Int32 EmptyChar)
+      {
+         return ctdbSetIndexEmptyChar(Index, EmptyChar);
+      }
+
+      public static CTDBRET SetIndexFilename(IntPtr Index, string Path, string Filename)
+      {
+         return ctdbSetIndexFilename(Index, Path, Filename);
+      }
+
+      public static CTDBRET SetIndexKeyType(IntPtr Index, KEY_TYPE KeyType)
+      {
+         return ctdbSetIndexKeyType(Index, KeyType);
+      }
+
+      public static CTDBRET SetIndexName(IntPtr Index, string IndexName)
+      {
+         return ctdbSetIndexName(Index, IndexName);
+      }
+
+      public static CTDBRET SetIndexNullFlag(IntPtr Index, bool NullFlag)
+      {
+         return ctdbSetIndexNullFlag(Index, NullFlag);
+      }
+
+      public static CTDBRET SetIndexTemporaryFlag(IntPtr Index, bool TempFlag)
+      {
+         return ctdbSetIndexTemporaryFlag(Index, TempFlag);
+      }
+
+      public static CTDBRET SetKeepLock(IntPtr Handle, KEEP_MODE Mode)
+      {
+         return ctdbSetKeepLock(Handle, Mode);
+      }
+
+      public static CTDBRET SetLogonOnly(IntPtr Session, bool Flag)
+      {
+         return ctdbSetLogonOnly(Session, Flag);
+      }
+
+      public static CTDBRET SetNewRecord(IntPtr Record, bool Flag)
+      {
+         return ctdbSetNewRecord(Record, Flag);
+      }
+
+      public static CTDBRET SetOperationState(IntPtr Handle, OPS_MODE Mode, OPS_STATE State)
+      {
+         return ctdbSetOperationState(Handle, Mode, State);
+      }
+
+      public static CTDBRET SetPathPrefix(IntPtr Session, string Path)
+      {
+         return ctdbSetPathPrefix(Session, Path);
+      }
+
+      public static CTDBRET SetRecordBuffer(IntPtr Record, IntPtr Buffer, Int32 Reclen, RECBUF_MODE Mode)
+      {
+         return ctdbSetRecordBuffer(Record, Buffer, Reclen, Mode);
+      }
+
+      /** /brief Hands the array to the record for the call only; the array is pinned while the
+       *  engine takes its contents.
+       **/
+      unsafe public static CTDBRET SetRecordBuffer(IntPtr Record, byte[] Buffer, RECBUF_MODE Mode)
+      {
+         fixed (byte* p = Buffer)
+         {
+            return ctdbSetRecordBuffer(Record, (IntPtr)p, Buffer.Length, Mode);
+         }
+      }
+
+      public static CTDBRET SetRecordOffset(IntPtr Record, Int64 Offset)
+      {
+         return ctdbSetRecordOffset(Record, Offset);
+      }
+
+      public static CTDBRET SetRecordPos(IntPtr Record, Int64 Offset)
+      {
+         return ctdbSetRecordPos(Record, Offset);
+      }
+
+      unsafe public static CTDBRET SetResourceData(IntPtr Resource, byte[] Data)
+      {
+         fixed (byte* p = Data)
+         {
+            return ctdbSetResourceData(Resource, (IntPtr)p, Data.Length);
+         }
+      }
+
+      public static CTDBRET SetResourceName(IntPtr Resource, string Name)
+      {
+         return ctdbSetResourceName(Resource, Name);
+      }
+
+      public static CTDBRET SetResourceNumber(IntPtr Resource, UInt32 Number)
+      {
+         return ctdbSetResourceNumber(Resource, Number);
+      }
+
+      public static CTDBRET SetResourceType(IntPtr Resource, UInt32 Type)
+      {
+         return ctdbSetResourceType(Resource, Type);
+      }
+
+      public static Int32 SetSavePoint(IntPtr Session)
+      {
+         return ctdbSetSavePoint(Session);
+      }
+
+      public static CTDBRET SetSegmentField(IntPtr Segment, IntPtr Field)
+      {
+         return ctdbSetSegmentField(Segment, Field);
+      }
+
+      public static CTDBRET SetSegmentMode(IntPtr Segment, SEG_MODE SegMode)
+      {
+         return ctdbSetSegmentMode(Segment, SegMode);
+      }
+
+      public static CTDBRET SetSessionExclusive(IntPtr Session, bool Flag)
+      {
+         return ctdbSetSessionExclusive(Session, Flag);
+      }
+
+      public static CTDBRET SetSessionId(IntPtr Session, Int32 SessId)
+      {
+         return ctdbSetSessionId(Session, SessId);
+      }
+
+      public static CTDBRET SetSessionParams(IntPtr Session, SESSION_PARAM Param, Int32 Value)
+      {
+         return ctdbSetSessionParams(Session, Param, Value);
+      }
+
+      public static CTDBRET SetSessionPath(IntPtr Session, string Path)
+      {
+         return ctdbSetSessionPath(Session, Path);
+      }
+
+      public static CTDBRET SetSessionType(IntPtr Session, SESSION_TYPE SessionType)
+      {
+         return ctdbSetSessionType(Session, SessionType);
+      }
+
+      public static CTDBRET SetSqlCallBack(IntPtr Session, SqlCallBack Method)
+      {
+         return ctdbSetSqlCallBack(Session, Method);
+      }
+
+      public static CTDBRET SetTablePath(IntPtr Table, string Path)
+      {
+         return ctdbSetTablePath(Table, Path);
+      }
+
+      public static CTDBRET SetTransactionIsolation(IntPtr Handle, TRAN_ISO Level)
+      {
+         return ctdbSetTransactionIsolation(Handle, (UInt32)Level);
+      }
+
+      public static CTDBRET SetTransactionMode(IntPtr Handle, BEGIN_MODE Mode)
+      {
+         return ctdbSetTransactionMode(Handle, (UInt32)Mode);
+      }
+
+      public static CTDBRET SetUserTag(IntPtr Handle, IntPtr TagPtr)
+      {
+         return ctdbSetUserTag(Handle, TagPtr);
+      }
+
+      public static CTDBRET StartDatabaseEngine()
+      {
+         return ctdbStartDatabaseEngine();
+      }
+
+      public static CTDBRET StopDatabaseEngine()
+      {
+         return ctdbStopDatabaseEngine();
+      }
+
+      public static CTDBRET StringToBigInt(string Str, out Int64 BigInt)
+      {
+         return ctdbStringToBigInt(Str, out BigInt);
+      }
+
+      public static CTDBRET StringToCurrency(string Str, out Int64 Currency)
+      {
+         Currency = 0;
+         return ctdbStringToCurrency(Str, ref Currency);
+      }
+
+      public static CTDBRET StringToDate(string Str, DATE_TYPE DateType, out UInt32 Date)
+      {
+         return ctdbStringToDate(Str, DateType, out Date);
+      }
+
+      public static CTDBRET StringToDateTime(string Str, out Double DateTime, DATE_TYPE DateType, TIME_TYPE TimeType)
+      {
+         return ctdbStringToDateTime(Str, out DateTime, DateType, TimeType);
+      }
+
+      public static CTDBRET StringToMoney(string Str, out Int32 Money)
+      {
+         return ctdbStringToMoney(Str, out Money);
+      }
+
+      public static CTDBRET StringToNumber(string Str, out CTNUMBER Number)
+      {
+         return ctdbStringToNumber(Str, out Number);
+      }
+
+      public static CTDBRET StringToTime(string Str, TIME_TYPE TimeType, out UInt32 Time)
+      {
+         return ctdbStringToTime(Str, TimeType, out Time);
+      }
+
+      public static CTDBRET SwitchContext(IntPtr Record)
+      {
+         return ctdbSwitchContext(Record);
+      }
+
+      public static CTDBRET SwitchInstance(IntPtr Handle)
+      {
+         return ctdbSwitchInstance(Handle);
+      }
+
+      public static CTDBRET TimeCheck(Int32 Hour, Int32 Minute, Int32 Second)
+      {
+         return ctdbTimeCheck(Hour, Minute, Second);
+      }
+
+      public static CTDBRET TimePack(out UInt32 Time, Int32 Hour, Int32 Minute, Int32 Second)
+      {
+         return ctdbTimePack(out Time, Hour, Minute, Second);
+      }
+
+      public static CTDBRET TimePackMsec(out UInt32 Time, Int32 Hour, Int32 Minute, Int32 Second, Int32 MilliSec)
+      {
+         return ctdbTimePackMsec(out Time, Hour, Minute, Second, MilliSec);
+      }
+
+      public static CTDBRET TimeToString(UInt32 Time, TIME_TYPE TimeType, StringBuilder Buffer, Int32 BufferSize)
+      {
+         return ctdbTimeToString(Time, TimeType, Buffer, BufferSize);
+      }
+
+      public static CTDBRET TimeUnpack(UInt32 Time, out Int32 Hour, out Int32 Minute, out Int32 Second)
+      {
+         return ctdbTimeUnpack(Time, out Hour, out Minute, out Second);
+      }
+
+      public static CTDBRET TimeUnpackMsec(UInt32 Time, out Int32 Hour, out Int32 Minute, out Int32 Second, out Int32 MilliSec)
+      {
+         return ctdbTimeUnpackMsec(Time, out Hour, out Minute, out Second, out MilliSec);
+      }
+
+      public static CTDBRET UnLoadCallbackLib(IntPtr Session, bool Unregonly)
+      {
+         return ctdbUnLoadCallbackLib(Session, Unregonly);
+      }
+
+      public static CTDBRET UnlockResource(IntPtr Resource)
+      {
+         return ctdbUnlockResource(Resource);
+      }
+
+      unsafe public static CTDBRET UpdateResource(IntPtr Resource, byte[] Data)
+      {
+         fixed (byte* p = Data)
+         {
+            return ctdbUpdateResource(Resource, (IntPtr)p, Data.Length);
+         }
+      }
+
+      public static CTDBRET WriteRecord(IntPtr Record)
+      {
+         return ctdbWriteRecord(Record);
+      }
+
+      #region Full Text Search
+
+      public static CTDBRET AddFTIField(IntPtr Index, IntPtr Field, FTI_MODE Mode)
+      {
+         return ctdbAddFTIField(Index, Field, Mode);
+      }
+
+      public static IntPtr AllocFTIDict(IntPtr Handle)
+      {
+         return ctdbAllocFTIDict(Handle);
+      }
+
+      public static IntPtr FreeFTIDict(IntPtr Handle)
+      {
+         return ctdbFreeFTIDict(Handle);
+      }
+
+      public static void FullTextSearchOn(IntPtr Record, string Query)
+      {
+         ctdbFTSearchOn(Record, Query);
+      }
+
+      public static bool FullTextSearchOff(IntPtr Record)
+      {
+         return ctdbFTSearchOff(Record);
+      }
+
+      public static bool IsFullTextSearchOn(IntPtr Record)
+      {
+         return ctdbIsFTSearchOn(Record);
+      }
+
+      public static CTDBRET GetFullTextSearchErrorDetails(IntPtr Record, ref Int32 Error, ref Int32 Position)
+      {
+         return ctdbGetFTSErrorDetails(Record, ref Error, ref Position);
+      }
+
+      public static IntPtr GetFTIField(IntPtr Index, Int32 FieldNumber)
+      {
+         return ctdbGetFTIField(Index, FieldNumber);
+      }
+
+      public static Int32 GetFTIFieldCount(IntPtr Index)
+      {
+         return ctdbGetFTIFieldCount(Index);
+      }
+
+      public static FTI_MODE GetFTIFieldMode(IntPtr Index, Int32 FieldNumber)
+      {
+         return (FTI_MODE)ctdbGetFTIFieldMode(Index, FieldNumber);
+      }
+
+      unsafe public static string GetFTIName(IntPtr Index)
+      {
+         sbyte* ptr = (sbyte*)ctdbGetFTIName(Index);
+         return ((ptr == null) ? "" : new string(ptr));
+      }
+
+      public static CTDBRET GetFTINbr(IntPtr Index, ref Int32 Number)
+      {
+         return ctdbGetFTINbr(Index, ref Number);
+      }
+
+      public static UInt32 GetFTIStatus(IntPtr Index)
+      {
+         return ctdbGetFTIStatus(Index);
+      }
+
+      #endregion
+
+      /** /brief Readies the library before the first session: on Windows the native library is
+       *  looked up in ./x32 or ./x64 beside the program. Runs once.
+       **/
+      private static void Init()
+      {
+         if (initialized)
+            return;
+         initialized = true;
+         if (Environment.OSVersion.Platform == PlatformID.Win32NT)
+            SetDllDir();
+      }
+
+      private static bool initialized;
    }
 } /* namespace TorraTra.VeltalinDb */
