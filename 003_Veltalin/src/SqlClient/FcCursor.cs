@@ -1,6 +1,5 @@
 using System;
 using Veltalin.SqlClient.Common;
-using Veltalin.SqlClient.Map;
 
 namespace Veltalin.SqlClient
 {

@@ -181,7 +181,7 @@ namespace Veltalin.SqlClient
         {
             try
             {
-                FcStatement stmt = new FcStatement(this, "", 0, 0);
+                FcStatement stmt = new FcStatement((FcConnection)this, "", 0, 0);
                 FcSqlDA output_sqlda = new FcSqlDA(1, (int)1); // the result set of select 1 is "1"
                 FcSqlCA sqlca = new FcSqlCA();
                 stmt.Statement = "select 1";
@@ -216,7 +216,7 @@ namespace Veltalin.SqlClient
         {
             try
             {
-                FcStatement stmt = new FcStatement(this, "", 0, 0);
+                FcStatement stmt = new FcStatement((FcConnection)this, "", 0, 0);
                 stmt.FetchSize = 1;
                 FcSqlDA output_sqlda = new FcSqlDA(5, 1);
                 FcSqlCA sqlca = new FcSqlCA();

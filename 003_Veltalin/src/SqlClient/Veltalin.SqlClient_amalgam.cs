@@ -238,7 +238,8 @@ namespace Veltalin.SqlClient.Common
     {
         SN_CLIENT = 0,				/* SQLAPI++ runs on the client side */
         SN_SERVER = 1,				/* SQLAPI++ runs on the server side */
-        SN_UNKNOWN = 2				/* Don't know yet */
+        SN_UNKNOWN = 2,				/* Don't know yet */
+        NotSet = SN_CLIENT			/* Request bodies written by the client side */
     }
 
     /// <summary>
@@ -916,6 +917,52 @@ namespace Veltalin.SqlClient.Common
         /// statement
         /// </summary>
         ADO_PAR_MSMTCH = -32000,
+
+        /* Status of the network header: success, and "not found" (no reply body). */
+        FcSuccess = SQL_SUCCESS,
+        FcNotFound = SQL_NOT_FOUND,
+        FcDsnRecvErr = DSN_RECV_ERR,
+
+        /* Server sqlcodes the client tests for. */
+        RC_SQL_NODATA = -20100,             /* no long data behind the handle */
+        JDBC_ERR_CLOSENOTOPEN = -20101,     /* close of a cursor that is not open */
+        DSN_SQL_ERR_NOFN = -20102,          /* procedure or function not found */
+    }
+
+    /// <summary>
+    /// Network level constants: the SSL option of the connect string and the success status.
+    /// </summary>
+    static class FcNetConstants
+    {
+        public const int SSL_OPT_NOSSL = 0;
+        public const int SSL_OPT_IFSSL = 1;     /* "ssl:" basic, any certificate */
+        public const int SSL_OPT_SSL = 2;       /* "ssl{CN}" certificate checked */
+        public const int RC_SUCCESS = 0;
+    }
+
+    enum FcAccessMode
+    {
+        Readwrite = 0,
+        Readonly = 1
+    }
+
+    enum FcTransFlags
+    {
+        ABORT = (int)FcConstants.TPE_TRANS_ABORTED      /* transaction marked for abort */
+    }
+
+    /// <summary>
+    /// The api_type of ExecDirect: 1 update (no result set allowed), 2 query.
+    /// </summary>
+    static class FcApiType
+    {
+        public const int EXECUTE_UPDATE_MODE = 1;
+        public const int EXECUTE_QUERY_MODE = 2;
+    }
+
+    static class TDH_Constants
+    {
+        public const int NOT_FOUND = 100;       /* sqlcode at end of data */
     }
     /// <summary>
     /// Transport used to exchange request and reply packets with the server.

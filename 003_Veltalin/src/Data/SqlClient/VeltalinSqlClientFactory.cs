@@ -69,10 +69,12 @@ namespace Veltalin.Data.SqlClient
         /// </summary>
         object IServiceProvider.GetService(Type serviceType)
         {
+#if ENTITY_FRAMEWORK
             if (serviceType == typeof(DbProviderServices))
             {
                 return VeltalinSqlProviderServices.Instance;
             }
+#endif
             return null;
         }
     }

@@ -98,6 +98,14 @@ namespace Veltalin.Data.SqlClient
 				return m_connection.IsUnicodeServer;
 			}
 		}
+		/// <summary>
+		/// Rows per fetch from the Fetch Size setting (0 = sized by the row).
+		/// </summary>
+		internal int FetchSize
+		{
+			get { return m_connectionOptions.FetchSize; }
+		}
+
 		[Browsable(false)]
 		internal FcConnection Connection
 		{

@@ -1,7 +1,5 @@
 using System;
 using System.IO;
-using Veltalin.Security;
-using Veltalin.Data.SqlClient.common;
 
 namespace Veltalin.SqlClient.Common
 {
