@@ -3,6 +3,7 @@ using System.Drawing;
 using System.Windows.Forms;
 using System.Collections.Generic;
 using TorraTra.VeltalinDb;
+using DrVeltalin;
 
 namespace TorraTra.Dtree.Design
 {

@@ -25,6 +25,16 @@ namespace TorraTra.Dtree
         private int m_NumMode=0;
         private int m_DateTimeMode=0;
 
+        /// <summary>
+        /// The FieldType values: the string, numeric and date/time forms of the constructors.
+        /// </summary>
+        public enum fieldType : int
+        {
+            CHAR = 0,
+            NUMBER = 1,
+            BOOL = 2
+        }
+
         public dtAttributes()
         {
         }

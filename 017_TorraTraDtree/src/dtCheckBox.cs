@@ -109,12 +109,12 @@ namespace TorraTra.Dtree
 			{
 				// READONLY and BLANK are independent bits, so a mode can both disable and hide the
 				// control.
-				if( (currentOptions&dtStatusOptions.READONLY)!=0 )
+				if( (currentOptions&(int)dtStatusOptions.OPTION.DISABLE_CONTROL)!=0 )
 					this.Enabled = false;
 				else
 					this.Enabled = true;
 
-				if( (currentOptions&dtStatusOptions.BLANK)!=0 )
+				if( (currentOptions&(int)dtStatusOptions.OPTION.HIDE_CONTROL)!=0 )
 					this.Visible = false;
 				else
 					this.Visible = true;

@@ -191,8 +191,8 @@ namespace TorraTra.Dtree {
 		{
 			if(m_Subfile == null)
 			{
-				if( (currentOptions & (int)dtOptions.DISABLED) != 0)this.Enabled = false; else this.Enabled = true;
-				if( (currentOptions & (int)dtOptions.INVISIBLE) != 0)this.Visible = false;else this.Visible = true;
+				if( (currentOptions & (int)dtStatusOptions.OPTION.DISABLE_CONTROL) != 0)this.Enabled = false; else this.Enabled = true;
+				if( (currentOptions & (int)dtStatusOptions.OPTION.HIDE_CONTROL) != 0)this.Visible = false;else this.Visible = true;
 			}
 		}
 

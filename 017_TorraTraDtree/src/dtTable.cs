@@ -140,7 +140,7 @@ namespace TorraTra.Dtree
 		[
 		Category("_DT-Data"),
 		Description("The Path for this Table (valid only if Database = (none)."),
-		System.Drawing.Design.Editor(typeof(TablePathEditor),typeof(System.Drawing.Design.UITypeEditor))
+		System.ComponentModel.Editor(typeof(TablePathEditor),typeof(System.Drawing.Design.UITypeEditor))
 		]
 		public String Path
 		{
@@ -791,7 +791,8 @@ namespace TorraTra.Dtree
 		public enum TABLETYPE
 		{
 			Standard,
-				Temp
+				Temp,
+				BTR_OPEN
 		}
 
 		#endregion
