@@ -1,0 +1,210 @@
+using System;
+using System.Data;
+using Veltalin.Data.SqlClient;
+using Xunit;
+
+namespace Tests.SqlClient
+{
+    /// <summary>
+    /// The provider's jobs, as a program uses them, against the SQL server stand-in.
+    /// </summary>
+    [Collection("SqlServer")]
+    public class SqlClientJobTests
+    {
+        private readonly SqlServerFixture m_server;
+
+        public SqlClientJobTests(SqlServerFixture server)
+        {
+            m_server = server;
+        }
+
+        private VeltalinSqlConnection Open(bool pooling = false)
+        {
+            VeltalinSqlConnection conn = new VeltalinSqlConnection(m_server.ConnectionString(pooling: pooling));
+            conn.Open();
+            return conn;
+        }
+
+        private static void Run(VeltalinSqlConnection conn, string sql)
+        {
+            using (VeltalinSqlCommand cmd = new VeltalinSqlCommand(sql, conn))
+                cmd.ExecuteNonQuery();
+        }
+
+        private static string NewTable(VeltalinSqlConnection conn, string columns)
+        {
+            string name = "t" + Guid.NewGuid().ToString("N").Substring(0, 12);
+            Run(conn, "create table " + name + " (" + columns + ")");
+            return name;
+        }
+
+        [Fact]
+        public void OpenQueryAndClose()
+        {
+            using (VeltalinSqlConnection conn = Open())
+            {
+                Assert.Equal(ConnectionState.Open, conn.State);
+                using (VeltalinSqlCommand cmd = new VeltalinSqlCommand("select 1 + ?", conn))
+                {
+                    cmd.Parameters.Add(new VeltalinSqlParameter("p", 41));
+                    Assert.Equal(42, Convert.ToInt32(cmd.ExecuteScalar()));
+                }
+                conn.Close();
+                Assert.Equal(ConnectionState.Closed, conn.State);
+            }
+        }
+    
+        [Fact]
+        public void PooledConnectionIsReused()
+        {
+            string version;
+            using (VeltalinSqlConnection conn = Open(pooling: true))
+                version = conn.ServerVersion;
+            using (VeltalinSqlConnection conn = Open(pooling: true))
+            {
+                Assert.Equal(version, conn.ServerVersion);
+                using (VeltalinSqlCommand cmd = new VeltalinSqlCommand("select 7", conn))
+                    Assert.Equal(7, Convert.ToInt32(cmd.ExecuteScalar()));
+            }
+        }
+
+        [Fact]
+        public void RowsOfEachTypeGroupComeBack()
+        {
+            using (VeltalinSqlConnection conn = Open())
+            {
+                string t = NewTable(conn, "i integer, b bigint, f float, n numeric(12,3), c char(4), v varchar(20), " +
+                    "d date, tm time, ts timestamp, x boolean, bin bytea");
+                using (VeltalinSqlCommand ins = new VeltalinSqlCommand("insert into " + t +
+                    " values (?, ?, ?, ?, ?, ?, ?, ?, ?, ?, ?)", conn))
+                {
+                    ins.Parameters.Add(new VeltalinSqlParameter("i", -17));
+                    ins.Parameters.Add(new VeltalinSqlParameter("b", 1L << 40));
+                    ins.Parameters.Add(new VeltalinSqlParameter("f", 2.5));
+                    ins.Parameters.Add(new VeltalinSqlParameter("n", -1234.567m));
+                    ins.Parameters.Add(new VeltalinSqlParameter("c", "ab"));
+                    ins.Parameters.Add(new VeltalinSqlParameter("v", "h\u00e9llo"));
+                    ins.Parameters.Add(new VeltalinSqlParameter("d", VeltalinSqlDbType.Date) { Value = new DateTime(2024, 2, 29) });
+                    ins.Parameters.Add(new VeltalinSqlParameter("tm", VeltalinSqlDbType.Time) { Value = new TimeSpan(0, 13, 14, 15, 120) });
+                    ins.Parameters.Add(new VeltalinSqlParameter("ts", new DateTime(2023, 12, 31, 23, 59, 58, 250)));
+                    ins.Parameters.Add(new VeltalinSqlParameter("x", true));
+                    ins.Parameters.Add(new VeltalinSqlParameter("bin", new byte[] { 1, 2, 250 }));
+                    Assert.Equal(1, ins.ExecuteNonQuery());
+                }
+                Run(conn, "insert into " + t + " (i) values (5)");
+
+                using (VeltalinSqlCommand cmd = new VeltalinSqlCommand("select * from " + t + " where i < :lim order by i", conn))
+                {
+                    cmd.Parameters.Add(new VeltalinSqlParameter("lim", 100));
+                    using (VeltalinSqlDataReader r = cmd.ExecuteReader())
+                    {
+                        Assert.True(r.Read());
+                        Assert.Equal(-17, r.GetInt32(0));
+                        Assert.Equal(1L << 40, r.GetInt64(1));
+                        Assert.Equal(2.5, r.GetDouble(2));
+                        Assert.Equal(-1234.567m, r.GetDecimal(3));
+                        Assert.Equal("ab  ", r.GetString(4));
+                        Assert.Equal("h\u00e9llo", r.GetString(5));
+                        Assert.Equal(new DateTime(2024, 2, 29), r.GetDateTime(6));
+                        Assert.Equal(new TimeSpan(0, 13, 14, 15, 120), r.GetValue(7));
+                        Assert.Equal(new DateTime(2023, 12, 31, 23, 59, 58, 250), r.GetDateTime(8));
+                        Assert.True(r.GetBoolean(9));
+                        Assert.Equal(new byte[] { 1, 2, 250 }, (byte[])r.GetValue(10));
+                        Assert.True(r.Read());
+                        Assert.Equal(5, r.GetInt32(0));
+                        Assert.True(r.IsDBNull(1));
+                        Assert.True(r.IsDBNull(10));
+                        Assert.False(r.Read());
+                    }
+                }
+            }
+        }
+
+        [Fact]
+        public void UpdateCountsItsRowsAndCommitAndRollbackHold()
+        {
+            using (VeltalinSqlConnection conn = Open())
+            {
+                string t = NewTable(conn, "k integer, v varchar(10)");
+                for (int k = 1; k <= 3; k++)
+                    Run(conn, "insert into " + t + " values (" + k + ", 'a')");
+                using (VeltalinSqlCommand cmd = new VeltalinSqlCommand("update " + t + " set v = ? where k >= ?", conn))
+                {
+                    cmd.Parameters.Add(new VeltalinSqlParameter("v", "b"));
+                    cmd.Parameters.Add(new VeltalinSqlParameter("k", 2));
+                    Assert.Equal(2, cmd.ExecuteNonQuery());
+                }
+
+                VeltalinSqlTransaction tx = conn.BeginTransaction();
+                Run(conn, "delete from " + t + " where k = 1");
+                tx.Rollback();
+                tx = conn.BeginTransaction();
+                Run(conn, "delete from " + t + " where k = 2");
+                tx.Commit();
+
+                using (VeltalinSqlConnection other = Open())
+                using (VeltalinSqlCommand cmd = new VeltalinSqlCommand("select count(*) from " + t, other))
+                    Assert.Equal(2, Convert.ToInt32(cmd.ExecuteScalar()));
+            }
+        }
+
+        [Fact]
+        public void LongDataIsReadBackWhole()
+        {
+            using (VeltalinSqlConnection conn = Open())
+            {
+                string t = NewTable(conn, "data bytea");
+                byte[] data = new byte[100000];
+                new Random(5).NextBytes(data);
+                using (VeltalinSqlCommand ins = new VeltalinSqlCommand("insert into " + t + " values (?)", conn))
+                {
+                    ins.Parameters.Add(new VeltalinSqlParameter("data", data));
+                    ins.ExecuteNonQuery();
+                }
+                using (VeltalinSqlCommand cmd = new VeltalinSqlCommand("select data from " + t, conn))
+                using (VeltalinSqlDataReader r = cmd.ExecuteReader())
+                {
+                    Assert.True(r.Read());
+                    Assert.Equal(data, (byte[])r.GetValue(0));
+                }
+            }
+        }
+
+        [Fact]
+        public void ServerVersionAndColumnsSchemaComeFromTheServer()
+        {
+            using (VeltalinSqlConnection conn = Open())
+            {
+                Assert.False(string.IsNullOrEmpty(conn.ServerVersion));
+                string t = NewTable(conn, "id integer not null, name varchar(30)");
+                DataTable columns = conn.GetSchema("Columns", new string[] { null, null, t, null });
+                Assert.Equal(2, columns.Rows.Count);
+                Assert.Equal("id", columns.Rows[0]["COLUMN_NAME"]);
+                Assert.Equal("integer", columns.Rows[0]["COLUMN_DATA_TYPE"]);
+                Assert.Equal("name", columns.Rows[1]["COLUMN_NAME"]);
+                Assert.Equal(30, Convert.ToInt32(columns.Rows[1]["COLUMN_SIZE"]));
+            }
+        }
+
+        [Fact]
+        public void SqlErrorComesBackAsVeltalinSqlException()
+        {
+            using (VeltalinSqlConnection conn = Open())
+            {
+                VeltalinSqlException e = Assert.Throws<VeltalinSqlException>(() => Run(conn, "select * from no_such_table_here"));
+                Assert.Contains("no_such_table_here", e.Message);
+                // The failed statement leaves the session usable.
+                using (VeltalinSqlCommand cmd = new VeltalinSqlCommand("select 3", conn))
+                    Assert.Equal(3, Convert.ToInt32(cmd.ExecuteScalar()));
+            }
+        }
+
+        [Fact]
+        public void WrongPasswordIsRefused()
+        {
+            VeltalinSqlConnection conn = new VeltalinSqlConnection(m_server.ConnectionString(password: "wrong"));
+            Assert.ThrowsAny<Exception>(() => conn.Open());
+            Assert.Equal(ConnectionState.Closed, conn.State);
+        }
+    }
+}
