@@ -1,7 +1,7 @@
 namespace veltalinSqlExplorer.Properties
 {
     /// <summary>
-    /// The user's saved window place and size, kept between runs.
+    /// The user's saved window place and size, kept between runs, and the discovery address.
     /// </summary>
     [global::System.Runtime.CompilerServices.CompilerGeneratedAttribute()]
     internal sealed partial class Settings : global::System.Configuration.ApplicationSettingsBase
@@ -41,6 +41,23 @@ namespace veltalinSqlExplorer.Properties
             set
             {
                 this["form_Size"] = value;
+            }
+        }
+
+        /// <summary>
+        /// Where the server discovery request is sent.
+        /// </summary>
+        [global::System.Configuration.UserScopedSettingAttribute()]
+        [global::System.Configuration.DefaultSettingValueAttribute("127.0.0.1")]
+        public string DiscoveryAddress
+        {
+            get
+            {
+                return ((string)(this["DiscoveryAddress"]));
+            }
+            set
+            {
+                this["DiscoveryAddress"] = value;
             }
         }
     }
