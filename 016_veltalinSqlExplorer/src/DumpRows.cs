@@ -472,7 +472,7 @@ namespace veltalinSqlExplorer
                                     {
                                         VeltalinSqlDbType type = reader.GetDataType(i);
                                         val = reader.GetString(i);
-                                        if (type == VeltalinSqlDbType.BIT)
+                                        if (type == VeltalinSqlDbType.Bit)
                                         {
                                             // Server returns TRUE/FALSE but we need a 1/0
                                             if (val.ToLower() == "true")
@@ -489,18 +489,17 @@ namespace veltalinSqlExplorer
                                         // only when "Quote numeric fields" is checked.
                                         switch (type)
                                         {
-                                            case VeltalinSqlDbType.CHAR:
-                                            case VeltalinSqlDbType.NCHAR:
-                                            case VeltalinSqlDbType.NTEXT:
-                                            case VeltalinSqlDbType.NVARCHAR:
-                                            case VeltalinSqlDbType.TEXT:
-                                            case VeltalinSqlDbType.VARCHAR:
-                                            case VeltalinSqlDbType.SMALLDATETIME:
-                                            case VeltalinSqlDbType.DATETIME:
+                                            case VeltalinSqlDbType.Char:
+                                            case VeltalinSqlDbType.NChar:
+                                            case VeltalinSqlDbType.NLVC:
+                                            case VeltalinSqlDbType.NVarChar:
+                                            case VeltalinSqlDbType.LVarChar:
+                                            case VeltalinSqlDbType.VarChar:
+                                            case VeltalinSqlDbType.TimeStamp:
                                                 val = fieldsQuote + val + fieldsQuote;
                                                 break;
-                                            case VeltalinSqlDbType.DATE:
-                                            case VeltalinSqlDbType.TIME:
+                                            case VeltalinSqlDbType.Date:
+                                            case VeltalinSqlDbType.Time:
                                             default:
                                                 if (quoteNumerics)
                                                 {
@@ -516,7 +515,7 @@ namespace veltalinSqlExplorer
                                     string val2;
                                     VeltalinSqlDbType type = reader.GetDataType(i);
                                     val2 = reader.GetString(i);
-                                    if (type == VeltalinSqlDbType.BIT)
+                                    if (type == VeltalinSqlDbType.Bit)
                                     {
                                         // Server returns TRUE/FALSE but we need a 1/0
                                         if (val2 == null || val2.ToLower() == "false")

@@ -1880,7 +1880,7 @@ namespace veltalinSqlExplorer
 									{
 										VeltalinSqlDbType dataType = reader.GetDataType(i);
 										strValue = reader.GetString(i);
-										if (dataType == VeltalinSqlDbType.Boolean)
+										if (dataType == VeltalinSqlDbType.Bit)
 										{
 											if (strValue.ToLower() == "true")
 											{

@@ -579,7 +579,7 @@ public partial class Form1 : Form, IPlugin {
 
                             switch (type)
                             {
-                                case VeltalinSqlDbType.Int:
+                                case VeltalinSqlDbType.Integer:
                                 case VeltalinSqlDbType.SmallInt:
                                 case VeltalinSqlDbType.Bit:
                                 case VeltalinSqlDbType.TinyInt:
@@ -610,9 +610,9 @@ public partial class Form1 : Form, IPlugin {
                                         }
                                         break;
                                     }
-                                case VeltalinSqlDbType.LongVarBinary:
+                                case VeltalinSqlDbType.LVarBinary:
                                 case VeltalinSqlDbType.VarBinary:
-                                case VeltalinSqlDbType.Image:
+                                case VeltalinSqlDbType.Blob:
                                     {
                                         try
                                         {
@@ -630,7 +630,6 @@ public partial class Form1 : Form, IPlugin {
                                         break;
                                     }
                                 case VeltalinSqlDbType.Numeric:
-                                case VeltalinSqlDbType.Decimal:
                                     {
                                         try
                                         {
@@ -649,7 +648,7 @@ public partial class Form1 : Form, IPlugin {
                                     }
                                 case VeltalinSqlDbType.Float:
                                 case VeltalinSqlDbType.Real:
-                                case VeltalinSqlDbType.MoneyNumeric:
+                                case VeltalinSqlDbType.Money:
                                     {
                                         try
                                         {
@@ -691,7 +690,7 @@ public partial class Form1 : Form, IPlugin {
                                         }
                                         break;
                                     }
-                                case VeltalinSqlDbType.Timestamp:
+                                case VeltalinSqlDbType.TimeStamp:
                                     {
                                         try
                                         {
@@ -706,9 +705,8 @@ public partial class Form1 : Form, IPlugin {
                                         break;
                                     }
                                 case VeltalinSqlDbType.Char:
-                                case VeltalinSqlDbType.Text:
+                                case VeltalinSqlDbType.LVarChar:
                                 case VeltalinSqlDbType.VarChar:
-                                case VeltalinSqlDbType.LongVarChar:
                                     {
                                         string v = Convert.ToString(val);
                                         p.Value = v;

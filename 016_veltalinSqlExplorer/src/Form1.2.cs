@@ -173,16 +173,16 @@ namespace veltalinSqlExplorer {
                             // column below, with no Tag.
                             CalendarColumn dtCol = new CalendarColumn(c.Type);
                             dtCol.MinimumWidth = 100;
-                            dtCol.Tag = VeltalinSqlDbType.CtSqlDt_date;
+                            dtCol.Tag = VeltalinSqlDbType.Date;
                             if (c.Type == "time")
                             {
                                 dtCol.MinimumWidth = 90;
-                                dtCol.Tag = VeltalinSqlDbType.CtSqlDt_time;
+                                dtCol.Tag = VeltalinSqlDbType.Time;
                             }
                             if (c.Type == "timestamp")
                             {
                                 dtCol.MinimumWidth = 165;
-                                dtCol.Tag = VeltalinSqlDbType.CtSqlDt_dateTime;
+                                dtCol.Tag = VeltalinSqlDbType.TimeStamp;
                             }
                             dtCol.HeaderText = c.Name;
                             dtCol.Name = c.Name;
@@ -207,7 +207,7 @@ namespace veltalinSqlExplorer {
                             okCol.MinimumWidth = 70;
                             okCol.HeaderText = c.Name;
                             okCol.Name = c.Name;
-                            okCol.Tag = VeltalinSqlDbType.CtSqlDt_boolean;
+                            okCol.Tag = VeltalinSqlDbType.Bit;
                             okCol.FillWeight = 1;
                             colIndex = dataGridView1.Columns.Add(okCol);
                             break;
@@ -217,7 +217,7 @@ namespace veltalinSqlExplorer {
                             tc.Name = c.Name;
                             tc.SortMode = DataGridViewColumnSortMode.NotSortable;
                             tc.ReadOnly = true;
-                            tc.Tag = VeltalinSqlDbType.CtSqlDt_longbinary;
+                            tc.Tag = VeltalinSqlDbType.LVarBinary;
                             tc.FillWeight = 1;
                             colIndex = dataGridView1.Columns.Add(tc);
                             break;
@@ -227,7 +227,7 @@ namespace veltalinSqlExplorer {
                             tc.Name = c.Name;
                             tc.SortMode = DataGridViewColumnSortMode.NotSortable;
                             tc.ReadOnly = true;
-                            tc.Tag = VeltalinSqlDbType.CtSqlDt_longbinary;
+                            tc.Tag = VeltalinSqlDbType.LVarBinary;
                             tc.FillWeight = 1;
                             colIndex = dataGridView1.Columns.Add(tc);
                             break;
@@ -237,7 +237,7 @@ namespace veltalinSqlExplorer {
                             tc.Name = c.Name;
                             tc.SortMode = DataGridViewColumnSortMode.NotSortable;
                             tc.ReadOnly = true;
-                            tc.Tag = VeltalinSqlDbType.CtSqlDt_longChar;
+                            tc.Tag = VeltalinSqlDbType.LVarChar;
                             tc.FillWeight = 1;
                             colIndex = dataGridView1.Columns.Add(tc);
                             break;
@@ -247,7 +247,7 @@ namespace veltalinSqlExplorer {
                             tc.Name = c.Name;
                             tc.SortMode = DataGridViewColumnSortMode.NotSortable;
                             tc.ReadOnly = true;
-                            tc.Tag = VeltalinSqlDbType.CtSqlDt_longChar;
+                            tc.Tag = VeltalinSqlDbType.LVarChar;
                             tc.FillWeight = 1;
                             colIndex = dataGridView1.Columns.Add(tc);
                             break;
@@ -256,7 +256,7 @@ namespace veltalinSqlExplorer {
                             tc.HeaderText = c.Name;
                             tc.Name = c.Name;
                             tc.SortMode = DataGridViewColumnSortMode.NotSortable;
-                            tc.Tag = VeltalinSqlDbType.CtSqlDt_varChar;
+                            tc.Tag = VeltalinSqlDbType.VarChar;
                             tc.FillWeight = 1;
                             colIndex = dataGridView1.Columns.Add(tc);
                             break;
@@ -360,7 +360,7 @@ namespace veltalinSqlExplorer {
                                 // A NULL bit cell becomes the text "Indeterminate" rather than
                                 // null, matching the three-state check box column whose NullValue
                                 // is also Indeterminate, so every NULL bit shows the same way.
-                                if (dataGridView1.Columns[i].Tag != null && (VeltalinSqlDbType)dataGridView1.Columns[i].Tag == VeltalinSqlDbType.CtSqlDt_boolean)
+                                if (dataGridView1.Columns[i].Tag != null && (VeltalinSqlDbType)dataGridView1.Columns[i].Tag == VeltalinSqlDbType.Bit)
                                 {
                                     items[j] = CheckState.Indeterminate.ToString();
                                 }
@@ -371,18 +371,18 @@ namespace veltalinSqlExplorer {
                             }
                             else if (dataGridView1.Columns[i].Tag != null && !(dataGridView1.Columns[i].Tag is int))
                             {
-                                if ((VeltalinSqlDbType)dataGridView1.Columns[i].Tag == VeltalinSqlDbType.CtSqlDt_longChar
-                                || ((VeltalinSqlDbType)dataGridView1.Columns[i].Tag == VeltalinSqlDbType.CtSqlDt_longbinary))
+                                if ((VeltalinSqlDbType)dataGridView1.Columns[i].Tag == VeltalinSqlDbType.LVarChar
+                                || ((VeltalinSqlDbType)dataGridView1.Columns[i].Tag == VeltalinSqlDbType.LVarBinary))
                                 {
                                     // The long-field key is read for every long column before the
                                     // null check. The grid shows only a placeholder, and the
                                     // content is never fetched.
-                                    int size = r.GetLongFieldKey(i);
+                                    string size = r.GetLongFieldKey(i);
                                     if (r.IsDBNull(i))
                                     {
                                         items[j] = null;
                                     }
-                                    else if ((VeltalinSqlDbType)dataGridView1.Columns[i].Tag == VeltalinSqlDbType.CtSqlDt_longbinary)
+                                    else if ((VeltalinSqlDbType)dataGridView1.Columns[i].Tag == VeltalinSqlDbType.LVarBinary)
                                     {
                                         items[j] = "<Binary data>";
                                     }
@@ -391,7 +391,7 @@ namespace veltalinSqlExplorer {
                                         items[j] = "<lvarchar data>";
                                     }
                                 }
-                                else if ((VeltalinSqlDbType)dataGridView1.Columns[i].Tag == VeltalinSqlDbType.CtSqlDt_boolean)
+                                else if ((VeltalinSqlDbType)dataGridView1.Columns[i].Tag == VeltalinSqlDbType.Bit)
                                 {
                                     string cb = r.GetString(i);
                                     if (cb == "True")
@@ -407,7 +407,7 @@ namespace veltalinSqlExplorer {
                                         items[j] = CheckState.Indeterminate.ToString();
                                     }
                                 }
-                                else if ((VeltalinSqlDbType)dataGridView1.Columns[i].Tag == VeltalinSqlDbType.CtSqlDt_date)
+                                else if ((VeltalinSqlDbType)dataGridView1.Columns[i].Tag == VeltalinSqlDbType.Date)
                                 {
                                     DateTime dt = r.GetDateTime(i);
                                     // DateTime.MinValue from the reader is shown as an empty cell,
@@ -421,7 +421,7 @@ namespace veltalinSqlExplorer {
                                         items[j] = dt.ToShortDateString();
                                     }
                                 }
-                                else if ((VeltalinSqlDbType)dataGridView1.Columns[i].Tag == VeltalinSqlDbType.CtSqlDt_time)
+                                else if ((VeltalinSqlDbType)dataGridView1.Columns[i].Tag == VeltalinSqlDbType.Time)
                                 {
                                     DateTime dt = r.GetDateTime(i);
 
@@ -434,7 +434,7 @@ namespace veltalinSqlExplorer {
                                     items[j] = dt.ToString(format);
 
                                 }
-                                else if ((VeltalinSqlDbType)dataGridView1.Columns[i].Tag == VeltalinSqlDbType.CtSqlDt_dateTime)
+                                else if ((VeltalinSqlDbType)dataGridView1.Columns[i].Tag == VeltalinSqlDbType.TimeStamp)
                                 {
                                     DateTime dt = r.GetDateTime(i);
                                     if (dt == DateTime.MinValue)
@@ -460,17 +460,17 @@ namespace veltalinSqlExplorer {
 
                             switch (type)
                             {
-                                case VeltalinSqlDbType.CtSqlDt_bigInt:
-                                case VeltalinSqlDbType.CtSqlDt_int:
-                                case VeltalinSqlDbType.CtSqlDt_smallInt:
-                                case VeltalinSqlDbType.CtSqlDt_tinyInt:
+                                case VeltalinSqlDbType.BigInt:
+                                case VeltalinSqlDbType.Integer:
+                                case VeltalinSqlDbType.SmallInt:
+                                case VeltalinSqlDbType.TinyInt:
                                     // Integers are read as decimal and shown with group separators
                                     // and no fraction, so 1234567 shows as "1,234,567".
                                     decimal i00 = r.GetDecimal(i);
                                     string i01 = i00.ToString("N0");
                                     items[j] = i01;
                                     continue;
-                                case VeltalinSqlDbType.CtSqlDt_decimal:
+                                case VeltalinSqlDbType.Numeric:
                                     string nFmt = "N2";
                                     try
                                     {
@@ -499,12 +499,11 @@ namespace veltalinSqlExplorer {
                                     string i03 = i02.ToString(nFmt);
                                     items[j] = i03;
                                     continue;
-                                case VeltalinSqlDbType.CtSqlDt_numeric:
                                     decimal nv01 = r.GetDecimal(i);
                                     string nv02 = nv01.ToString("N2");
                                     items[j] = nv02;
                                     continue;
-                                case VeltalinSqlDbType.CtSqlDt_real:
+                                case VeltalinSqlDbType.Real:
                                     float n11 = r.GetFloat(i);
                                     // The # placeholders keep up to 29 fractional digits without
                                     // padding and add group separators, so 1234.5 shows as
@@ -512,20 +511,20 @@ namespace veltalinSqlExplorer {
                                     string n12 = String.Format("{0:#,0.#############################}", n11);
                                     items[j] = n12;
                                     continue;
-                                case VeltalinSqlDbType.CtSqlDt_dbl:
-                                case VeltalinSqlDbType.CtSqlDt_money:
+                                case VeltalinSqlDbType.Double:
+                                case VeltalinSqlDbType.Money:
                                     double n21 = r.GetDouble(i);
                                     string n22 = String.Format("{0:#,0.#############################}", n21);
                                     items[j] = n22;
                                     continue;
-                                case VeltalinSqlDbType.CtSqlDt_date:
-                                case VeltalinSqlDbType.CtSqlDt_time:
-                                case VeltalinSqlDbType.CtSqlDt_dateTime:
-                                case VeltalinSqlDbType.CtSqlDt_longChar:
-                                case VeltalinSqlDbType.CtSqlDt_boolean:
-                                case VeltalinSqlDbType.CtSqlDt_char:
-                                case VeltalinSqlDbType.CtSqlDt_longbinary:
-                                case VeltalinSqlDbType.CtSqlDt_varChar:
+                                case VeltalinSqlDbType.Date:
+                                case VeltalinSqlDbType.Time:
+                                case VeltalinSqlDbType.TimeStamp:
+                                case VeltalinSqlDbType.LVarChar:
+                                case VeltalinSqlDbType.Bit:
+                                case VeltalinSqlDbType.Char:
+                                case VeltalinSqlDbType.LVarBinary:
+                                case VeltalinSqlDbType.VarChar:
                                 default:
                                     items[j] = r.GetString(i);
                                     continue;
@@ -680,32 +679,31 @@ namespace veltalinSqlExplorer {
                     VeltalinSqlDbType type = (VeltalinSqlDbType)column.Tag;
                     switch (type)
                     {
-                        case VeltalinSqlDbType.CtSqlDt_bigInt:
-                        case VeltalinSqlDbType.CtSqlDt_int:
-                        case VeltalinSqlDbType.CtSqlDt_smallInt:
-                        case VeltalinSqlDbType.CtSqlDt_tinyInt:
-                        case VeltalinSqlDbType.CtSqlDt_decimal:
-                        case VeltalinSqlDbType.CtSqlDt_numeric:
-                        case VeltalinSqlDbType.CtSqlDt_real:
-                        case VeltalinSqlDbType.CtSqlDt_dbl:
-                        case VeltalinSqlDbType.CtSqlDt_money:
-                        case VeltalinSqlDbType.CtSqlDt_longChar:
-                        case VeltalinSqlDbType.CtSqlDt_longbinary:
-                        case VeltalinSqlDbType.CtSqlDt_char:
+                        case VeltalinSqlDbType.BigInt:
+                        case VeltalinSqlDbType.Integer:
+                        case VeltalinSqlDbType.SmallInt:
+                        case VeltalinSqlDbType.TinyInt:
+                        case VeltalinSqlDbType.Numeric:
+                        case VeltalinSqlDbType.Real:
+                        case VeltalinSqlDbType.Double:
+                        case VeltalinSqlDbType.Money:
+                        case VeltalinSqlDbType.LVarChar:
+                        case VeltalinSqlDbType.LVarBinary:
+                        case VeltalinSqlDbType.Char:
                         default:
                             break;
-                        case VeltalinSqlDbType.CtSqlDt_date:
+                        case VeltalinSqlDbType.Date:
                             ((string[])gridObjects[e.RowIndex])[e.ColumnIndex] = ((DateTime)e.Value).ToShortDateString();
                             return;
-                        case VeltalinSqlDbType.CtSqlDt_time:
+                        case VeltalinSqlDbType.Time:
                             ((string[])gridObjects[e.RowIndex])[e.ColumnIndex] = ((DateTime)e.Value).ToLongTimeString();
                             return;
-                        case VeltalinSqlDbType.CtSqlDt_dateTime:
+                        case VeltalinSqlDbType.TimeStamp:
                             ((string[])gridObjects[e.RowIndex])[e.ColumnIndex] = ((DateTime)e.Value).ToShortDateString()
                                 + " " + ((DateTime)e.Value).ToLongTimeString();
                             return;
-                        case VeltalinSqlDbType.CtSqlDt_boolean:
-                        case VeltalinSqlDbType.CtSqlDt_varChar:
+                        case VeltalinSqlDbType.Bit:
+                        case VeltalinSqlDbType.VarChar:
                             ((string[])gridObjects[e.RowIndex])[e.ColumnIndex] = (string)e.Value.ToString();
                             return;
                     }

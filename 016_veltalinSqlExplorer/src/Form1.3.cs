@@ -270,7 +270,7 @@ namespace veltalinSqlExplorer
             }
 
             DataGridViewColumn column = dataGridView1.Columns[e.ColumnIndex];
-            if (column.Tag != null && column.Tag is VeltalinSqlDbType && (VeltalinSqlDbType)column.Tag == VeltalinSqlDbType.DateTime)
+            if (column.Tag != null && column.Tag is VeltalinSqlDbType && (VeltalinSqlDbType)column.Tag == VeltalinSqlDbType.TimeStamp)
             {
                 if (time_mode == TIME_MODE.FREE)
                 {
@@ -388,12 +388,12 @@ namespace veltalinSqlExplorer
                                         DateTime d = DateTime.Parse(strVal);
                                         commandString += " = '" + d.ToString(CultureInfo.InvariantCulture) + "'";
                                     }
-                                    else if ((VeltalinSqlDbType)dataGridView1.Columns[i].Tag == VeltalinSqlDbType.DateTime)
+                                    else if ((VeltalinSqlDbType)dataGridView1.Columns[i].Tag == VeltalinSqlDbType.TimeStamp)
                                     {
                                         DateTime d = DateTime.Parse(strVal);
                                         commandString += " = '" + d.ToString(CultureInfo.InvariantCulture) + "'";
                                     }
-                                    else if ((VeltalinSqlDbType)dataGridView1.Columns[i].Tag == VeltalinSqlDbType.SmallDateTime)
+                                    else if ((VeltalinSqlDbType)dataGridView1.Columns[i].Tag == VeltalinSqlDbType.Date)
                                     {
                                         DateTime d = DateTime.Parse(strVal);
                                         commandString += " = '" + d.ToString(CultureInfo.InvariantCulture) + "'";
@@ -506,12 +506,12 @@ namespace veltalinSqlExplorer
                                     DateTime d = DateTime.Parse(strVal);
                                     commandString += " '" + d.ToString(CultureInfo.InvariantCulture) + "'";
                                 }
-                                else if (dataGridView1.Columns[i].Tag is VeltalinSqlDbType && (VeltalinSqlDbType)dataGridView1.Columns[i].Tag == VeltalinSqlDbType.DateTime)
+                                else if (dataGridView1.Columns[i].Tag is VeltalinSqlDbType && (VeltalinSqlDbType)dataGridView1.Columns[i].Tag == VeltalinSqlDbType.TimeStamp)
                                 {
                                     DateTime d = DateTime.Parse(strVal);
                                     commandString += " '" + d.ToString(CultureInfo.InvariantCulture) + "'";
                                 }
-                                else if (dataGridView1.Columns[i].Tag is VeltalinSqlDbType && (VeltalinSqlDbType)dataGridView1.Columns[i].Tag == VeltalinSqlDbType.SmallDateTime)
+                                else if (dataGridView1.Columns[i].Tag is VeltalinSqlDbType && (VeltalinSqlDbType)dataGridView1.Columns[i].Tag == VeltalinSqlDbType.Date)
                                 {
                                     DateTime d = DateTime.Parse(strVal);
                                     commandString += " '" + d.ToString(CultureInfo.InvariantCulture) + "'";
@@ -660,7 +660,7 @@ namespace veltalinSqlExplorer
             }
             else
             {
-                if ((VeltalinSqlDbType)dataGridView1.Columns[clickedCell.ColumnIndex].Tag == VeltalinSqlDbType.Text)
+                if ((VeltalinSqlDbType)dataGridView1.Columns[clickedCell.ColumnIndex].Tag == VeltalinSqlDbType.LVarChar)
                 {
                     e.Cancel = false;
                     viewAsGeneric2ToolStripMenuItem.Visible = true;

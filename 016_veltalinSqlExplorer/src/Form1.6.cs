@@ -831,7 +831,7 @@ namespace veltalinSqlExplorer
             {
                 e.Cancel = true;
             }
-            if (scState == ConnectionState.Closed || loading)
+            if (conn.Connection.State == ConnectionState.Closed || loading)
             {
                 e.Cancel = true;
                 return;

@@ -773,7 +773,7 @@ namespace veltalinSqlExplorer
 
           case "int":
           case "integer":
-            col.DbType = VeltalinSqlDbType.Int;
+            col.DbType = VeltalinSqlDbType.Integer;
             break;
 
           case "smallint":

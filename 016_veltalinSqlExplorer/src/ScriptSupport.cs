@@ -552,7 +552,7 @@ namespace veltalinSqlExplorer
                                     break;
                                 case VeltalinSqlDbType.Date:
                                 case VeltalinSqlDbType.Time:
-                                case VeltalinSqlDbType.Timestamp:
+                                case VeltalinSqlDbType.TimeStamp:
                                 case VeltalinSqlDbType.Binary:
                                 case VeltalinSqlDbType.Bit:
                                 case VeltalinSqlDbType.LVarChar:
@@ -645,7 +645,7 @@ namespace veltalinSqlExplorer
                                     mask[i] = mask_str;
                                     ColSize[i] = FormatTime("01:01:01", mask_str).Length;
                                     break;
-                                case VeltalinSqlDbType.Timestamp:
+                                case VeltalinSqlDbType.TimeStamp:
                                     format[i] = (int)mode.TIMESTAMP;
                                     mask[i] = mask_str;
                                     ColSize[i] = FormatTimestamp("01/01/1970 01:01:01", mask_str).Length;
@@ -734,9 +734,9 @@ namespace veltalinSqlExplorer
                                 case VeltalinSqlDbType.VarChar:
                                 case VeltalinSqlDbType.NChar:
                                 case VeltalinSqlDbType.NVarChar:
-                                case VeltalinSqlDbType.NLVarChar:
-                                case VeltalinSqlDbType.Guid:
-                                case VeltalinSqlDbType.Xml:
+                                case VeltalinSqlDbType.NLVC:
+                                case (VeltalinSqlDbType)Veltalin.SqlClient.FcSqlType.Guid:
+                                case VeltalinSqlDbType.NClob:
                                     {
                                         format[i] = (int)mode.STRING;
                                         if (mask_str.StartsWith("A") || mask_str.StartsWith("a"))
@@ -778,14 +778,14 @@ namespace veltalinSqlExplorer
                     case VeltalinSqlDbType.VarChar:
                     case VeltalinSqlDbType.NChar:
                     case VeltalinSqlDbType.NVarChar:
-                    case VeltalinSqlDbType.NLVarChar:
-                    case VeltalinSqlDbType.Guid:
-                    case VeltalinSqlDbType.Xml:
+                    case VeltalinSqlDbType.NLVC:
+                    case (VeltalinSqlDbType)Veltalin.SqlClient.FcSqlType.Guid:
+                    case VeltalinSqlDbType.NClob:
                         Buffer.Append(heading.PadRight(DecWidth[i]));
                         break;
                     case VeltalinSqlDbType.Date:
                     case VeltalinSqlDbType.Time:
-                    case VeltalinSqlDbType.Timestamp:
+                    case VeltalinSqlDbType.TimeStamp:
                         // Date, time and timestamp headings are left-aligned whatever the format.
                         Buffer.Append(heading.PadRight(DecWidth[i]));       // left justify because the lengths vary
                         break;
@@ -1032,9 +1032,9 @@ namespace veltalinSqlExplorer
                             case VeltalinSqlDbType.VarChar:
                             case VeltalinSqlDbType.NChar:
                             case VeltalinSqlDbType.NVarChar:
-                            case VeltalinSqlDbType.NLVarChar:
-                            case VeltalinSqlDbType.Guid:
-                            case VeltalinSqlDbType.Xml:
+                            case VeltalinSqlDbType.NLVC:
+                            case (VeltalinSqlDbType)Veltalin.SqlClient.FcSqlType.Guid:
+                            case VeltalinSqlDbType.NClob:
                                 Buffer.Append(temp1.PadRight(DecWidth[i]));
                                 break;
                             default:

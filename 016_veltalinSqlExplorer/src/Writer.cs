@@ -19,7 +19,7 @@ namespace veltalinSqlExplorer {
         public Writer(string fileName, FORMAT format, bool append) {
             this.format = format;
             try {
-                if (format == FORMAT.TEXT) {
+                if (format == FORMAT.CSV) {
                     sw = new StreamWriter(fileName, append);
                 } else if (format == FORMAT.XML) {
                     XmlWriterSettings settings = new XmlWriterSettings();
@@ -53,7 +53,7 @@ namespace veltalinSqlExplorer {
         }
 
         public void Close() {
-            if (format == FORMAT.TEXT) {
+            if (format == FORMAT.CSV) {
                 sw.Close();
             } else if (format == FORMAT.XML) {
                 xw.Close();
@@ -61,18 +61,18 @@ namespace veltalinSqlExplorer {
         }
 
         public void Write(string s) {
-            if (format == FORMAT.TEXT) {
+            if (format == FORMAT.CSV) {
                 sw.Write(s);
             }
         }
 
         public void WriteLine(string s) {
-            if (format == FORMAT.TEXT) {
+            if (format == FORMAT.CSV) {
                 sw.WriteLine(s);
             }
         }
         public void WriteComment(string s) {
-            if (format == FORMAT.TEXT) {
+            if (format == FORMAT.CSV) {
                 // The extra line break leaves a blank line after each comment in text output.
                 sw.WriteLine(s + "\r\n");
             } else if (format == FORMAT.XML) {
