@@ -293,16 +293,9 @@ namespace veltalinSqlExplorer
                         AddNode(node, "Triggers", OBJECT.TRIGGERS, true);
                         break;
                     case OBJECT.TABLES:
-                        second = new List<string>();
-                        names = ReadNames(Command("select tbl, tbl_attrib from admin.systables where owner = ? and tbltype = 'T' order by tbl", owner), second);
                         List<string> planTables = ReadNames(Command("select tbl from admin.syscolumns where owner = ? and col = 'query_stmt'", owner), null);
-                        for (int i = 0; i < names.Count; i++)
-                        {
-                            if (planTables.Contains(names[i]))
-                                AddNode(node, names[i], OBJECT.PLAN_TABLE, true);
-                            else
-                                AddNode(node, names[i], TableKind(second[i]), true);
-                        }
+                        foreach (string tbl in ReadNames(Command("select tbl from admin.systables where owner = ? and tbltype = 'T' order by tbl", owner), null))
+                            AddNode(node, tbl, planTables.Contains(tbl) ? OBJECT.PLAN_TABLE : OBJECT.TABLE, true);
                         break;
                     case OBJECT.SYSTABLES:
                         foreach (string tbl in ReadNames(Command("select tbl from admin.systables where owner = ? and tbltype = 'S' order by tbl", owner), null))
@@ -362,20 +355,6 @@ namespace veltalinSqlExplorer
                 EndUpdate();
                 Cursor = Cursors.Default;
             }
-        }
-
-        /// <summary>
-        /// The kind of a table from its attributes: a linked (remote) table or a table that
-        /// keeps its records through a transaction log (RTG) shows as such.
-        /// </summary>
-        private static OBJECT TableKind(string attributes)
-        {
-            string attr = attributes.ToLower();
-            if (attr.Contains("link"))
-                return OBJECT.TABLE_LINKED;
-            if (attr.Contains("rtg"))
-                return OBJECT.TABLE_RTG;
-            return OBJECT.TABLE;
         }
 
         /// <summary>

@@ -92,3 +92,114 @@ LANGUAGE sql STABLE AS $$
          current_setting('server_version_num')::integer % 100,
          to_char(pg_postmaster_start_time(), 'YYMMDD')::varchar
 $$
+;;
+-- Identity columns (016's tree, records and export): the column id with its seed and increment.
+DROP VIEW IF EXISTS admin.sysidentity CASCADE;
+CREATE VIEW admin.sysidentity AS
+SELECT s.schemaname::varchar AS owner, c.relname::varchar AS tbl, a.attnum::integer AS colid,
+       s.start_value::bigint AS seed, s.increment_by::bigint AS incr
+FROM pg_depend d
+JOIN pg_class q ON q.oid = d.objid AND q.relkind = 'S'
+JOIN pg_sequences s ON s.sequencename = q.relname AND s.schemaname = q.relnamespace::regnamespace::text
+JOIN pg_class c ON c.oid = d.refobjid
+JOIN pg_attribute a ON a.attrelid = d.refobjid AND a.attnum = d.refobjsubid
+WHERE d.deptype IN ('a', 'i')
+;;
+-- Indexes, one row a key column: U unique, D duplicates allowed; idxorder A or D.
+DROP VIEW IF EXISTS admin.sysindexes CASCADE;
+CREATE VIEW admin.sysindexes AS
+SELECT ni.nspname::varchar AS idxowner, ci.relname::varchar AS idxname,
+       n.nspname::varchar AS tblowner, c.relname::varchar AS tbl,
+       CASE WHEN x.indisunique THEN 'U' ELSE 'D' END::char(1) AS idxtype,
+       a.attname::varchar AS colname, u.pos::integer AS idxseq,
+       CASE WHEN x.indoption[u.pos - 1] & 1 = 1 THEN 'D' ELSE 'A' END::char(1) AS idxorder,
+       'n'::char(1) AS idxcompress, ''::varchar AS idxattrib
+FROM pg_index x
+JOIN pg_class ci ON ci.oid = x.indexrelid JOIN pg_namespace ni ON ni.oid = ci.relnamespace
+JOIN pg_class c ON c.oid = x.indrelid JOIN pg_namespace n ON n.oid = c.relnamespace
+CROSS JOIN LATERAL unnest(x.indkey::int2[]) WITH ORDINALITY AS u(attnum, pos)
+JOIN pg_attribute a ON a.attrelid = x.indrelid AND a.attnum = u.attnum
+WHERE n.nspname NOT IN ('pg_catalog', 'information_schema') AND n.nspname NOT LIKE 'pg_toast%'
+;;
+-- Views with their text.
+DROP VIEW IF EXISTS admin.sysviews CASCADE;
+CREATE VIEW admin.sysviews AS
+SELECT schemaname::varchar AS owner, viewname::varchar AS viewname, definition::varchar AS viewtext
+FROM pg_views WHERE schemaname NOT IN ('pg_catalog', 'information_schema')
+;;
+-- Procedures: stored (PostgreSQL procedures), udf (functions of a user), builtin (admin's).
+DROP VIEW IF EXISTS admin.sysprocedures CASCADE;
+CREATE VIEW admin.sysprocedures AS
+SELECT n.nspname::varchar AS owner, p.proname::varchar AS proc_name,
+       CASE WHEN n.nspname = 'admin' THEN 'builtin' WHEN p.prokind = 'p' THEN 'stored' ELSE 'udf' END::varchar AS proc_type,
+       p.oid::integer AS proc_id, p.oid::integer AS rssid
+FROM pg_proc p JOIN pg_namespace n ON n.oid = p.pronamespace
+WHERE n.nspname NOT IN ('pg_catalog', 'information_schema') AND p.prokind IN ('f', 'p')
+;;
+-- Triggers: time B before or A after; event I, U or D; R each row or S statement.
+DROP VIEW IF EXISTS admin.systrigger CASCADE;
+CREATE VIEW admin.systrigger AS
+SELECT n.nspname::varchar AS owner, t.tgname::varchar AS triggername, c.relname::varchar AS tbl,
+       n.nspname::varchar AS tblowner,
+       CASE WHEN t.tgtype & 2 = 2 THEN 'B' ELSE 'A' END::char(1) AS trigger_time,
+       CASE WHEN t.tgtype & 4 = 4 THEN 'I' WHEN t.tgtype & 8 = 8 THEN 'D' ELSE 'U' END::char(1) AS trigger_event,
+       ''::varchar AS refers_to_old, ''::varchar AS refers_to_new,
+       CASE WHEN t.tgtype & 1 = 1 THEN 'R' ELSE 'S' END::char(1) AS statement_or_row,
+       t.tgfoid::integer AS rssid, t.oid::integer AS triggerid
+FROM pg_trigger t JOIN pg_class c ON c.oid = t.tgrelid JOIN pg_namespace n ON n.oid = c.relnamespace
+WHERE NOT t.tgisinternal
+;;
+-- The text of procedures (SP) and triggers (TP), in one piece.
+DROP VIEW IF EXISTS admin.sysproctext CASCADE;
+CREATE VIEW admin.sysproctext AS
+SELECT 'SP'::varchar AS proc_type, p.oid::integer AS id, p.oid::integer AS rssid, 0 AS seq,
+       pg_get_functiondef(p.oid)::varchar AS proc_text
+FROM pg_proc p JOIN pg_namespace n ON n.oid = p.pronamespace
+WHERE n.nspname NOT IN ('pg_catalog', 'information_schema') AND p.prokind IN ('f', 'p')
+UNION ALL
+SELECT 'TP', t.oid::integer, t.tgfoid::integer, 0, pg_get_triggerdef(t.oid)::varchar
+FROM pg_trigger t WHERE NOT t.tgisinternal
+;;
+-- Synonyms: PostgreSQL has none, so the list is empty.
+DROP VIEW IF EXISTS admin.syssynonyms CASCADE;
+CREATE VIEW admin.syssynonyms AS
+SELECT ''::varchar AS sname, ''::varchar AS sowner, ''::varchar AS screator, 'n'::char(1) AS ispublic,
+       ''::varchar AS sremdb, ''::varchar AS stbl, ''::varchar AS stblowner
+WHERE false
+;;
+-- The users with their rights, as 'Yes' or 'No': admin is the DBA, every user has RESOURCE.
+DROP FUNCTION IF EXISTS admin.fc_get_userlist() CASCADE;
+CREATE FUNCTION admin.fc_get_userlist()
+RETURNS TABLE (name varchar, dba varchar, resource varchar)
+LANGUAGE sql STABLE AS $$
+  SELECT grantee, CASE WHEN dba_acc = 'y' THEN 'Yes' ELSE 'No' END::varchar, 'Yes'::varchar
+  FROM admin.sysdbauth ORDER BY grantee
+$$
+;;
+-- The server's databases: PostgreSQL's, less its templates and its own.
+DROP FUNCTION IF EXISTS admin.fc_get_dblist() CASCADE;
+CREATE FUNCTION admin.fc_get_dblist()
+RETURNS TABLE (name varchar)
+LANGUAGE sql STABLE AS $$
+  SELECT datname::varchar FROM pg_database WHERE NOT datistemplate AND datname <> 'postgres' ORDER BY datname
+$$
+;;
+-- The database's format version (above 1: storage attributes are known).
+DROP FUNCTION IF EXISTS admin.fc_db_version() CASCADE;
+CREATE FUNCTION admin.fc_db_version()
+RETURNS TABLE (version integer)
+LANGUAGE sql STABLE AS $$ SELECT 2 $$
+;;
+-- The name of the client's machine, kept for the session.
+DROP FUNCTION IF EXISTS admin.fc_set_nodename(varchar) CASCADE;
+CREATE FUNCTION admin.fc_set_nodename(node varchar)
+RETURNS void
+LANGUAGE sql AS $$ SELECT set_config('veltalin.nodename', node, false); $$
+;;
+-- The server's own procedures (the admin schema's functions).
+DROP FUNCTION IF EXISTS admin.fc_get_fcproclist() CASCADE;
+CREATE FUNCTION admin.fc_get_fcproclist()
+RETURNS TABLE (proc_name varchar)
+LANGUAGE sql STABLE AS $$
+  SELECT proc_name FROM admin.sysprocedures WHERE proc_type = 'builtin' ORDER BY proc_name
+$$
