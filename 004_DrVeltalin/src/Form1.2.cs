@@ -196,7 +196,7 @@ namespace DrVeltalin
                 counter = 0;
 
                 TreeNode n = WalkNode(this.directoryTree.Nodes,
-                    arg.ToLower());
+                    TreePath(arg).ToLower());
 
                 arg = null;
 

@@ -614,7 +614,7 @@ namespace DrVeltalin
             {
                 // The walk's counter is reset before each search, and arg is cleared afterwards.
                 counter = 0;
-                TreeNode foundNode = WalkNode(directoryTree.Nodes, arg.ToLower());
+                TreeNode foundNode = WalkNode(directoryTree.Nodes, TreePath(arg).ToLower());
                 arg = null;
 
                 if (foundNode != null)

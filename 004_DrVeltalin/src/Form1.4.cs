@@ -830,7 +830,7 @@ namespace DrVeltalin
                             case "viewAsTextToolStripMenuItem":
                             case "viewAsStandardToolStripMenuItem":
                                 item.Enabled = true;
-                                if (tag.ColumnMode == CellMode.DEFAULT)
+                                if (tag.ColumnMode == CellMode.STANDARD)
                                     mItem.Checked = true;
                                 break;
                             case "viewAsByteArrayToolStripMenuItem":

@@ -758,8 +758,9 @@ namespace DrVeltalin
             if (node.Parent == null)
             {
                 // A root node is a drive name such as "C:". The separator makes it "C:\", because
-                // Path.Combine("C:", "data") would give the drive-relative "C:data".
-                return node.Text + Path.DirectorySeparatorChar;
+                // Path.Combine("C:", "data") would give the drive-relative "C:data". A root that
+                // is the separator itself ("/") is not doubled.
+                return node.Text.TrimEnd(Path.DirectorySeparatorChar) + Path.DirectorySeparatorChar;
             }
             else
             {
@@ -811,7 +812,7 @@ namespace DrVeltalin
         private TreeNode WalkNode(TreeNodeCollection nodes, string path)
         {
             string s = path;
-            string[] paths = s.Split(Path.DirectorySeparatorChar);
+            string[] paths = s.Split('\\');
 
             string fullpath = "";
             int n = 0;
@@ -819,7 +820,7 @@ namespace DrVeltalin
             {
                 if (n > 0)
                 {
-                    fullpath += Path.DirectorySeparatorChar;
+                    fullpath += '\\';
                 }
                 fullpath += paths[n].ToLower();
                 n++;

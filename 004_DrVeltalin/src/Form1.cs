@@ -17,7 +17,7 @@ namespace DrVeltalin
 	/// </summary>
 	public partial class Form1 : System.Windows.Forms.Form, IPlugin
 	{
-		private string RefreshIfilPane(int iidxNum)
+		private string RefreshIfilPane(int iidxNum = 0)
 		{
 			string errorMsg = "";
 			TreeNode parentNode = null;
