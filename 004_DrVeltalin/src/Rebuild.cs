@@ -74,8 +74,15 @@ namespace DrVeltalin
         {
             if (!veltalinFile.IsOpen)
                 veltalinFile.OpenFile(openMode);
-            IFIL_STRUCT ifil = veltalinFile.GetIfil();
-            veltalinFile.CloseFile();
+            IFIL_STRUCT ifil;
+            try
+            {
+                ifil = veltalinFile.GetIfil();
+            }
+            finally
+            {
+                veltalinFile.CloseFile();
+            }
 
             // The IFIL keeps the name the file was created with; the file is rebuilt where it is
             // now.
