@@ -29,7 +29,7 @@ namespace veltalinSqlExplorer
             VeltalinSqlDataReader reader = null;
             try
             {
-                VeltalinSqlCommand cmd = sql.CreateCommand("select grantee from admin.sysprocauth where owner = ? and proc_name = ? and exeauth = 'y'");
+                VeltalinSqlCommand cmd = sql.CreateCommand("select grantee from admin.systabauth where tblowner = ? and tbl = ? and (exe = 'y' or exe = 'g')");
                 cmd.Parameters.Add("owner", owner);
                 cmd.Parameters.Add("name", node.Text);
                 reader = cmd.ExecuteReader();

@@ -6,23 +6,44 @@
 
 CREATE SCHEMA IF NOT EXISTS admin
 ;;
--- Tables and views: T table, V view, S system table (the catalog itself).
+-- Tables and views: T table, V view, S system table (the catalog itself: admin's views).
 DROP VIEW IF EXISTS admin.systables CASCADE;
 CREATE VIEW admin.systables AS
 SELECT n.nspname::varchar AS owner, c.relname::varchar AS tbl,
-       CASE WHEN n.nspname = 'admin' THEN 'S' WHEN c.relkind = 'v' THEN 'V' ELSE 'T' END::char(1) AS tbltype
+       CASE WHEN n.nspname = 'admin' AND c.relkind = 'v' THEN 'S' WHEN c.relkind = 'v' THEN 'V' ELSE 'T' END::char(1) AS tbltype
 FROM pg_class c JOIN pg_namespace n ON n.oid = c.relnamespace
 WHERE c.relkind IN ('r', 'v', 'p')
   AND n.nspname NOT IN ('pg_catalog', 'information_schema') AND n.nspname NOT LIKE 'pg_toast%'
 ;;
--- Who may use a table: its owner, and public where PostgreSQL grants to PUBLIC.
+-- Who may use a table (or run a procedure): its owner, with every right, and each grantee of
+-- PostgreSQL's grants (public included); a right is 'y', or '' when not held.
 DROP VIEW IF EXISTS admin.systabauth CASCADE;
 CREATE VIEW admin.systabauth AS
-SELECT t.owner AS tblowner, t.tbl, t.owner AS grantee FROM admin.systables t
-UNION
-SELECT n.nspname::varchar, c.relname::varchar, 'public'::varchar
+SELECT t.owner AS tblowner, t.tbl, t.owner AS grantee, 'y'::varchar AS sel, 'y'::varchar AS ins,
+       'y'::varchar AS del, 'y'::varchar AS upd, 'y'::varchar AS ndx, 'y'::varchar AS alt, 'y'::varchar AS exe
+FROM admin.systables t
+UNION ALL
+SELECT n.nspname::varchar, c.relname::varchar,
+       CASE WHEN a.grantee = 0 THEN 'public' ELSE pg_get_userbyid(a.grantee) END::varchar,
+       max(CASE WHEN a.privilege_type = 'SELECT' THEN 'y' ELSE '' END)::varchar,
+       max(CASE WHEN a.privilege_type = 'INSERT' THEN 'y' ELSE '' END)::varchar,
+       max(CASE WHEN a.privilege_type = 'DELETE' THEN 'y' ELSE '' END)::varchar,
+       max(CASE WHEN a.privilege_type = 'UPDATE' THEN 'y' ELSE '' END)::varchar,
+       max(CASE WHEN a.privilege_type = 'REFERENCES' THEN 'y' ELSE '' END)::varchar,
+       max(CASE WHEN a.privilege_type = 'TRIGGER' THEN 'y' ELSE '' END)::varchar, ''::varchar
 FROM pg_class c JOIN pg_namespace n ON n.oid = c.relnamespace
-WHERE c.relkind IN ('r', 'v', 'p') AND has_table_privilege('public', c.oid, 'SELECT')
+CROSS JOIN LATERAL aclexplode(c.relacl) a
+WHERE c.relkind IN ('r', 'v', 'p') AND a.grantee <> c.relowner
+  AND n.nspname NOT IN ('pg_catalog', 'information_schema') AND n.nspname NOT LIKE 'pg_toast%'
+GROUP BY n.nspname, c.relname, a.grantee
+UNION ALL
+SELECT n.nspname::varchar, p.proname::varchar,
+       CASE WHEN a.grantee = 0 THEN 'public' ELSE pg_get_userbyid(a.grantee) END::varchar,
+       '', '', '', '', '', '', 'y'
+FROM pg_proc p JOIN pg_namespace n ON n.oid = p.pronamespace
+CROSS JOIN LATERAL aclexplode(p.proacl) a
+WHERE a.privilege_type = 'EXECUTE' AND a.grantee <> p.proowner
+  AND n.nspname NOT IN ('pg_catalog', 'information_schema')
 ;;
 -- Database rights: every user (schema); admin is the DBA.
 DROP VIEW IF EXISTS admin.sysdbauth CASCADE;
@@ -111,7 +132,7 @@ CREATE VIEW admin.sysindexes AS
 SELECT ni.nspname::varchar AS idxowner, ci.relname::varchar AS idxname,
        n.nspname::varchar AS tblowner, c.relname::varchar AS tbl,
        CASE WHEN x.indisunique THEN 'U' ELSE 'D' END::char(1) AS idxtype,
-       a.attname::varchar AS colname, u.pos::integer AS idxseq,
+       a.attname::varchar AS colname, (u.pos - 1)::integer AS idxseq,
        CASE WHEN x.indoption[u.pos - 1] & 1 = 1 THEN 'D' ELSE 'A' END::char(1) AS idxorder,
        'n'::char(1) AS idxcompress, ''::varchar AS idxattrib
 FROM pg_index x
