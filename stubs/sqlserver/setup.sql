@@ -224,3 +224,18 @@ RETURNS TABLE (proc_name varchar)
 LANGUAGE sql STABLE AS $$
   SELECT proc_name FROM admin.sysprocedures WHERE proc_type = 'builtin' ORDER BY proc_name
 $$
+;;
+-- The server's long and tiny types (a table the import creates uses them).
+DO $$
+BEGIN
+  IF NOT EXISTS (SELECT 1 FROM pg_type t JOIN pg_namespace n ON n.oid = t.typnamespace WHERE n.nspname = 'admin' AND t.typname = 'lvarchar') THEN
+    CREATE DOMAIN admin.lvarchar AS text;
+  END IF;
+  IF NOT EXISTS (SELECT 1 FROM pg_type t JOIN pg_namespace n ON n.oid = t.typnamespace WHERE n.nspname = 'admin' AND t.typname = 'lvarbinary') THEN
+    CREATE DOMAIN admin.lvarbinary AS bytea;
+  END IF;
+  IF NOT EXISTS (SELECT 1 FROM pg_type t JOIN pg_namespace n ON n.oid = t.typnamespace WHERE n.nspname = 'admin' AND t.typname = 'tinyint') THEN
+    CREATE DOMAIN admin.tinyint AS smallint;
+  END IF;
+END
+$$
