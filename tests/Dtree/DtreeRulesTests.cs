@@ -1,0 +1,205 @@
+using System;
+using System.ComponentModel;
+using System.Globalization;
+using System.Reflection;
+using System.Threading;
+using System.Windows.Forms;
+using TorraTra.Dtree;
+using Xunit;
+
+namespace Tests.Dtree
+{
+    /// <summary>
+    /// The rules the Dtree controls compute without a table: masks, numbers, capitals, the edits
+    /// and the defaults. Errors go to the error provider only (no dialogs).
+    /// </summary>
+    public class DtreeRulesTests
+    {
+        static dtTextBox TextBox(Action<dtTextBox.FieldAttributes> set)
+        {
+            Thread.CurrentThread.CurrentCulture = new CultureInfo("en-US");
+            dtTextBox tb = new dtTextBox();
+            set(tb.Attributes);
+            ((ISupportInitialize)tb).BeginInit();
+            ((ISupportInitialize)tb).EndInit();
+            return tb;
+        }
+
+        static void Invoke(object target, string method)
+        {
+            target.GetType().GetMethod(method, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).Invoke(target, null);
+        }
+
+        [Fact]
+        public void MaskPutsLiteralsAroundTheInputAndRejectsWrongCharacters()
+        {
+            dtTextBox tb = TextBox(a => a.Mask = "(999) 999");
+            tb.SetValue("123456");
+            Assert.Equal("(123) 456", tb.Text);
+            Assert.True(tb.DoEdits(false));
+
+            tb.SetValue("12a456");
+            Assert.Equal("(12a) 456", tb.Text);
+            Assert.False(tb.DoEdits(false));
+
+            dtTextBox upper = TextBox(a => a.Mask = "UU-999");
+            upper.SetValue("ab123");
+            Assert.Equal("AB-123", upper.Text);
+        }
+
+        [Fact]
+        public void WordCapitalsRaiseEachWord()
+        {
+            dtTextBox tb = TextBox(a => a.AutoCaps = (int)InnerTextBox.DT_CAPS_MODE.ALLWORDCAPS);
+            tb.SetValue("o'neil smith");
+            Assert.Equal("O'Neil Smith", tb.Text);
+        }
+
+        [Fact]
+        public void NumbersAreFormattedAndCheckedAgainstDigitsAndRange()
+        {
+            dtTextBox tb = TextBox(a =>
+            {
+                a.FieldType = dtTextBox.DT_FLDTYPE.NUMERIC;
+                a.DecPos = 2;
+                a.MaxChars = 5;
+                a.NumMode = (int)(InnerTextBox.DT_NUM_MODE.THOUSSEP | InnerTextBox.DT_NUM_MODE.SHOWZERO);
+                a.Range = ">= 0 <= 10000";
+            });
+            tb.SetValue("1234.5");
+            Assert.Equal("1,234.50", tb.Text);
+            Assert.Equal("1234.5", tb.GetValue());
+            Assert.True(tb.DoEdits(false));
+
+            tb.SetValue("12345");
+            Assert.False(tb.DoEdits(false));
+            tb.SetValue("123456");
+            Assert.False(tb.DoEdits(false));
+            tb.SetValue("0");
+            Assert.Equal("0", tb.Text);
+        }
+
+        static string Check(dtEditItem item, dtTextBox tb)
+        {
+            return (string)typeof(dtEditItem).GetMethod("Check", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(item, new object[] { tb });
+        }
+
+        [Fact]
+        public void EditsApplyUnlessTheirConditionFails()
+        {
+            dtTextBox tb = TextBox(a => a.MaxChars = 4);
+            dtEditItem fill = new dtEditItem();
+            fill.EditType = "Mandatory_Fill";
+            dtEditItem mandatory = new dtEditItem();
+            mandatory.EditType = "Mandatory";
+
+            tb.SetValue("12");
+            Assert.Equal("Edit_Mandatory_Fill", Check(fill, tb));
+            Assert.Null(Check(mandatory, tb));
+            tb.SetValue("1234");
+            Assert.Null(Check(fill, tb));
+            tb.SetValue("");
+            Assert.Equal("Edit_Mandatory", Check(mandatory, tb));
+
+            // The edit applies only while "A" equals "B", which it never does.
+            mandatory.EditIf = "\"A\" = \"B\"";
+            Assert.Null(Check(mandatory, tb));
+            // '#' compares numbers: 10 is greater than 9; as text it is not.
+            mandatory.EditIf = "10 >=# 9";
+            Assert.Equal("Edit_Mandatory", Check(mandatory, tb));
+            mandatory.EditIf = "10 >= 9";
+            Assert.Null(Check(mandatory, tb));
+            mandatory.EditIf = "";
+            mandatory.Enabled = false;
+            Assert.Null(Check(mandatory, tb));
+
+            dtTextBox number = TextBox(a => a.FieldType = dtTextBox.DT_FLDTYPE.NUMERIC);
+            number.SetValue("0");
+            mandatory.Enabled = true;
+            Assert.Equal("Edit_Mandatory", Check(mandatory, number));
+        }
+
+        [Fact]
+        public void DefaultsFillTheControls()
+        {
+            Form form = new Form();
+            dtComboBox cb = new dtComboBox();
+            cb.ValueTable.Add(new KeyValuePair("A", "Retail"));
+            cb.ValueTable.Add(new KeyValuePair("B", "Wholesale"));
+            form.Controls.Add(cb);
+            ((ISupportInitialize)cb).BeginInit();
+            ((ISupportInitialize)cb).EndInit();
+            dtCheckBox chk = new dtCheckBox();
+            chk.TrueValue = "Y";
+            chk.FalseValue = "N";
+            form.Controls.Add(chk);
+            dtTextBox tb = TextBox(a => { });
+            form.Controls.Add(tb);
+            form.Show();
+            try
+            {
+                cb.Default = "\"B\"";
+                Invoke(cb, "DoDefault");
+                Assert.Equal("B", cb.GetValue());
+                Assert.Equal("Wholesale", cb.Text);
+
+                chk.Default = "Checked";
+                chk.DoDefault();
+                Assert.True(chk.Checked);
+                Assert.Equal("Y", chk.GetValue());
+                chk.Default = "(none)";
+                chk.DoDefault();
+                Assert.Equal("N", chk.GetValue());
+
+                tb.Default = "SYSDATE";
+                Invoke(tb, "DoDefault");
+                Assert.Equal(DateTime.Now.ToShortDateString(), tb.Text);
+                tb.Default = "\"literal\"";
+                Invoke(tb, "DoDefault");
+                Assert.Equal("literal", tb.Text);
+            }
+            finally
+            {
+                form.Close();
+            }
+        }
+
+        [Fact]
+        public void StatusOptionsHideAndDisableByEditState()
+        {
+            Form form = new Form();
+            dtTextBox tb = TextBox(a => { });
+            tb.StatusOptions = new dtStatusOptions(0, (int)dtStatusOptions.OPTION.DISABLE_CONTROL, (int)dtStatusOptions.OPTION.HIDE_CONTROL, 0);
+            dtComboBox cb = new dtComboBox();
+            cb.StatusOptions = new dtStatusOptions(0, (int)dtStatusOptions.OPTION.HIDE_CONTROL, 0, 0);
+            dtLabel label = new dtLabel();
+            label.StatusOptions = new dtStatusOptions((int)dtStatusOptions.OPTION.HIDE_CONTROL, 0, 0, 0);
+            form.Controls.Add(tb);
+            form.Controls.Add(cb);
+            form.Controls.Add(label);
+            ((ISupportInitialize)cb).BeginInit();
+            ((ISupportInitialize)cb).EndInit();
+            ((ISupportInitialize)label).BeginInit();
+            ((ISupportInitialize)label).EndInit();
+            form.Show();
+            try
+            {
+                Assert.False(label.Visible);
+                dtApp.Status = dtApp.STATUS.INSERT;
+                Assert.False(tb.Enabled);
+                Assert.True(tb.Visible);
+                Assert.False(cb.Visible);
+                Assert.True(label.Visible);
+                dtApp.Status = dtApp.STATUS.DELETE;
+                Assert.True(tb.Enabled);
+                Assert.False(tb.Visible);
+                Assert.True(cb.Visible);
+            }
+            finally
+            {
+                dtApp.Status = dtApp.STATUS.NORMAL;
+                form.Close();
+            }
+        }
+    }
+}
