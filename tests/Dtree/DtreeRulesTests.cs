@@ -167,38 +167,32 @@ namespace Tests.Dtree
         [Fact]
         public void StatusOptionsHideAndDisableByEditState()
         {
-            Form form = new Form();
             dtTextBox tb = TextBox(a => { });
             tb.StatusOptions = new dtStatusOptions(0, (int)dtStatusOptions.OPTION.DISABLE_CONTROL, (int)dtStatusOptions.OPTION.HIDE_CONTROL, 0);
             dtComboBox cb = new dtComboBox();
             cb.StatusOptions = new dtStatusOptions(0, (int)dtStatusOptions.OPTION.HIDE_CONTROL, 0, 0);
             dtLabel label = new dtLabel();
             label.StatusOptions = new dtStatusOptions((int)dtStatusOptions.OPTION.HIDE_CONTROL, 0, 0, 0);
-            form.Controls.Add(tb);
-            form.Controls.Add(cb);
-            form.Controls.Add(label);
             ((ISupportInitialize)cb).BeginInit();
             ((ISupportInitialize)cb).EndInit();
             ((ISupportInitialize)label).BeginInit();
             ((ISupportInitialize)label).EndInit();
-            form.Show();
             try
             {
-                Assert.False(label.Visible);
+                Assert.False(label.Visible, "label in NORMAL");
                 dtApp.Status = dtApp.STATUS.INSERT;
-                Assert.False(tb.Enabled);
-                Assert.True(tb.Visible);
-                Assert.False(cb.Visible);
-                Assert.True(label.Visible);
+                Assert.False(tb.Enabled, "text box enabled in INSERT");
+                Assert.True(tb.Visible, "text box visible in INSERT");
+                Assert.False(cb.Visible, "combo box visible in INSERT");
+                Assert.True(label.Visible, "label visible in INSERT");
                 dtApp.Status = dtApp.STATUS.DELETE;
-                Assert.True(tb.Enabled);
-                Assert.False(tb.Visible);
-                Assert.True(cb.Visible);
+                Assert.True(tb.Enabled, "text box enabled in DELETE");
+                Assert.False(tb.Visible, "text box visible in DELETE");
+                Assert.True(cb.Visible, "combo box visible in DELETE");
             }
             finally
             {
                 dtApp.Status = dtApp.STATUS.NORMAL;
-                form.Close();
             }
         }
     }
