@@ -515,10 +515,15 @@ namespace veltalinSqlExplorer
                    sqlConn.ServerID == dbNode.Parent.Text && sqlConn.Database.ToLower() == dbNode.Text.ToLower();
         }
 
+        /// <summary>
+        /// A node the user selects becomes the current one, and so does the current node when the
+        /// code selects it again. Another selection the tree makes itself (when the selected node
+        /// is removed) is left alone: the code that removed it selects what follows.
+        /// </summary>
         protected override void OnAfterSelect(TreeViewEventArgs e)
         {
             base.OnAfterSelect(e);
-            if (e.Node != null)
+            if (e.Node != null && (e.Action != TreeViewAction.Unknown || e.Node == currentTreeNode))
             {
                 if (e.Node.ImageIndex == (int)OBJECT.DATABASE && theForm != null && !IsConnectedDatabase(e.Node) && theForm.ChangeDb(e.Node, false))
                     return;
