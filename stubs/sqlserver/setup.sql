@@ -6,11 +6,17 @@
 
 CREATE SCHEMA IF NOT EXISTS admin
 ;;
--- Tables and views: T table, V view, S system table (the catalog itself: admin's views).
+-- Tables and views: T table, V view, S system table (the catalog itself: admin's views); Y/N
+-- whether the table has a primary key, foreign key, check and unique constraint.
 DROP VIEW IF EXISTS admin.systables CASCADE;
 CREATE VIEW admin.systables AS
 SELECT n.nspname::varchar AS owner, c.relname::varchar AS tbl,
-       CASE WHEN n.nspname = 'admin' AND c.relkind = 'v' THEN 'S' WHEN c.relkind = 'v' THEN 'V' ELSE 'T' END::char(1) AS tbltype
+       CASE WHEN n.nspname = 'admin' AND c.relkind = 'v' THEN 'S' WHEN c.relkind = 'v' THEN 'V' ELSE 'T' END::char(1) AS tbltype,
+       CASE WHEN EXISTS (SELECT 1 FROM pg_constraint k WHERE k.conrelid = c.oid AND k.contype = 'p') THEN 'Y' ELSE 'N' END::char(1) AS has_pcnstrs,
+       CASE WHEN EXISTS (SELECT 1 FROM pg_constraint k WHERE k.conrelid = c.oid AND k.contype = 'f') THEN 'Y' ELSE 'N' END::char(1) AS has_fcnstrs,
+       CASE WHEN EXISTS (SELECT 1 FROM pg_constraint k WHERE k.conrelid = c.oid AND k.contype = 'c') THEN 'Y' ELSE 'N' END::char(1) AS has_ccnstrs,
+       CASE WHEN EXISTS (SELECT 1 FROM pg_constraint k WHERE k.conrelid = c.oid AND k.contype = 'u') THEN 'Y' ELSE 'N' END::char(1) AS has_ucnstrs,
+       ''::varchar AS tbl_attrib
 FROM pg_class c JOIN pg_namespace n ON n.oid = c.relnamespace
 WHERE c.relkind IN ('r', 'v', 'p')
   AND n.nspname NOT IN ('pg_catalog', 'information_schema') AND n.nspname NOT LIKE 'pg_toast%'
@@ -82,12 +88,13 @@ LEFT JOIN pg_attrdef d ON d.adrelid = a.attrelid AND d.adnum = a.attnum
 WHERE a.attnum > 0 AND NOT a.attisdropped AND c.relkind IN ('r', 'v', 'p')
   AND n.nspname NOT IN ('pg_catalog', 'information_schema') AND n.nspname NOT LIKE 'pg_toast%'
 ;;
--- Table constraints: P primary key, U unique, F foreign key, C check.
+-- Table constraints: P primary key, U unique, F foreign key, C check; the index of a key.
 DROP VIEW IF EXISTS admin.sys_tbl_constrs CASCADE;
 CREATE VIEW admin.sys_tbl_constrs AS
 SELECT n.nspname::varchar AS owner, c.relname::varchar AS tblname, k.conname::varchar AS cnstrname,
-       upper(k.contype::text)::char(1) AS cnstrtype
+       upper(k.contype::text)::char(1) AS cnstrtype, coalesce(ci.relname, '')::varchar AS idxname
 FROM pg_constraint k JOIN pg_class c ON c.oid = k.conrelid JOIN pg_namespace n ON n.oid = c.relnamespace
+LEFT JOIN pg_class ci ON ci.oid = k.conindid AND k.contype IN ('p', 'u')
 WHERE k.contype IN ('p', 'u', 'f', 'c')
 ;;
 -- The columns of each key constraint, in key order.
@@ -239,3 +246,33 @@ BEGIN
   END IF;
 END
 $$
+
+;;
+-- Foreign keys: the referenced table's key constraint, and the delete rule (C cascade, R restrict).
+DROP VIEW IF EXISTS admin.sys_ref_constrs CASCADE;
+CREATE VIEW admin.sys_ref_constrs AS
+SELECT n.nspname::varchar AS owner, c.relname::varchar AS tblname, k.conname::varchar AS cnstrname,
+       rn.nspname::varchar AS refowner, rk.conname::varchar AS refcnstrname, rc.relname::varchar AS reftblname,
+       CASE k.confdeltype WHEN 'c' THEN 'C' ELSE 'R' END::char(1) AS deleterule
+FROM pg_constraint k
+JOIN pg_class c ON c.oid = k.conrelid JOIN pg_namespace n ON n.oid = c.relnamespace
+JOIN pg_class rc ON rc.oid = k.confrelid JOIN pg_namespace rn ON rn.oid = rc.relnamespace
+JOIN pg_constraint rk ON rk.conrelid = k.confrelid AND rk.contype IN ('p', 'u') AND rk.conkey = k.confkey
+WHERE k.contype = 'f'
+;;
+-- Check constraints with their clause, and the columns a check uses.
+DROP VIEW IF EXISTS admin.sys_chk_constrs CASCADE;
+CREATE VIEW admin.sys_chk_constrs AS
+SELECT n.nspname::varchar AS owner, c.relname::varchar AS tblname, k.conname::varchar AS cnstrname,
+       regexp_replace(pg_get_constraintdef(k.oid), '^CHECK \((.*)\)$', '\1')::varchar AS chkclause
+FROM pg_constraint k JOIN pg_class c ON c.oid = k.conrelid JOIN pg_namespace n ON n.oid = c.relnamespace
+WHERE k.contype = 'c'
+;;
+DROP VIEW IF EXISTS admin.sys_chkcol_usage CASCADE;
+CREATE VIEW admin.sys_chkcol_usage AS
+SELECT n.nspname::varchar AS owner, c.relname::varchar AS tblname, k.conname::varchar AS cnstrname,
+       a.attname::varchar AS colname
+FROM pg_constraint k JOIN pg_class c ON c.oid = k.conrelid JOIN pg_namespace n ON n.oid = c.relnamespace
+CROSS JOIN LATERAL unnest(k.conkey) AS u(attnum)
+JOIN pg_attribute a ON a.attrelid = k.conrelid AND a.attnum = u.attnum
+WHERE k.contype = 'c'
