@@ -7,20 +7,24 @@ using TorraTra.VeltalinDb;
 namespace DtreeExample
 {
 	/// <summary>
-	/// A data-entry form built from the Dtree controls: DtreeExample [data folder]. The folder
-	/// (by default DtreeExample in the temporary folder) gets the database "dtreedemo" and its
-	/// table "customers" the first time.
+	/// A data-entry form built from the Dtree controls: DtreeExample [--design] [data folder]. The
+	/// folder (by default DtreeExample in the temporary folder) gets the database "dtreedemo" and
+	/// its table "customers" the first time. --design shows the components on a design surface
+	/// with their designers' verbs instead.
 	/// </summary>
 	static class Program
 	{
 		[STAThread]
 		static void Main(string[] args)
 		{
-			string dir = args.Length > 0 ? args[0] : Path.Combine(Path.GetTempPath(), "DtreeExample");
+			bool design = args.Length > 0 && args[0] == "--design";
+			int first = design ? 1 : 0;
+			string dir = args.Length > first ? args[first] : Path.Combine(Path.GetTempPath(), "DtreeExample");
 			Directory.CreateDirectory(dir);
 			CreateData(dir);
 			Application.EnableVisualStyles();
-			Application.Run(new CustomerForm(dir));
+			if (design) Application.Run(new DesignMode(dir));
+			else Application.Run(new CustomerForm(dir));
 		}
 
 		/// <summary>
