@@ -276,3 +276,27 @@ FROM pg_constraint k JOIN pg_class c ON c.oid = k.conrelid JOIN pg_namespace n O
 CROSS JOIN LATERAL unnest(k.conkey) AS u(attnum)
 JOIN pg_attribute a ON a.attrelid = k.conrelid AND a.attnum = u.attnum
 WHERE k.contype = 'c'
+;;
+-- A new database is made from a second session (CREATE DATABASE can't run in the statement's
+-- transaction): dblink, as the cluster's superuser over the local socket.
+CREATE EXTENSION IF NOT EXISTS dblink SCHEMA admin
+;;
+DROP FUNCTION IF EXISTS admin.fc_create_db(varchar) CASCADE;
+CREATE FUNCTION admin.fc_create_db(name varchar)
+RETURNS void
+LANGUAGE sql AS $$
+  SELECT admin.dblink_exec('dbname=postgres user=postgres',
+         'CREATE DATABASE ' || quote_ident(name) || ' OWNER ' || quote_ident(current_user));
+$$
+;;
+-- An existing database is added when PostgreSQL has it.
+DROP FUNCTION IF EXISTS admin.fc_add_db(varchar) CASCADE;
+CREATE FUNCTION admin.fc_add_db(name varchar)
+RETURNS void
+LANGUAGE plpgsql AS $$
+BEGIN
+  IF NOT EXISTS (SELECT 1 FROM pg_database WHERE datname = name) THEN
+    RAISE EXCEPTION 'database % does not exist', name;
+  END IF;
+END
+$$
