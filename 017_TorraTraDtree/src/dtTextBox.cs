@@ -99,6 +99,7 @@ namespace TorraTra.Dtree
 		private dtStatusOptions m_StatusOptions = new dtStatusOptions();
 		private dtSubfile m_Subfile = null;
 		private bool initializing = false;
+		private bool validating = false;
 		private int currentOptions;
 		private int fieldNo = -1;
 		private Form theForm = null;
@@ -299,9 +300,20 @@ namespace TorraTra.Dtree
 		protected override void OnValidating(CancelEventArgs e)
 		{
 			base.OnValidating(e);
-			if (AfterInput != null) AfterInput(this, e);
-			if (!DoEdits(dtApp.ShowEditErrors)) Focus();
-			if (oldValue != Text && m_Subfile == null) SetRecordValue();
+			// The error dialog takes the focus, which validates the box again under Mono; the
+			// nested pass is skipped.
+			if (validating) return;
+			validating = true;
+			try
+			{
+				if (AfterInput != null) AfterInput(this, e);
+				if (!DoEdits(dtApp.ShowEditErrors)) Focus();
+				if (oldValue != Text && m_Subfile == null) SetRecordValue();
+			}
+			finally
+			{
+				validating = false;
+			}
 		}
 
 		/// <summary>

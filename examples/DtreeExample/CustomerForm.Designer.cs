@@ -357,7 +357,7 @@ namespace DtreeExample
 			this.schemaButton.Name = "schemaButton";
 			this.schemaButton.Size = new System.Drawing.Size(100, 23);
 			this.schemaButton.TabIndex = 9;
-			this.schemaButton.Text = "Schema...";
+			this.schemaButton.Text = "Types Schema...";
 			this.schemaButton.Click += new System.EventHandler(this.schemaButton_Click);
 			// 
 			// editsButton

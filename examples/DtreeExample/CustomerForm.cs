@@ -55,12 +55,13 @@ namespace DtreeExample
 		}
 
 		/// <summary>
-		/// As the Schema property's SchemaUIEditor opens it.
+		/// As the Schema property's SchemaUIEditor opens it, on the types table whose schema is
+		/// part of the form.
 		/// </summary>
 		private void schemaButton_Click(object sender, EventArgs e)
 		{
-			if (tblCustomers.Schema.Fields.Count == 0 && !tblCustomers.GetSchema()) return;
-			using (TableSchemaEditor editor = new TableSchemaEditor(tblCustomers, false))
+			if (tblTypes.Schema.Fields.Count == 0 && !tblTypes.GetSchema()) return;
+			using (TableSchemaEditor editor = new TableSchemaEditor(tblTypes, false))
 				editor.ShowDialog(this);
 		}
 
