@@ -169,7 +169,7 @@ namespace veltalinISAMExplorer
 			ServerManager manager = new ServerManager();
 			if (manager.ShowDialog(xmlFilename) == DialogResult.OK)
 			{
-				servers = veltalinACEServers.GetServers();
+				servers = ACEServers.GetServers();
 				serversCB.Items.Clear();
 				serversCB.Text = "";
 				bool newDefault = true;

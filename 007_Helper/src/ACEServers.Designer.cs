@@ -107,6 +107,7 @@ public class ACEServer {
 
     /// <remarks/>
     [System.Xml.Serialization.XmlElementAttribute(Form = System.Xml.Schema.XmlSchemaForm.Unqualified)]
+    [System.ComponentModel.Browsable(false)]
     public int Version {
         get {
             return this.version;
@@ -208,6 +209,7 @@ public class ACEServer {
     }
 
     [System.Xml.Serialization.XmlIgnore]
+    [System.ComponentModel.PasswordPropertyText(true)]
     public string UserPassword {
         get {
             if(version < 1)
@@ -225,6 +227,7 @@ public class ACEServer {
 
     /// <remarks/>
     [System.Xml.Serialization.XmlElement("UserPassword", Form=System.Xml.Schema.XmlSchemaForm.Unqualified)]
+    [System.ComponentModel.Browsable(false)]
     public string UserEncriptedPassword {
         get {
             return this.userEncriptedPasswordField;

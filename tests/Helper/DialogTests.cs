@@ -1,4 +1,6 @@
 using System;
+using System.IO;
+using System.Text;
 using System.Windows.Forms;
 using TorraTra.Helper;
 using Xunit;
@@ -7,8 +9,8 @@ namespace Tests.Helper
 {
     public class DialogTests
     {
-        /// <summary>Shows the dialog modally, runs the check while it is up, then presses its accept button.</summary>
-        internal static DialogResult ShowAndAccept(Form dialog, Action<Form> whileShown)
+        /// <summary>Once the dialog is up, runs the check, then presses its accept button.</summary>
+        internal static void AcceptWhenShown(Form dialog, Action<Form> whileShown)
         {
             dialog.Shown += delegate
             {
@@ -21,7 +23,6 @@ namespace Tests.Helper
                     dialog.AcceptButton.PerformClick();
                 }
             };
-            return dialog.ShowDialog();
         }
 
         internal static bool Shows(Form dialog, string name)
@@ -43,7 +44,7 @@ namespace Tests.Helper
             sc.SslIsamMode = 2;
             sc.SslIsamCert = "ca.pem";
             bool filePassword = false, isamPort = false, serverName = true, database = true;
-            DialogResult result = ShowAndAccept(sc, delegate(Form f)
+            AcceptWhenShown(sc, delegate(Form f)
             {
                 filePassword = Shows(f, "filePasswordTB");
                 isamPort = Shows(f, "isamPortTB");
@@ -51,7 +52,7 @@ namespace Tests.Helper
                 database = Shows(f, "databaseTB");
             });
 
-            Assert.Equal(DialogResult.OK, result);
+            Assert.Equal(DialogResult.OK, sc.ShowDialog());
             Assert.True(filePassword);
             Assert.True(isamPort);
             Assert.False(serverName);
@@ -72,17 +73,19 @@ namespace Tests.Helper
         {
             ServerConnect logon = new ServerConnect(ServerConnect.MODE.LOGON);
             bool logonFilePassword = true;
-            ShowAndAccept(logon, delegate(Form f) { logonFilePassword = Shows(f, "filePasswordTB"); });
+            AcceptWhenShown(logon, delegate(Form f) { logonFilePassword = Shows(f, "filePasswordTB"); });
+            logon.ShowDialog();
             Assert.False(logonFilePassword);
 
             ServerConnect sql = new ServerConnect(ServerConnect.MODE.TORRATRA_DEFAULTS);
             sql.TimeOut = "30";
             bool database = false, server = true;
-            ShowAndAccept(sql, delegate(Form f)
+            AcceptWhenShown(sql, delegate(Form f)
             {
                 database = Shows(f, "databaseTB");
                 server = Shows(f, "serverCB");
             });
+            sql.ShowDialog();
             Assert.True(database);
             Assert.False(server);
             Assert.Equal("ctreesql", sql.DatabaseName);
@@ -104,6 +107,70 @@ namespace Tests.Helper
             };
             Assert.Equal(DialogResult.OK, msg.Show());
             Assert.True(msg.ComboStatus);
+        }
+
+        [Fact]
+        public void ServerManagerSavesItsEditsOnlyOnOK()
+        {
+            string path = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName(), "ACEServers.xml");
+            veltalinACEServers list = new veltalinACEServers();
+            list.Items.Add(new ACEServer { FriendlyName = "first", IsPreferred = true });
+            list.Items.Add(new ACEServer { FriendlyName = "second" });
+            ACEServers.Save(list, path);
+
+            ServerManager cancelled = new ServerManager();
+            cancelled.Shown += delegate
+            {
+                Press(cancelled, "removeButton");
+                cancelled.CancelButton.PerformClick();
+            };
+            Assert.Equal(DialogResult.Cancel, cancelled.ShowDialog(path));
+            Assert.Equal(2, ACEServers.Load(path).Items.Count);
+
+            ServerManager manager = new ServerManager();
+            AcceptWhenShown(manager, delegate(Form f)
+            {
+                ListBox servers = (ListBox)f.Controls.Find("serversLB", true)[0];
+                servers.SelectedIndex = 1;
+                Press(f, "preferredButton");
+                Press(f, "addButton");
+                ACEServer added = (ACEServer)((PropertyGrid)f.Controls.Find("propertyGrid1", true)[0]).SelectedObject;
+                added.FriendlyName = "added";
+                added.UserPassword = "pw";
+                servers.SelectedIndex = 0;
+                Press(f, "removeButton");
+            });
+
+            Assert.Equal(DialogResult.OK, manager.ShowDialog(path));
+            veltalinACEServers read = ACEServers.Load(path);
+            Assert.Equal(new[] { "second", "added" }, read.Items.ConvertAll(srv => srv.FriendlyName).ToArray());
+            Assert.True(read.GetServer("second").IsPreferred);
+            Assert.False(read.GetServer("added").IsPreferred);
+            Assert.Equal("pw", read.GetServer("added").UserPassword);
+        }
+
+        static void Press(Form dialog, string button)
+        {
+            ((Button)dialog.Controls.Find(button, true)[0]).PerformClick();
+        }
+
+        [Fact]
+        public void LargeValueViewerShowsBytesAsHexAndText()
+        {
+            string hex = null;
+            LVBViewer viewer = new LVBViewer();
+            viewer.Shown += delegate
+            {
+                hex = viewer.Controls.Find("textBox1", true)[0].Text;
+                viewer.CancelButton.PerformClick();
+            };
+            viewer.ShowDialog(Encoding.ASCII.GetBytes("0123456789abcdef\0Z"), "Record View", LVBViewer.ViewType.GENERIC);
+
+            string[] lines = hex.Split(new[] { "\r\n" }, StringSplitOptions.RemoveEmptyEntries);
+            Assert.Equal(2, lines.Length);
+            Assert.Equal("00000000  30 31 32 33 34 35 36 37 38 39 61 62 63 64 65 66  |0123456789abcdef|", lines[0]);
+            Assert.Equal("00000010  00 5A" + new string(' ', 44) + "|.Z|", lines[1]);
+            Assert.Equal("Record View (18 bytes)", viewer.Text);
         }
     }
 }
