@@ -461,7 +461,7 @@ namespace TorraTra.Dtree
 			return returnValue;
 		}
 
-		private string StripMask(string input)
+		internal string StripMask(string input)
 		{
 			string output="";
 			// Keeps only characters at data positions and anything past the mask, so "12-34" under

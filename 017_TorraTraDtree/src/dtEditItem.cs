@@ -146,7 +146,7 @@ namespace TorraTra.Dtree
 			for (int i = 0; i < parts.Length && i < segs.Count; i++)
 			{
 				string p = parts[i].Trim();
-				string v = p == "*" ? tb.GetValue() : Resolve(p, tb.Record);
+				string v = p == "*" ? tb.GetRecordText() : Resolve(p, tb.Record);
 				target.SetFieldAsString((string)segs[i], v);
 			}
 			return target.Find(FIND_MODE.EQ);

@@ -163,7 +163,7 @@ namespace TorraTra.Dtree
 				dlg.Controls.Add(cancel);
 				dlg.AcceptButton = ok;
 				dlg.CancelButton = cancel;
-				FillList(list, tb != null ? tb.GetValue() : null);
+				FillList(list, tb != null ? tb.GetRecordText() : null);
 				if (dlg.ShowDialog(tb != null ? tb.FindForm() : null) == DialogResult.OK && list.SelectedItems.Count > 0)
 					return (long)list.SelectedItems[0].Tag;
 			}

@@ -423,12 +423,13 @@ namespace TorraTra.Dtree
 				rows.Add(Data.Rows[CurrentRowIndex]);
 			try
 			{
-				if (!Ready()) return;
 				DataColumn off = OffsetColumn();
 				foreach (DataRow r in rows)
 				{
+					// A row not written yet has no record to delete.
 					if (off != null && r[off] != DBNull.Value)
 					{
+						if (!Ready()) return;
 						m_Record.SeekRecord((long)r[off]);
 						if (m_Record.Delete() != 0) break;
 					}

@@ -372,6 +372,15 @@ namespace TorraTra.Dtree
 			return m_TextBox.GetValue();
 		}
 
+		/// <summary>
+		/// The value as the record stores it: a string without its mask's literals.
+		/// </summary>
+		internal string GetRecordText()
+		{
+			if (m_Attributes.FieldType == DT_FLDTYPE.STRING) return m_TextBox.StripMask(m_TextBox.Text);
+			return m_TextBox.GetValue();
+		}
+
 		internal double GetDouble()
 		{
 			return m_TextBox.GetDouble();
