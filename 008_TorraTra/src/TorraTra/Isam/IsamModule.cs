@@ -521,7 +521,7 @@ namespace TorraTra.Isam
     /// <summary>
     /// Converter class to intrface with mtclient converter library.
     /// </summary>
-    public class Converters
+    public partial class Converters
     {
         // do not need to instantiate converter class.
 
@@ -619,6 +619,11 @@ namespace TorraTra.Isam
         public VeltalinException(string msg) : base(msg)
         {
             Error = -999;
+        }
+
+        public VeltalinException(string msg, int error) : base(msg + " error " + error)
+        {
+            Error = error;
         }
     };
 }

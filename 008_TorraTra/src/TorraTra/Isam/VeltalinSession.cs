@@ -235,6 +235,15 @@ namespace TorraTra.Isam
 										  permmask, groupid, fileword, xcreblkArray);
 		}
 
+		/// <summary>
+		/// Sets the folder the engine uses for its temporary files (sorts, rebuilds).
+		/// </summary>
+		public void SetTempPath(String path)
+		{
+			mVeltalin.SwitchVeltalin(regId);
+			mVeltalin.SetTempPath(path);
+		}
+
 		/// <include file="../veltalin_help.xml" path="class[@name='TorraTra.Isam.mVeltalin']/method[@name='GetRebuildMemory']/*"/>
 		public uint GetRebuildMemory()
 		{

@@ -7,7 +7,7 @@ namespace TorraTra.ServerAdmin
     /// Static entry points over the native admin client. Every call goes to the same library, so
     /// logon state is shared by all callers in the process.
     /// </summary>
-    public class ctsa
+    public partial class ctsa
     {
         /// <summary>
         /// These list pointers are static, so one copy is shared by all callers and threads.
