@@ -41,7 +41,7 @@ namespace TorraTra.Helper
                     // "ab.Icons".
                     string type = assemblyName.Replace("-", "") + ".Icons";
                     ITools assembly = (ITools)ad.CreateInstanceAndUnwrap(assemblyName,type);
-                    Stream imagestream = assembly.GetImages();
+                    Stream imagestream = LocalCopy(assembly.GetImages());
                     Icon icon = new Icon(imagestream, 24,24);
                     Bitmap toolBitmap = icon.ToBitmap();
 
@@ -57,6 +57,22 @@ namespace TorraTra.Helper
 
             // Unloaded even when every tool failed, since each failure is swallowed.
             AppDomain.Unload(ad);
+        }
+
+        /// <summary>
+        /// Copies a stream served from the tools' domain into this one: through the domain
+        /// boundary Mono's Stream.Read hands back no bytes, so they are read one at a time.
+        /// </summary>
+        private static Stream LocalCopy(Stream remote)
+        {
+            if (remote == null)
+                return null;
+            MemoryStream local = new MemoryStream();
+            int b;
+            while ((b = remote.ReadByte()) != -1)
+                local.WriteByte((byte)b);
+            local.Position = 0;
+            return local;
         }
     }
 }
