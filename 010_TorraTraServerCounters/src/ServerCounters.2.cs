@@ -26,7 +26,9 @@ namespace TorraTra.ServerCounters
             ADD,
             ADD_RETURN_SCALED,
             MULTIPLY,
-            MULTIPLY_RETURN_SCALED
+            MULTIPLY_RETURN_SCALED,
+            NO_AUTOSCALE = OFF,
+            AUTOSCALE_MODE_SMOOTH = MULTIPLY
         }
 
 
@@ -294,6 +296,10 @@ namespace TorraTra.ServerCounters
             FUNCTIONS                       ,	//FUNCTION Statistics (INTERNAL FUNCTIONS have their own category type)
 
             SQLS_SNAPSHOT                   ,   // SQLCache
+
+            VeltaLinNewCounters = SYSTEM_SNAPSHOT,
+            VeltaLinConfigCounters = SYSTEM_CONFIG,
+            VeltaLinHQCounters = IO_PERF,
         } ;
 
 
@@ -731,9 +737,9 @@ namespace TorraTra.ServerCounters
                     // A nonzero BitMask keeps only the selected bits. For example, 0x1F & 0x04
                     // gives 4. A zero mask keeps the whole word.
                     if (counter.BitMask != 0)
-                        counter.m_Value = cfglmt[counter.ArrayIndex] & counter.BitMask;
+                        counter.m_Value = cfglmt[(int)counter.ArrayIndex] & counter.BitMask;
                     else
-                        counter.m_Value = cfglmt[counter.ArrayIndex];
+                        counter.m_Value = cfglmt[(int)counter.ArrayIndex];
                 }
             }
             else if (cType == COUNTERS_TYPE.IO_PERF)

@@ -66,6 +66,8 @@ namespace TorraTra.Isam
     LENGTH = 64,
     NEXT = 128,
     UNAVL = 256,
+    RESOURCE_INFO = LENGTH,
+    RESOURCE_NEXT = NEXT,
   }
 
   /// <summary>
@@ -139,6 +141,7 @@ namespace TorraTra.Isam
     SAVENV_ = 256,
     AUTOSAVE_ = 32768,
     COMMIT_SWAP_ = 16384,
+    TRNLOG = TRNLOG_,
   }
 
   [Flags]
@@ -156,6 +159,7 @@ namespace TorraTra.Isam
     KEEP_ = 9,
     KEEP_OUT_ = 41,
     KEEP_OUT_ALL_ = 42,
+    KEEP = KEEP_,
   }
 
   [Flags]

@@ -515,6 +515,11 @@ namespace TorraTra.Isam
 	    /// per-instance fields.
 	    /// </summary>
 	    public static byte[] rspad = new byte[72];	//reserved space
+
+	    /// <summary>
+	    /// The file's attributes as the header update (ctISAMKBUFhdr) names them: the file mode.
+	    /// </summary>
+	    public UInt16 tflmod { get { return flmode; } }
     }
 
 

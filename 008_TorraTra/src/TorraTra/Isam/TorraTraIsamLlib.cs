@@ -76,7 +76,23 @@ namespace TorraTra.Isam
         /// The highest bit in a 16-bit mode word. Any new flag has to stay clear of the bits
         /// already in use, because the values are OR'ed together.
         /// </summary>
-        LOGIDX_         = 0x8000
+        LOGIDX_         = 0x8000,
+
+        /// <summary>
+        /// The names the callers use for the modes above.
+        /// </summary>
+        SHARED          = SHARED_,
+        READFIL         = READFIL_,
+        PREIMG          = PREIMG_,
+        TRNLOG          = TRNLOG_,
+        WRITETHRU       = WRITETHRU_,
+        CHECKLOCK       = CHECKLOCK_,
+        CHECKREAD       = CHECKREAD_,
+        /// <summary>
+        /// The tools' own mark for "open the file with its resource (IFIL)": above the 16 bits of
+        /// the engine's mode, so it never reaches the engine, and cleared before a plain open.
+        /// </summary>
+        OPEN_USE_RESOURCE_FORK = 0x10000
     };
 
     /// <summary>
@@ -360,7 +376,12 @@ namespace TorraTra.Isam
         LOG_EVEN_MIRROR   =  20,		/**<  To get all information for the even alternate of dual logging mode except for the current time. */
         LOG_ODD_MIRROR    =  21,		/**<  To get all information for the odd alternate of dual logging mode except for the current time. */
         START_EVEN_MIRROR =  22,		/**<  To get the starting time for the even alternate of dual logging mode. */
-        START_ODD_MIRROR  =  23		/**<  To get the starting time for the odd alternate of dual logging mode. */
+        START_ODD_MIRROR  =  23,		/**<  To get the starting time for the odd alternate of dual logging mode. */
+        /// <summary>
+        /// The logs of a session that only looks at files (their path is a temporary folder): all
+        /// of the log files go there.
+        /// </summary>
+        TEMPORARY         =  ALL
     };
 
     /**
@@ -422,6 +443,40 @@ namespace TorraTra.Isam
         UNICODE2      =  0xC9,
         FUNICODE      =  0xB1,
         FUNICODE2     =  0xC1,
+
+        /// <summary>
+        /// The names the record editor uses: the C types (CT_) and the column types (FLD_).
+        /// </summary>
+        CT_FSTRING    =  FSTRING,
+        CT_F2STRING   =  F2STRING,
+        CT_F4STRING   =  F4STRING,
+        CT_STRING     =  VSTRING,
+        CT_PTRING     =  VPSTRING,
+        CT_2STRING    =  V2STRING,
+        CT_4STRING    =  V4STRING,
+        CT_UNICODE    =  UNICODE_,
+        CT_2UNICODE   =  UNICODE2,
+        CT_F2UNICODE  =  FUNICODE2,
+        FLD_BINARY    =  ARRAY,
+        FLD_LOGICAL   =  BOOL,
+        FLD_CHAR      =  FSTRING,
+        FLD_VARCHAR   =  VSTRING,
+        FLD_VAR_UNICODE = UNICODE_,
+        FLD_DATE      =  MONEY,
+        FLD_ACCNT     =  CURRENCY,
+        FLD_PDT       =  DATE,
+        FLD_PTM       =  TIME,
+        FLD_CTS       =  TIMES,
+        FLD_FLOAT32   =  SFLOAT,
+        FLD_FLOAT64   =  DFLOAT,
+        FLD_SIGNED    =  INT2,
+        FLD_UNSIGNED  =  INT2U,
+        FLD_INTEGER   =  INT4,
+        FLD_AUTOINC   =  INT4U,
+        FLD_NUMBER    =  NUMBER,
+        FLD_INTEGER48 =  INT8,
+        FLD_AUTO48    =  INT8U,
+        FLD_TIMESTAMP =  TIMESMS,
     };
 
 

@@ -152,10 +152,10 @@ namespace TorraTra.Isam
 		/// Counts the records by walking the file, raising EventHandlers.OnRecordCount on the way
 		/// (a variable-length file keeps no count in its header).
 		/// </summary>
-		public long GetNumberOfRecords()
+		public int GetNumberOfRecords()
 		{
 			Select();
-			long count = 0;
+			int count = 0;
 			byte[] buffer = new byte[Math.Max(RecordLength, 1)];
 			int len = buffer.Length;
 			int ret = IsVariableLength ? FirstVRecord(buffer, ref len) : FirstRecord(buffer);
@@ -163,11 +163,11 @@ namespace TorraTra.Isam
 			{
 				count++;
 				if (count % COUNT_STEP == 0)
-					EventHandlers.raise_OnRecordCount((int)count);
+					EventHandlers.raise_OnRecordCount(count);
 				len = buffer.Length;
 				ret = IsVariableLength ? NextVRecord(buffer, ref len) : NextRecord(buffer);
 			}
-			EventHandlers.raise_OnRecordCount((int)count);
+			EventHandlers.raise_OnRecordCount(count);
 			return count;
 		}
 

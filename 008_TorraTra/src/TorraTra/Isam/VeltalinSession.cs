@@ -236,6 +236,24 @@ namespace TorraTra.Isam
 		}
 
 		/// <summary>
+		/// Rebuilds the closed data file and indexes that the IFIL describes.
+		/// </summary>
+		public int RebuildIFile( ref IFIL_STRUCT ifilStruct )
+		{
+			mVeltalin.SwitchVeltalin(regId);
+			return mVeltalin.RebuildIFile( ref ifilStruct );
+		}
+
+		/// <summary>
+		/// Compacts the closed data file that the IFIL describes and rebuilds its indexes.
+		/// </summary>
+		public int CompactIFile( ref IFIL_STRUCT ifilStruct )
+		{
+			mVeltalin.SwitchVeltalin(regId);
+			return mVeltalin.CompactIFile( ref ifilStruct );
+		}
+
+		/// <summary>
 		/// Sets the folder the engine uses for its temporary files (sorts, rebuilds).
 		/// </summary>
 		public void SetTempPath(String path)

@@ -174,6 +174,45 @@ namespace TorraTra.Isam
 			return GETDODA(datno, bufsiz, bufptr, (short)mode);
 		} //GETDODA
 
+		public static unsafe short RebuildCtFile(ifil *ifilPtr)
+		{
+			return RBLIFIL(ifilPtr);
+		} //RBLIFIL
+
+		public static unsafe short CompactSuperfileTo(ifil *ifilptr)
+		{
+			return CMPIFIL(ifilptr);
+		} //CMPIFIL
+
+		/// <summary>
+		/// Rebuilds the data file and the indexes of the IFIL (the files must be closed).
+		/// </summary>
+		public static unsafe int RebuildIFile(ref IFIL_STRUCT ifilStruct)
+		{
+			using (NativeBlocks nb = new NativeBlocks())
+			{
+				ifil* p = ToNative(ifilStruct, nb);
+				short ret = RebuildCtFile(p);
+				ifilStruct.tfilno = *(short*)((byte*)p + 48);
+				return ret;
+			}
+		}
+
+		/// <summary>
+		/// Compacts the data file of the IFIL (dropping its deleted records) and rebuilds its
+		/// indexes (the files must be closed).
+		/// </summary>
+		public static unsafe int CompactIFile(ref IFIL_STRUCT ifilStruct)
+		{
+			using (NativeBlocks nb = new NativeBlocks())
+			{
+				ifil* p = ToNative(ifilStruct, nb);
+				short ret = CompactSuperfileTo(p);
+				ifilStruct.tfilno = *(short*)((byte*)p + 48);
+				return ret;
+			}
+		}
+
 		/// <summary>
 		/// Creates the data and index files that the IFIL describes. The file number the engine
 		/// gave is returned in tfilno.
