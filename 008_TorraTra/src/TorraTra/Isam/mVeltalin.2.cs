@@ -289,7 +289,15 @@ namespace TorraTra.Isam
 		/// </summary>
 		public static unsafe List<DATOBJ_STRUCT> GetDodaArray(short filno)
 		{
-			byte[] buffer = ReadGrowing(delegate(int len, void* p) { return GETDODA(filno, len, p, (short)GETDODA_MODE.SCHEMA_DODA_); }, "GetDodaArray");
+			return ParseDoda(ReadGrowing(delegate(int len, void* p) { return GETDODA(filno, len, p, (short)GETDODA_MODE.SCHEMA_DODA_); }, "GetDodaArray"));
+		}
+
+		/// <summary>
+		/// The fields of a DODA image as GETDODA returns it: the DATOBJ entries first, the names
+		/// they point to after them.
+		/// </summary>
+		internal static unsafe List<DATOBJ_STRUCT> ParseDoda(byte[] buffer)
+		{
 			List<DATOBJ_STRUCT> list = new List<DATOBJ_STRUCT>();
 			fixed (byte* p = buffer)
 			{

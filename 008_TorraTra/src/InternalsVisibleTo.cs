@@ -1,0 +1,4 @@
+using System.Runtime.CompilerServices;
+
+// The tests check the conversions and counter rules directly.
+[assembly: InternalsVisibleTo("Tests")]
