@@ -300,3 +300,9 @@ BEGIN
   END IF;
 END
 $$
+;;
+-- The case unquoted names are kept in (016's keep-alive calls it): PostgreSQL folds them to lower.
+DROP FUNCTION IF EXISTS admin.sql_get_idcase() CASCADE;
+CREATE FUNCTION admin.sql_get_idcase()
+RETURNS TABLE (idcase varchar)
+LANGUAGE sql IMMUTABLE AS $$ SELECT 'lower'::varchar $$
