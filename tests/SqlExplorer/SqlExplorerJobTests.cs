@@ -1,0 +1,109 @@
+using System;
+using System.Data;
+using System.IO;
+using System.Windows.Forms;
+using Tests.SqlClient;
+using Veltalin.Data.SqlClient;
+using veltalinSqlExplorer;
+using Xunit;
+
+namespace Tests.SqlExplorer
+{
+    /// <summary>
+    /// 016's jobs through the main window's own code, against the SQL server stand-in.
+    /// </summary>
+    [Collection("SqlServer")]
+    public class SqlExplorerJobTests
+    {
+        private readonly SqlServerFixture m_server;
+
+        public SqlExplorerJobTests(SqlServerFixture server)
+        {
+            m_server = server;
+        }
+
+        /// <summary>
+        /// A main window connected as the program connects (no dialog), its tree on the connection.
+        /// </summary>
+        private Form1 Connected()
+        {
+            Form1 form = new Form1(new string[0]);
+            ServerConnection conn = new ServerConnection(form, "127.0.0.1", m_server.Port.ToString(), "veltalin", "admin", "ADMIN", "", 0, 0, "");
+            Assert.Equal(0, conn.Connect(false));
+            form.conn = conn;
+            form.Connections.Add(conn);
+            form.treeView1.SqlConn = conn;
+            form.treeView1.TheForm = form;
+            return form;
+        }
+
+        private static string NewTable(ServerConnection conn)
+        {
+            string name = "x" + Guid.NewGuid().ToString("N").Substring(0, 10);
+            conn.CreateCommand("create table " + name + " (id integer primary key, name varchar(20))").ExecuteNonQuery();
+            conn.CreateCommand("insert into " + name + " values (1, 'one')").ExecuteNonQuery();
+            conn.CreateCommand("insert into " + name + " values (2, 'two')").ExecuteNonQuery();
+            return name;
+        }
+
+        [Fact]
+        public void ConnectShowsServerDatabasesUsersAndTables()
+        {
+            using (Form1 form = Connected())
+            {
+                string table = NewTable(form.conn);
+                form.treeView1.UpdateMainTree();
+
+                TreeNode server = form.treeView1.Nodes[0];
+                Assert.Equal(m_server.Port + "@127.0.0.1", server.Text);
+                TreeNode db = null;
+                foreach (TreeNode node in server.Nodes)
+                    if (node.Text == "veltalin")
+                        db = node;
+                Assert.NotNull(db);
+                TreeNode user = null;
+                foreach (TreeNode node in db.Nodes)
+                    if (node.Text == "admin")
+                        user = node;
+                Assert.NotNull(user);
+                Assert.Equal((int)OBJECT.USER, user.ImageIndex);
+
+                form.treeView1.ReadTreeItems(user, OBJECT.USER, user.Text);
+                TreeNode tables = user.Nodes[0];
+                Assert.Equal("Tables", tables.Text);
+                form.treeView1.ReadTreeItems(tables, OBJECT.TABLES, tables.Text);
+                TreeNode tableNode = null;
+                foreach (TreeNode node in tables.Nodes)
+                    if (node.Text == table)
+                        tableNode = node;
+                Assert.NotNull(tableNode);
+                Assert.Equal((int)OBJECT.TABLE, tableNode.ImageIndex);
+
+                // The items grid lists the columns of a selected table.
+                form.treeView1.CurrentTreeNode = tableNode;
+                form.treeView1.ReadTableInfo(OBJECT.TABLE, table);
+                Assert.Equal(2, form.itemsDataGridView.Rows.Count);
+                Assert.Equal("id", form.itemsDataGridView.Rows[0].Cells[0].Value);
+            }
+        }
+
+        [Fact]
+        public void StatementResultFillsTheGrid()
+        {
+            using (Form1 form = Connected())
+            {
+                string table = NewTable(form.conn);
+                VeltalinSqlCommand cmd = form.conn.CreateCommand("select id, name from " + table + " order by id");
+                VeltalinSqlDataReader rdr = cmd.ExecuteReader();
+                DataGridView grid = new DataGridView();
+                grid.VirtualMode = false;
+                DataTable dt = new DataTable();
+                form.FillTable(cmd, rdr, grid, dt);
+                rdr.Close();
+                Assert.Equal(2, dt.Rows.Count);
+                Assert.Equal("two", dt.Rows[1][1]);
+                Assert.Equal("name", grid.Columns[1].Name);
+            }
+        }
+    }
+}
