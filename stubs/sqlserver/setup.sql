@@ -6,12 +6,12 @@
 
 CREATE SCHEMA IF NOT EXISTS admin
 ;;
--- Tables and views: T table, V view, S system table (the catalog itself: admin's views); Y/N
+-- Tables and views: T table, V view, S system table (the catalog itself: admin's sys views); Y/N
 -- whether the table has a primary key, foreign key, check and unique constraint.
 DROP VIEW IF EXISTS admin.systables CASCADE;
 CREATE VIEW admin.systables AS
 SELECT n.nspname::varchar AS owner, c.relname::varchar AS tbl,
-       CASE WHEN n.nspname = 'admin' AND c.relkind = 'v' THEN 'S' WHEN c.relkind = 'v' THEN 'V' ELSE 'T' END::char(1) AS tbltype,
+       CASE WHEN n.nspname = 'admin' AND c.relkind = 'v' AND c.relname LIKE 'sys%' THEN 'S' WHEN c.relkind = 'v' THEN 'V' ELSE 'T' END::char(1) AS tbltype,
        CASE WHEN EXISTS (SELECT 1 FROM pg_constraint k WHERE k.conrelid = c.oid AND k.contype = 'p') THEN 'Y' ELSE 'N' END::char(1) AS has_pcnstrs,
        CASE WHEN EXISTS (SELECT 1 FROM pg_constraint k WHERE k.conrelid = c.oid AND k.contype = 'f') THEN 'Y' ELSE 'N' END::char(1) AS has_fcnstrs,
        CASE WHEN EXISTS (SELECT 1 FROM pg_constraint k WHERE k.conrelid = c.oid AND k.contype = 'c') THEN 'Y' ELSE 'N' END::char(1) AS has_ccnstrs,
