@@ -1,5 +1,9 @@
+using System;
 using System.Data;
 using System.IO;
+using System.Net;
+using System.Net.Sockets;
+using System.Text;
 using System.Windows.Forms;
 using veltalinSqlExplorer;
 using Xunit;
@@ -85,6 +89,33 @@ namespace Tests.SqlExplorer
             finally
             {
                 File.Delete(file);
+            }
+        }
+
+        [Fact]
+        public void DiscoveryAddsTheServerThatAnswers()
+        {
+            using (UdpClient server = new UdpClient(new IPEndPoint(IPAddress.Loopback, 0)))
+            using (Form1 form = new Form1(new string[0]))
+            {
+                IntPtr handle = form.Handle;
+                int port = ((IPEndPoint)server.Client.LocalEndPoint).Port;
+                ServerDiscovery discovery = new ServerDiscovery(form, form.treeView1);
+                discovery.Discover(port.ToString());
+
+                IPEndPoint from = new IPEndPoint(IPAddress.Any, 0);
+                server.Client.ReceiveTimeout = 5000;
+                byte[] request = server.Receive(ref from);
+                Assert.Equal(IPAddress.Loopback, from.Address);
+                byte[] answer = Encoding.ASCII.GetBytes("6611@127.0.0.1");
+                server.Send(answer, answer.Length, from);
+
+                DateTime until = DateTime.Now.AddSeconds(5);
+                while (form.treeView1.Nodes.Count == 0 && DateTime.Now < until)
+                    Application.DoEvents();
+                discovery.StopDiscover();
+                Assert.Equal("6611@127.0.0.1", form.treeView1.Nodes[0].Text);
+                Assert.True(form.treeView1.Servers[0].IsBroadcastServer);
             }
         }
     }
