@@ -165,6 +165,54 @@ namespace Tests.Dtree
         }
 
         [Fact]
+        public void SubfileRowsTakeTheColumnsDefaultsAndAccumulate()
+        {
+            Form form = new Form();
+            dtSubfile sf = new dtSubfile();
+            System.Data.DataTable dt = new System.Data.DataTable("dataTable1");
+            dt.Columns.Add("DC_DT1_CODE", typeof(string));
+            dt.Columns.Add("DC_DT1_AMOUNT", typeof(decimal));
+            dt.Columns.Add("DC_DT1_offset", typeof(long));
+            DataGridTableStyle style = new DataGridTableStyle();
+            style.MappingName = "dataTable1";
+            DataGridTxtBoxColumn code = new DataGridTxtBoxColumn();
+            code.MappingName = "DC_DT1_CODE";
+            code.Default = "\"X1\"";
+            code.Subfile = sf;
+            DataGridTxtBoxColumn amount = new DataGridTxtBoxColumn();
+            amount.MappingName = "DC_DT1_AMOUNT";
+            amount.Attributes = new dtAttributes(1, false, 7, 2, 0, "", 0);
+            amount.Default = "\"2.5\"";
+            amount.AccCaption = "Total ";
+            amount.AccFunction = "SUM";
+            amount.Subfile = sf;
+            style.GridColumnStyles.AddRange(new DataGridColumnStyle[] { code, amount });
+            sf.TableStyles.Add(style);
+            sf.DataSource = dt;
+            form.Controls.Add(sf);
+            ((ISupportInitialize)code).BeginInit();
+            ((ISupportInitialize)code).EndInit();
+            ((ISupportInitialize)amount).BeginInit();
+            ((ISupportInitialize)amount).EndInit();
+            form.Show();
+
+            sf.InsertRow();
+            sf.InsertRow();
+            Assert.Equal(2, dt.Rows.Count);
+            Assert.Equal("X1", dt.Rows[0]["DC_DT1_CODE"]);
+            Assert.Equal(2.5m, dt.Rows[1]["DC_DT1_AMOUNT"]);
+            Assert.Equal(DBNull.Value, dt.Rows[1]["DC_DT1_offset"]);
+
+            // Rows not written yet leave without touching the table.
+            sf.DeleteRows();
+            Assert.Equal(1, dt.Rows.Count);
+            sf.Clear();
+            Assert.Equal(0, dt.Rows.Count);
+            Assert.False(sf.Accumulators.ContainsKey("DC_DT1_AMOUNT") && (string)sf.Accumulators["DC_DT1_AMOUNT"] != "Total 0");
+            form.Dispose();
+        }
+
+        [Fact]
         public void StatusOptionsHideAndDisableByEditState()
         {
             dtTextBox tb = TextBox(a => { });

@@ -1,0 +1,63 @@
+using System;
+using System.ComponentModel;
+using System.IO;
+using System.Windows.Forms;
+using TorraTra.Dtree;
+using Xunit;
+
+namespace Tests.Dtree
+{
+    /// <summary>
+    /// The Dtree jobs through the engine stand-in: what the controls do around the engine's
+    /// answers.
+    /// </summary>
+    public class DtreeJobsTests
+    {
+        [Fact]
+        public void LogonReportsToItsHooksAndBeforeLogonCanSkipIt()
+        {
+            dtSession session = new dtSession();
+            session.ServerName = "local";
+            session.SessionPath = Path.GetTempPath();
+            bool? after = null;
+            session.AfterLogon += delegate(dtSession s, dtSession.LogonEventArgs e) { after = e.result; };
+            Assert.True(session.Logon());
+            Assert.True(after);
+            session.Logout();
+
+            // A veto still answers true, without logging on and without AfterLogon.
+            after = null;
+            session.BeforeLogon += delegate(dtSession s, bool attaching) { return false; };
+            Assert.True(session.Logon());
+            Assert.Null(after);
+        }
+
+        [Fact]
+        public void TheButtonsMoveTheRecordAndEnableTheRecordButtons()
+        {
+            dtSession session = new dtSession();
+            session.ServerName = "local";
+            dtTable table = new dtTable();
+            table.Session = session;
+            table.TableName = "customers";
+            dtRecord record = new dtRecord(table);
+            dtButtons buttons = new dtButtons();
+            buttons.Record = record;
+            ((ISupportInitialize)session).BeginInit();
+            ((ISupportInitialize)session).EndInit();
+            ((ISupportInitialize)table).BeginInit();
+            ((ISupportInitialize)table).EndInit();
+            ((ISupportInitialize)buttons).BeginInit();
+            ((ISupportInitialize)buttons).EndInit();
+            Button next = (Button)buttons.Controls.Find("next", false)[0];
+            Button first = (Button)buttons.Controls.Find("first", false)[0];
+            Assert.False(next.Enabled);
+            Assert.Equal("First", first.Text);
+            // The bar stands alone (no form), so no other window's modal dialog changes what its
+            // buttons report; the click handler is called as the button would.
+            typeof(dtButtons).GetMethod("first_Click", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic)
+                .Invoke(buttons, new object[] { first, EventArgs.Empty });
+            Assert.True(next.Enabled);
+        }
+    }
+}
