@@ -54,8 +54,12 @@ namespace ZennoNo
             foreach (Process p in pList)
             {
                 // Matching ignores case and takes the first process with that name. server stays
-                // null when none is found.
-                if (p.ProcessName.ToLower() == name)
+                // null when none is found. A process that ends while the list is read has no name
+                // any more and is passed over.
+                string pName;
+                try { pName = p.ProcessName; }
+                catch (InvalidOperationException) { continue; }
+                if (pName.ToLower() == name)
                 {
                     server = p;
                     timer1.Start();
