@@ -1,0 +1,79 @@
+using System.IO;
+using TorraTra.Isam;
+using TorraTra.ServerAdmin;
+using TorraTra.ServerMonitor;
+using Xunit;
+
+namespace Tests.TorraTra
+{
+    /// <summary>
+    /// The jobs of 008 and 010 through the engine stand-in, which holds no file, record or user.
+    /// </summary>
+    public class JobTests
+    {
+        const int INOT_ERR = 101;
+
+        [Fact]
+        public void SessionOpensAFileReadsItsHeaderAndWalksItsRecords()
+        {
+            string dir = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName());
+            Directory.CreateDirectory(dir);
+            VeltalinSession.SetLogFilesPath(dir + Path.DirectorySeparatorChar, LOG_MODE.TEMPORARY);
+            VeltalinSession session = new VeltalinSession("i7jobs");
+            try
+            {
+                session.SetTempPath(dir);
+                VeltalinFile file = session.AllocateVeltalinFile(Path.Combine(dir, "cust.dat"), true);
+                file.OpenFile(FILE_MODE.SHARED | FILE_MODE.READFIL);
+                Assert.True(file.IsOpen);
+
+                HEADER_STRUCT header = file.GetHeader(0);
+                Assert.Equal(0, header.numrec1);
+                Assert.Empty(file.GetIfil().ix);
+                Assert.Empty(file.GetDodaArray());
+
+                byte[] record = new byte[64];
+                Assert.Equal(INOT_ERR, file.FirstRecord(record));
+                Assert.Equal(0, file.GetNumberOfRecords());
+
+                file.CloseFile();
+                Assert.False(file.IsOpen);
+            }
+            finally
+            {
+                session.Close();
+                Directory.Delete(dir, true);
+            }
+        }
+
+        [Fact]
+        public void AdministratorListsNoUsersOrGroups()
+        {
+            Assert.Equal(0, ctsa.Logon("ADMIN", "ADMIN", "", "VELTALIN"));
+            try
+            {
+                ctsa.USRINFO usr = new ctsa.USRINFO();
+                Assert.Equal(INOT_ERR, ctsa.UserFirst(ref usr));
+                Assert.False(ctsa.UserNext(ref usr));
+                ctsa.GRPINFO grp = new ctsa.GRPINFO();
+                Assert.Equal(INOT_ERR, ctsa.GroupFirst(ref grp));
+            }
+            finally
+            {
+                ctsa.Logof();
+            }
+        }
+
+        [Fact]
+        public void SystemCountersUpdateFromTheServersSnapshot()
+        {
+            global::TorraTra.ServerCounters.ServerCounters counters =
+                new global::TorraTra.ServerCounters.ServerCounters(global::TorraTra.ServerCounters.ServerCounters.COUNTERS_TYPE.SYSTEM_SNAPSHOT);
+            Assert.True(counters.IsServerActive());
+            counters.Update();
+            Assert.Equal(0, counters.Counters["sct_dbhit"].Value);
+            Assert.Empty(counters.GetUsersTaskId());
+            Assert.Equal(0, ctmon.UserInfo(1).utaskid);
+        }
+    }
+}
