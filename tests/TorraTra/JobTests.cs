@@ -1,3 +1,4 @@
+using System.Collections.Generic;
 using System.IO;
 using TorraTra.Isam;
 using TorraTra.ServerAdmin;
@@ -43,6 +44,45 @@ namespace Tests.TorraTra
             {
                 session.Close();
                 Directory.Delete(dir, true);
+            }
+        }
+
+        [Fact]
+        public void RecordFieldsAreWrittenAndReadAtTheirPlaces()
+        {
+            VeltalinSession session = new VeltalinSession("i7fields");
+            try
+            {
+                VeltalinFile file = session.AllocateVeltalinFile(Path.Combine(Path.GetTempPath(), "fields.dat"));
+                file.OpenFile(FILE_MODE.SHARED);
+                List<DATOBJ_STRUCT> doda = new List<DATOBJ_STRUCT>
+                {
+                    new DATOBJ_STRUCT("id", FIELD_TYPE.FLD_INTEGER, 4),
+                    new DATOBJ_STRUCT("name", FIELD_TYPE.FLD_CHAR, 10),
+                    new DATOBJ_STRUCT("ok", FIELD_TYPE.FLD_LOGICAL, 1),
+                    new DATOBJ_STRUCT("amount", FIELD_TYPE.FLD_FLOAT64, 8),
+                };
+                doda[0].data = 42;
+                doda[1].data = "abc";
+                doda[2].data = true;
+                doda[3].data = 2.5;
+                byte[] record = new byte[64];
+
+                // A fixed field takes its whole length, so the text is padded to 10 bytes.
+                Assert.Equal(23, file.FillBuffer(record, doda));
+                Assert.Equal(0, record[4 + 3]);
+                Assert.Equal(1, record[14]);
+
+                file.FillDodaFormatted(doda, record);
+                Assert.Equal("42", doda[0].formattedValue);
+                Assert.Equal("abc", doda[1].formattedValue);
+                Assert.Equal("True", doda[2].formattedValue);
+                Assert.Equal(2.5, (double)doda[3].data);
+                file.CloseFile();
+            }
+            finally
+            {
+                session.Close();
             }
         }
 
