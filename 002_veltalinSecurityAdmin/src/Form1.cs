@@ -2169,7 +2169,9 @@ namespace veltalinSecurityAdmin
 					if (mySession.IsActive())
 						mySession.Logout();
 				}
-				FilesdataGrid.CurrentRowIndex=selIndex;
+				// An empty grid has no current row to set (Mono throws)
+				if (FileTable.Rows.Count > 0)
+					FilesdataGrid.CurrentRowIndex=selIndex;
 				activePane=FILES;
 				DateTime now = DateTime.Now;
 				this.statusBar1.Panels[this.statusBar1.Panels.IndexOf(Time)].Text = 
@@ -3274,7 +3276,7 @@ namespace veltalinSecurityAdmin
 			if(logged)
 			{
 				DataGrid dg = ( DataGrid )sender;
-				if (dg.CurrentRowIndex >= 0)
+				if (dg.CurrentRowIndex >= 0 && dg.CurrentRowIndex < FileTable.Rows.Count)
 				{
 					DataRow row = FileTable.Rows[dg.CurrentRowIndex];
 					fileName.Text = (string)row["fil_name"];
