@@ -286,12 +286,18 @@ namespace veltalinISAMExplorer
         }
 
         /// <summary>
-        /// Puts a value the grid pushed into its row. With keepPending the record is written when
-        /// the row is left (CommitRow); otherwise at once.
+        /// Puts a value the grid pushed into its row; a value in the grid's last row, past the
+        /// records, starts a new record. With keepPending the record is written when the row is
+        /// left (CommitRow); otherwise at once.
         /// </summary>
         public DialogResult SaveCell(int rowIndex, int columnIndex, object value, bool keepPending)
         {
             DataRow row = GetRow(rowIndex);
+            if (row == null && rowIndex == grid.RowCount - 1)
+            {
+                NewRow(rowIndex);
+                row = newRow;
+            }
             if (row == null)
                 return DialogResult.Abort;
             row[columnIndex] = CellToValue(value, row[columnIndex], row.Table.Columns[columnIndex], ColumnTag(columnIndex));
@@ -301,10 +307,7 @@ namespace veltalinISAMExplorer
             return CommitRow(rowIndex);
         }
 
-        /// <summary>
-        /// Starts the row the grid adds at rowIndex.
-        /// </summary>
-        public void NewRow(int rowIndex)
+        private void NewRow(int rowIndex)
         {
             newRow = schema.NewRow();
             newRowIndex = rowIndex;

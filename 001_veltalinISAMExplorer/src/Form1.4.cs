@@ -349,8 +349,8 @@ namespace veltalinISAMExplorer
 
 		private void tabControl1_SelectedIndexChanged(object sender, EventArgs e)
 		{
-			if (tabControl1.SelectedTab == recordsTabPage && memoryCache == null &&
-				CurrentConnection.Table != null && CurrentConnection.Table.IsActive())
+			// The records page is there only while a table is shown.
+			if (tabControl1.SelectedTab == recordsTabPage && memoryCache == null && CurrentConnection.Table != null)
 			{
 				ReadTableRecords(true);
 				recordsDataGridViewSize();
@@ -404,12 +404,6 @@ namespace veltalinISAMExplorer
 			{
 				MessageBox.Show(this, ex.Message, "Error");
 			}
-		}
-
-		private void recordsDataGridView_NewRowNeeded(object sender, DataGridViewRowEventArgs e)
-		{
-			if (memoryCache != null)
-				memoryCache.NewRow(e.Row.Index);
 		}
 
 		private void recordsDataGridView_RowValidating(object sender, DataGridViewCellCancelEventArgs e)
@@ -523,8 +517,7 @@ namespace veltalinISAMExplorer
 		private void ShowFileRecords()
 		{
 			ClearRecords();
-			if (CurrentConnection.Table != null && CurrentConnection.Table.IsActive() &&
-				tabControl1.SelectedTab == recordsTabPage)
+			if (CurrentConnection.Table != null && tabControl1.SelectedTab == recordsTabPage)
 			{
 				ReadTableRecords(true);
 				recordsDataGridViewSize();

@@ -877,6 +877,8 @@ namespace veltalinISAMExplorer
             // 
             // recordsDataGridView
             // 
+            this.recordsDataGridView.AllowUserToAddRows = false;
+            this.recordsDataGridView.AllowUserToDeleteRows = false;
             this.recordsDataGridView.AllowUserToResizeRows = false;
             this.recordsDataGridView.BackgroundColor = System.Drawing.SystemColors.Window;
             this.recordsDataGridView.ColumnHeadersHeightSizeMode = System.Windows.Forms.DataGridViewColumnHeadersHeightSizeMode.AutoSize;
@@ -892,7 +894,6 @@ namespace veltalinISAMExplorer
             this.recordsDataGridView.CellValuePushed += new System.Windows.Forms.DataGridViewCellValueEventHandler(this.recordsDataGridView_CellValuePushed);
             this.recordsDataGridView.ColumnWidthChanged += new System.Windows.Forms.DataGridViewColumnEventHandler(this.recordsDataGridView_ColumnWidthChanged);
             this.recordsDataGridView.DataError += new System.Windows.Forms.DataGridViewDataErrorEventHandler(this.recordsDataGridView_DataError);
-            this.recordsDataGridView.NewRowNeeded += new System.Windows.Forms.DataGridViewRowEventHandler(this.recordsDataGridView_NewRowNeeded);
             this.recordsDataGridView.RowValidating += new System.Windows.Forms.DataGridViewCellCancelEventHandler(this.recordsDataGridView_RowValidating);
             this.recordsDataGridView.OnRowRemoved += new veltalinISAMExplorer.DataGridViewEx.RowRemoved(this.recordsDataGridView_OnRowRemoved);
             // 
