@@ -1,0 +1,282 @@
+using System;
+using System.IO;
+using System.Net;
+using System.Net.Sockets;
+using System.Reflection;
+using System.Text;
+using System.Threading;
+using System.Windows.Forms;
+using TorraTra.Helper;
+using veltalinISAMExplorer;
+using Xunit;
+
+namespace Tests.ISAMExplorer
+{
+    /// <summary>
+    /// 001's jobs through its main window's own code and the engine stand-in. The servers file is
+    /// read from a temporary ApplicationData folder (XDG_CONFIG_HOME under Mono).
+    /// </summary>
+    public class ISAMExplorerJobTests : IDisposable
+    {
+        private readonly string dir = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName());
+        private readonly string savedConfigHome = Environment.GetEnvironmentVariable("XDG_CONFIG_HOME");
+
+        public ISAMExplorerJobTests()
+        {
+            Directory.CreateDirectory(dir);
+            Environment.SetEnvironmentVariable("XDG_CONFIG_HOME", dir);
+            veltalinACEServers list = new veltalinACEServers();
+            list.Items.Add(new ACEServer { FriendlyName = "first", ServerName = "FIRSTS", HostOrIP = "127.0.0.1" });
+            list.Items.Add(new ACEServer { FriendlyName = "local", HostOrIP = "127.0.0.1", UsePort = true, IsamPortNumber = "5597", IsPreferred = true, UserName = "admin" });
+            string appData = Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData);
+            Directory.CreateDirectory(appData + @"\TorraTra\Tools\");
+            ACEServers.Save(list, appData + @"\TorraTra\Tools\" + "ACEServers.xml");
+        }
+
+        public void Dispose()
+        {
+            Environment.SetEnvironmentVariable("XDG_CONFIG_HOME", savedConfigHome);
+            // Without MONO_IOMAP the backslash paths the program builds are names beside the folder.
+            foreach (string entry in Directory.GetFileSystemEntries(Path.GetDirectoryName(dir), Path.GetFileName(dir) + "*"))
+            {
+                if (Directory.Exists(entry))
+                    Directory.Delete(entry, true);
+                else
+                    File.Delete(entry);
+            }
+        }
+
+        internal static T Field<T>(object target, string name)
+        {
+            return (T)target.GetType().GetField(name, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).GetValue(target);
+        }
+
+        internal static object Call(object target, string name, params object[] args)
+        {
+            return target.GetType().GetMethod(name, BindingFlags.Instance | BindingFlags.NonPublic).Invoke(target, args);
+        }
+
+        /// <summary>
+        /// Runs action while closing the message boxes it shows; returns their captions.
+        /// </summary>
+        internal static string CloseMessages(Action action)
+        {
+            StringBuilder captions = new StringBuilder();
+            EventHandler idle = delegate
+            {
+                foreach (Form f in Application.OpenForms)
+                {
+                    if (f.GetType().Name == "MessageBoxForm" && f.Visible)
+                    {
+                        captions.Append(f.Text).Append(';');
+                        f.Close();
+                        break;
+                    }
+                }
+            };
+            Application.Idle += idle;
+            try
+            {
+                action();
+            }
+            finally
+            {
+                Application.Idle -= idle;
+            }
+            return captions.ToString();
+        }
+
+        [Fact]
+        public void StartConnectsToThePreferredServerAndDisconnects()
+        {
+            using (Form1 form = new Form1())
+            {
+                Assert.Equal("local", Field<ToolStripComboBox>(form, "serversCB").Text);
+                Connection conn = Field<Connection>(form, "CurrentConnection");
+                Assert.Equal("#5597@127.0.0.1", conn.DbEngine);
+
+                Assert.True((bool)Call(form, "AutoLogin", false));
+                TreeView tree = Field<TreeView>(form, "treeView1");
+                Assert.Equal("#5597@127.0.0.1", tree.Nodes[0].Text);
+                Assert.Equal("#5597@127.0.0.1", form.ConnectionString);
+                Assert.Contains("admin", Field<ToolStripStatusLabel>(form, "statusLabel").Text);
+
+                Call(form, "Disconnect");
+                Assert.Empty(tree.Nodes);
+                Assert.Equal("", form.ConnectionString);
+                Assert.Equal("Disconnected", Field<ToolStripStatusLabel>(form, "statusLabel").Text);
+            }
+        }
+
+        [Fact]
+        public void ChoosingAnotherServerBuildsItsConnection()
+        {
+            using (Form1 form = new Form1())
+            {
+                Connection before = Field<Connection>(form, "CurrentConnection");
+                Field<ToolStripComboBox>(form, "serversCB").SelectedIndex = 0;
+                Connection conn = Field<Connection>(form, "CurrentConnection");
+                Assert.NotSame(before, conn);
+                Assert.Equal("FIRSTS@127.0.0.1", conn.DbEngine);
+                Assert.Equal("ADMIN", conn.UserPassword.ToString());
+            }
+        }
+
+        /// <summary>
+        /// Opens the External Table dialog, fills it and clicks OK; then selects the table.
+        /// </summary>
+        private static TreeNode OpenExternal(Form1 form, string name, string path)
+        {
+            EventHandler idle = null;
+            idle = delegate
+            {
+                Form dialog = Application.OpenForms["DbForm"];
+                if (dialog == null || !dialog.Visible)
+                    return;
+                Application.Idle -= idle;
+                dialog.Controls["nameTB"].Text = name;
+                dialog.Controls["pathTB"].Text = path;
+                ((Button)dialog.Controls["okButton"]).PerformClick();
+            };
+            Application.Idle += idle;
+            Field<ToolStripMenuItem>(form, "openExternalMenuItem").PerformClick();
+            TreeView tree = Field<TreeView>(form, "treeView1");
+            TreeNode root = tree.Nodes[tree.Nodes.Count - 1];
+            Assert.Equal("External Tables", root.Text);
+            TreeNode table = root.Nodes[root.Nodes.Count - 1];
+            tree.SelectedNode = table;
+            return table;
+        }
+
+        [Fact]
+        public void ExternalTableOpensWithItsPages()
+        {
+            using (Form1 form = new Form1())
+            {
+                TreeNode table = OpenExternal(form, "custmast", dir);
+                Assert.Equal("custmast", table.Text);
+                Assert.Equal(dir, table.ToolTipText);
+
+                Connection conn = Field<Connection>(form, "CurrentConnection");
+                Assert.Equal("custmast", conn.Table.TableName);
+                TabControl tabs = Field<TabControl>(form, "tabControl1");
+                Assert.Equal(4, tabs.TabPages.Count);
+                Assert.Contains(dir, Field<Label>(form, "tableGridCaption").Text);
+                DataGridView props = Field<DataGridView>(form, "sessionDataGridView");
+                Assert.Equal("Number of Records", props.Rows[0].Cells[0].Value);
+                Assert.Equal("NONULFLD", props.Rows[props.Rows.Count - 1].Cells[0].Value);
+            }
+        }
+
+        [Fact]
+        public void RawOpenShowsTheRecordBufferWithItsOffset()
+        {
+            using (Form1 form = new Form1())
+            {
+                TreeNode table = OpenExternal(form, "custmast", dir);
+                TabControl tabs = Field<TabControl>(form, "tabControl1");
+                tabs.SelectedTab = Field<TabPage>(form, "recordsTabPage");
+                Field<ToolStripMenuItem>(form, "dataOnlyToolStripMenuItem").PerformClick();
+                Assert.Equal(System.Drawing.Color.Green, Field<TreeView>(form, "treeView1").ForeColor);
+
+                Field<ToolStripMenuItem>(form, "rawToolStripMenuItem").PerformClick();
+                Assert.False(Field<ToolStripMenuItem>(form, "dataOnlyToolStripMenuItem").Checked);
+                Assert.Equal(System.Drawing.Color.Purple, Field<TreeView>(form, "treeView1").ForeColor);
+                Connection conn = Field<Connection>(form, "CurrentConnection");
+                Assert.True(conn.Table.OpenRaw);
+                DataGridView records = Field<DataGridView>(form, "recordsDataGridView");
+                Assert.Equal("Raw Buffer", records.Columns[3].HeaderText);
+                Assert.True(((RecordsGridColumnTag)records.Columns[3].Tag).ShowMenu);
+                Assert.False(records.Columns[0].Visible);
+            }
+        }
+
+        [Fact]
+        public void ExportWritesAHeaderForEachCheckedTableAndFilesH()
+        {
+            using (Form1 form = new Form1())
+            {
+                // The tree as browsing builds it: session, database (selected), its tables.
+                TreeView tree = Field<TreeView>(form, "treeView1");
+                TreeNode db = tree.Nodes.Add("session").Nodes.Add("db1");
+                db.ImageIndex = 1;
+                Call(form, "SetCurrentDb", "db1");
+                foreach (string name in new string[] { "orders", "custmast", "skipped" })
+                {
+                    TreeNode t = db.Nodes.Add(name);
+                    t.ImageIndex = 2;
+                    t.Checked = (name != "skipped");
+                }
+                form.GetType().GetField("dumpOutDir", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(form, dir);
+                ToolStripMenuItem enable = Field<ToolStripMenuItem>(form, "enableToolStripMenuItem");
+                enable.PerformClick();
+                Assert.True(tree.CheckBoxes);
+                Assert.Equal("&Disable", enable.Text);
+
+                string captions = CloseMessages(() => Field<ToolStripMenuItem>(form, "exportIsamToolStripMenuItem").PerformClick());
+                Assert.Equal("Export ISAM Level Header File;", captions);
+
+                Assert.False(File.Exists(dir + "\\" + "skipped.h"));
+                string header = File.ReadAllText(dir + "\\" + "custmast.h");
+                Assert.Contains("IFIL CUSTMAST_IFIL = { /* IFIL */", header);
+                Assert.Contains("-1, /* data file number */", header);
+                // The file modes are written less 4096.
+                Assert.Contains("-4096, /* data file mode */", header);
+                Assert.Contains("CUSTMAST_IIDXS+0, /* index information */", header);
+                Assert.Contains("} CUSTMAST_RECORD;", header);
+                Assert.EndsWith("\t{\"\",\"\",0,0,-1}" + Environment.NewLine + "};" + Environment.NewLine, header);
+
+                string files = File.ReadAllText(dir + "\\" + "files.h");
+                Assert.Contains("#include \"orders.h\"" + Environment.NewLine + "#include \"custmast.h\"", files);
+                Assert.Contains("(IFIL *)&ORDERS_IFIL," + Environment.NewLine + "(IFIL *)&CUSTMAST_IFIL\n};", files);
+                Assert.Contains("(DATOBJ *)&ORDERS_DODA," + Environment.NewLine + "(DATOBJ *)&CUSTMAST_DODA\n};", files);
+            }
+        }
+
+        [Fact]
+        public void NothingCheckedExportsNothing()
+        {
+            using (Form1 form = new Form1())
+            {
+                form.GetType().GetField("dumpOutDir", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(form, dir);
+                CloseMessages(() => Field<ToolStripMenuItem>(form, "exportIsamToolStripMenuItem").PerformClick());
+                Assert.False(File.Exists(dir + "\\" + "files.h"));
+            }
+        }
+
+        [Fact]
+        public void DiscoveredServerJoinsTheServers()
+        {
+            using (UdpClient server = new UdpClient(new IPEndPoint(IPAddress.Loopback, 5595)))
+            using (Form1 form = new Form1())
+            {
+                // The answers come back to the window through its handle.
+                Assert.NotEqual(IntPtr.Zero, form.Handle);
+                ThreadPool.QueueUserWorkItem(delegate
+                {
+                    IPEndPoint from = new IPEndPoint(IPAddress.Any, 0);
+                    byte[] request = server.Receive(ref from);
+                    if (Encoding.ASCII.GetString(request) == "DISCOVER")
+                    {
+                        byte[] answer = Encoding.ASCII.GetBytes("5599@127.0.0.1");
+                        server.Send(answer, answer.Length, from);
+                    }
+                });
+                ToolStripButton discover = Field<ToolStripButton>(form, "discoverTSB");
+                discover.PerformClick();
+                ToolStripComboBox servers = Field<ToolStripComboBox>(form, "serversCB");
+                DateTime end = DateTime.Now.AddSeconds(10);
+                while (servers.Items.Count < 3 && DateTime.Now < end)
+                {
+                    Application.DoEvents();
+                    Thread.Sleep(20);
+                }
+                discover.PerformClick();
+                Assert.Equal("5599@127.0.0.1", servers.Items[2]);
+                ACEServer found = ACEServers.GetServers().GetServer("5599@127.0.0.1");
+                Assert.True(found.UsePort);
+                Assert.Equal("5599", found.IsamPortNumber);
+            }
+        }
+    }
+}
