@@ -1,3 +1,5 @@
+extern alias ISAMExplorer;
+
 using System;
 using System.IO;
 using System.Net;
@@ -7,7 +9,7 @@ using System.Text;
 using System.Threading;
 using System.Windows.Forms;
 using TorraTra.Helper;
-using veltalinISAMExplorer;
+using ISAMExplorer::veltalinISAMExplorer;
 using Xunit;
 
 namespace Tests.ISAMExplorer

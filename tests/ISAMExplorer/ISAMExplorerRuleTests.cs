@@ -1,10 +1,13 @@
+extern alias ISAMExplorer;
+
 using System;
 using System.Collections.Generic;
 using System.Data;
 using System.Text;
 using System.Windows.Forms;
 using TorraTra.VeltalinDb;
-using veltalinISAMExplorer;
+using ISAMExplorer::veltalinISAMExplorer;
+using CellMode = ISAMExplorer::CellMode;
 using Xunit;
 
 namespace Tests.ISAMExplorer
