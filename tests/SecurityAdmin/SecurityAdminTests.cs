@@ -326,6 +326,11 @@ namespace Tests.SecurityAdmin
                 Assert.Equal("ADMIN", Get(next, "userPassword").ToString());
                 Assert.True(((MenuItem)Get(next, "keepAliveMenu")).Checked);
                 Assert.True(((System.Timers.Timer)Get(next, "timer1")).Enabled);
+
+                // Activated for the first time, it logs on by itself with what was kept.
+                Call(next, "Form1_Activated", next, EventArgs.Empty);
+                Assert.True(next.IsLogged);
+                Assert.DoesNotContain("Connect to Server", dialogs.Titles);
             }
             next.Dispose();
             Registry.CurrentUser.DeleteSubKeyTree(Key, false);
