@@ -71,8 +71,9 @@ namespace Veltalin.SqlServer
 
         /// <summary>
         /// The client's SQL in PostgreSQL's form: "call name(...)" becomes a select from the
-        /// function, and each parameter marker ('?' or ':name', outside quotes) becomes prefix + its
-        /// number; the marker names (empty for '?') go to names.
+        /// function, each parameter marker ('?' or ':name', outside quotes) becomes prefix + its
+        /// number (the marker names, empty for '?', go to names), and a select's "TOP n SKIP m"
+        /// becomes "LIMIT n OFFSET m" at the select's end.
         /// </summary>
         internal static string Rewrite(string sql, string prefix, List<string> names)
         {
@@ -107,6 +108,61 @@ namespace Veltalin.SqlServer
                     i++;
                 }
             }
+            return MoveTop(result.ToString());
+        }
+
+        private static readonly System.Text.RegularExpressions.Regex TopSkip = new System.Text.RegularExpressions.Regex(
+            @"\Gselect(\s+distinct)?\s+(top\s+(\S+)\s+)?(skip\s+(\S+)\s+)?", System.Text.RegularExpressions.RegexOptions.IgnoreCase);
+
+        /// <summary>
+        /// Moves each select's TOP and SKIP (outside quotes) to LIMIT and OFFSET before the
+        /// parenthesis that closes the select, or at the end.
+        /// </summary>
+        private static string MoveTop(string s)
+        {
+            StringBuilder result = new StringBuilder();
+            Dictionary<int, string> pending = new Dictionary<int, string>();
+            int depth = 0;
+            int i = 0;
+            while (i < s.Length)
+            {
+                char ch = s[i];
+                System.Text.RegularExpressions.Match m;
+                if (ch == '\'' || ch == '"')
+                {
+                    int end = s.IndexOf(ch, i + 1);
+                    end = end < 0 ? s.Length : end + 1;
+                    result.Append(s, i, end - i);
+                    i = end;
+                    continue;
+                }
+                if ((ch == 's' || ch == 'S') && (i == 0 || !char.IsLetterOrDigit(s[i - 1])) &&
+                    (m = TopSkip.Match(s, i)).Success && (m.Groups[2].Success || m.Groups[4].Success))
+                {
+                    result.Append("select").Append(m.Groups[1].Value).Append(" ");
+                    pending[depth] = (m.Groups[2].Success ? " LIMIT " + m.Groups[3].Value : "") +
+                        (m.Groups[4].Success ? " OFFSET " + m.Groups[5].Value : "");
+                    i += m.Length;
+                    continue;
+                }
+                if (ch == '(')
+                    depth++;
+                else if (ch == ')')
+                {
+                    string limit;
+                    if (pending.TryGetValue(depth, out limit))
+                    {
+                        result.Append(limit);
+                        pending.Remove(depth);
+                    }
+                    depth--;
+                }
+                result.Append(ch);
+                i++;
+            }
+            string last;
+            if (pending.TryGetValue(0, out last))
+                result.Append(last);
             return result.ToString();
         }
 

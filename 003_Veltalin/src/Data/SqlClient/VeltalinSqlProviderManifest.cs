@@ -15,7 +15,7 @@ namespace Veltalin.Data.SqlClient
     /// of the provider for a given version hint when the connection to the store
     /// may not yet been opened.
     /// </summary>
-    internal class VeltalinSqlProviderManifest : DbXmlEnabledProviderManifest
+    internal partial class VeltalinSqlProviderManifest : DbXmlEnabledProviderManifest
     {
         #region Constructors
 

@@ -312,7 +312,7 @@ namespace Veltalin.Data.SqlClient
             }
             isUnicode = false;
             return isFixedLength ? isUnicode ? VeltalinSqlDbType.NChar : VeltalinSqlDbType.Char 
-                : isUnicode ? VeltalinSqlDbType.NVarchar : VeltalinSqlDbType.VarChar;
+                : isUnicode ? VeltalinSqlDbType.NVarChar : VeltalinSqlDbType.VarChar;
         }
         /// <summary>
         /// A missing fixed-length facet counts as variable length and gives LVarBinary. Only an
