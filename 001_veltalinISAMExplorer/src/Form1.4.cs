@@ -341,9 +341,20 @@ namespace veltalinISAMExplorer
 			ReadTableFields();
 			ClearRecords();
 			if (tabControl1.SelectedTab == recordsTabPage)
+				ShowRecords();
+		}
+
+		private void ShowRecords()
+		{
+			try
 			{
 				ReadTableRecords(true);
 				recordsDataGridViewSize();
+			}
+			catch (CTException ctE)
+			{
+				clearingRows = loading = false;
+				DoException(ctE);
 			}
 		}
 
@@ -351,10 +362,7 @@ namespace veltalinISAMExplorer
 		{
 			// The records page is there only while a table is shown.
 			if (tabControl1.SelectedTab == recordsTabPage && memoryCache == null && CurrentConnection.Table != null)
-			{
-				ReadTableRecords(true);
-				recordsDataGridViewSize();
-			}
+				ShowRecords();
 		}
 
 		private void indexDataGridView_SelectionChanged(object sender, EventArgs e)
@@ -485,8 +493,7 @@ namespace veltalinISAMExplorer
 
 		private void disconnect_Click(object sender, EventArgs e)
 		{
-			if (Connected)
-				Disconnect();
+			Disconnect();
 		}
 
 		private void refresh_Click(object sender, EventArgs e)
@@ -497,19 +504,12 @@ namespace veltalinISAMExplorer
 
 		private void openSessionFileToolStripMenuItem_Click(object sender, EventArgs e)
 		{
-			if (!Connected)
-				return;
 			OpenSessionFile();
 			ShowFileRecords();
 		}
 
 		private void openDatabaseFileToolStripMenuItem_Click(object sender, EventArgs e)
 		{
-			if (!Connected || !CurrentConnection.Database.IsActive())
-			{
-				MessageBox.Show(this, "You must select a Database first");
-				return;
-			}
 			OpenDatabaseFile();
 			ShowFileRecords();
 		}
@@ -518,10 +518,7 @@ namespace veltalinISAMExplorer
 		{
 			ClearRecords();
 			if (CurrentConnection.Table != null && tabControl1.SelectedTab == recordsTabPage)
-			{
-				ReadTableRecords(true);
-				recordsDataGridViewSize();
-			}
+				ShowRecords();
 		}
 
 		private void showSystemTablesToolStripMenuItem_Click(object sender, EventArgs e)

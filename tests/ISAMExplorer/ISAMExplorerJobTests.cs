@@ -93,6 +93,9 @@ namespace Tests.ISAMExplorer
         {
             using (Form1 form = new Form1())
             {
+                // Listed as a tool and as a plug-in by its icon.
+                Assert.NotNull(new Icons().GetImages());
+                Assert.NotNull(form.GetImages());
                 Assert.Equal("local", Field<ToolStripComboBox>(form, "serversCB").Text);
                 Connection conn = Field<Connection>(form, "CurrentConnection");
                 Assert.Equal("#5597@127.0.0.1", conn.DbEngine);
