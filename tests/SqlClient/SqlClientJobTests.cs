@@ -206,5 +206,39 @@ namespace Tests.SqlClient
             Assert.ThrowsAny<Exception>(() => conn.Open());
             Assert.Equal(ConnectionState.Closed, conn.State);
         }
+    
+        [Fact]
+        public void SchemaCollectionsDescribeTablesKeysAndProcedures()
+        {
+            using (VeltalinSqlConnection conn = Open())
+            {
+                string parent = NewTable(conn, "id integer primary key, name varchar(10)");
+                string child = NewTable(conn, "id integer, parent_id integer references " + parent + " (id)");
+                Run(conn, "create index " + child + "_p on " + child + " (parent_id)");
+
+                DataTable tables = conn.GetSchema("Tables", new string[] { null, null, parent, "TABLE" });
+                Assert.Equal(1, tables.Rows.Count);
+                DataTable indexes = conn.GetSchema("Indexes", new string[] { null, null, parent, null });
+                Assert.True((bool)indexes.Rows[0]["IS_PRIMARY"]);
+                DataTable indexColumns = conn.GetSchema("IndexColumns", new string[] { null, null, child, null, null });
+                Assert.Equal("parent_id", indexColumns.Rows[0]["COLUMN_NAME"]);
+                DataTable fkColumns = conn.GetSchema("ForeignKeyColumns", new string[] { null, null, child, null, null });
+                Assert.Equal(parent, fkColumns.Rows[0]["REFERENCED_TABLE_NAME"]);
+                Assert.Equal("id", fkColumns.Rows[0]["REFERENCED_COLUMN_NAME"]);
+                Assert.Equal(1, conn.GetSchema("ForeignKeys", new string[] { null, null, child, null }).Rows.Count);
+
+                foreach (string name in new string[] { "MetaDataCollections", "DataTypes", "Views", "ViewColumns",
+                    "Procedures", "ProcedureParameters", "Synonyms" })
+                    Assert.NotNull(conn.GetSchema(name));
+
+                using (VeltalinSqlCommand cmd = new VeltalinSqlCommand("select * from admin." + parent, conn))
+                using (VeltalinSqlDataReader r = cmd.ExecuteReader())
+                {
+                    DataTable schema = r.GetSchemaTable();
+                    Assert.True((bool)schema.Rows[0]["IsKey"]);
+                    Assert.False((bool)schema.Rows[1]["IsKey"]);
+                }
+            }
+        }
     }
 }

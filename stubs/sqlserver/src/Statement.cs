@@ -204,7 +204,7 @@ namespace Veltalin.SqlServer
             if (m_isQuery)
             {
                 using (NpgsqlCommand cmd = NewCommand(null))
-                using (NpgsqlDataReader reader = cmd.ExecuteReader(CommandBehavior.SchemaOnly))
+                using (NpgsqlDataReader reader = cmd.ExecuteReader(CommandBehavior.SchemaOnly | CommandBehavior.KeyInfo))
                     m_columns = Columns(reader);
             }
         }
@@ -410,7 +410,7 @@ namespace Veltalin.SqlServer
                     int n = cmd.ExecuteNonQuery();
                     return n < 0 ? 0 : n;
                 }
-                using (NpgsqlDataReader reader = cmd.ExecuteReader())
+                using (NpgsqlDataReader reader = cmd.ExecuteReader(m_columns == null ? CommandBehavior.KeyInfo : CommandBehavior.Default))
                 {
                     if (m_columns == null)
                         m_columns = Columns(reader);
