@@ -188,10 +188,11 @@ UNION ALL
 SELECT 'TP', t.oid::integer, t.tgfoid::integer, 0, pg_get_triggerdef(t.oid)::varchar
 FROM pg_trigger t WHERE NOT t.tgisinternal
 ;;
--- Synonyms: PostgreSQL has none, so the list is empty.
+-- Synonyms: PostgreSQL has none, so the list is empty. ispublic is 1 for a public one (003's
+-- GetSchema compares it with 1, 016 reads it as the text "1").
 DROP VIEW IF EXISTS admin.syssynonyms CASCADE;
 CREATE VIEW admin.syssynonyms AS
-SELECT ''::varchar AS sname, ''::varchar AS sowner, ''::varchar AS screator, 'n'::char(1) AS ispublic,
+SELECT ''::varchar AS sname, ''::varchar AS sowner, ''::varchar AS screator, 0 AS ispublic,
        ''::varchar AS sremdb, ''::varchar AS stbl, ''::varchar AS stblowner
 WHERE false
 ;;
@@ -306,3 +307,23 @@ DROP FUNCTION IF EXISTS admin.sql_get_idcase() CASCADE;
 CREATE FUNCTION admin.sql_get_idcase()
 RETURNS TABLE (idcase varchar)
 LANGUAGE sql IMMUTABLE AS $$ SELECT 'lower'::varchar $$
+;;
+-- The arguments of each procedure (in, out, inout) and its result columns (result), in order,
+-- with the server's type names (GetSchema's ProcedureParameters).
+DROP VIEW IF EXISTS admin.sysproccolumns CASCADE;
+CREATE VIEW admin.sysproccolumns AS
+SELECT p.oid::integer AS proc_id, COALESCE(NULLIF(a.name, ''), 'arg' || a.id)::varchar AS col, a.id::integer AS id,
+       CASE a.mode WHEN 'o' THEN 'out' WHEN 'b' THEN 'inout' WHEN 't' THEN 'result' ELSE 'in' END::varchar AS argtype,
+       CASE WHEN t.typlen > 0 THEN t.typlen ELSE 2000 END AS width, 0 AS scale,
+       CASE t.typname WHEN 'int2' THEN 'smallint' WHEN 'int4' THEN 'integer' WHEN 'int8' THEN 'bigint'
+            WHEN 'float4' THEN 'real' WHEN 'float8' THEN 'float' WHEN 'numeric' THEN 'numeric'
+            WHEN 'bool' THEN 'bit' WHEN 'bpchar' THEN 'char' WHEN 'bytea' THEN 'lvarbinary'
+            WHEN 'date' THEN 'date' WHEN 'time' THEN 'time' WHEN 'timestamp' THEN 'timestamp'
+            WHEN 'timestamptz' THEN 'timestamp' ELSE 'varchar' END::varchar AS datatype
+FROM pg_proc p
+CROSS JOIN LATERAL unnest(COALESCE(p.proallargtypes, p.proargtypes::oid[]),
+                          COALESCE(p.proargmodes, array_fill('i'::"char", ARRAY[p.pronargs])),
+                          COALESCE(p.proargnames, array_fill(''::text, ARRAY[p.pronargs])))
+     WITH ORDINALITY AS a(typ, mode, name, id)
+JOIN pg_type t ON t.oid = a.typ
+WHERE p.oid IN (SELECT proc_id FROM admin.sysprocedures)
