@@ -38,7 +38,8 @@ namespace Tests.DrVeltalin
         }
 
         /// <summary>
-        /// Answers the next dialog of type T that a handler opens modally.
+        /// Answers the next dialog of type T (other than the main window) that a handler opens
+        /// modally.
         /// </summary>
         private static void Answer<T>(Action<T> answer) where T : Form
         {
@@ -48,7 +49,7 @@ namespace Tests.DrVeltalin
             {
                 foreach (Form f in Application.OpenForms)
                 {
-                    if (f is T && f.Visible)
+                    if (f is T && !(f is Form1) && f.Visible)
                     {
                         timer.Stop();
                         timer.Dispose();
@@ -114,6 +115,36 @@ namespace Tests.DrVeltalin
                 Assert.Equal("UInt16", header.Rows[12].Cells[5].Value);
 
                 Assert.Equal(8, ((DataGridView)Get(form, "dataXCREblkGridView")).Rows.Count);
+            }
+            finally
+            {
+                form.Dispose();
+            }
+        }
+
+        [Fact]
+        public void TheStructureIsDumpedBesideTheFileAsAHeader()
+        {
+            string path = DataFile();
+            Form1 form = Start(path);
+            try
+            {
+                // The dump ends with a message naming the .h file, closed here.
+                Answer<Form>(delegate(Form box) { box.Close(); });
+                // The tree names the file with '\\' (which the program's MONO_IOMAP opens); here it is
+                // given the way this test process opens it.
+                Set(form, "fileName", path);
+                Call(form, "DumpStruct");
+
+                string h = Path.ChangeExtension(path, ".h");
+                Assert.True(File.Exists(h));
+                string text = File.ReadAllText(h);
+                // The stand-in's file has no index and no field.
+                Assert.StartsWith("IFIL CUST_IFIL = { /* IFIL */\n\"\", /* file name (w/o ext) */\n-1, /* data file number */\n", text);
+                Assert.Contains("CUST_IIDXS+0, /* index information */\n", text);
+                Assert.Contains("\"\", /* r-tree 1st fld name */\n", text);
+                Assert.Contains("typedef struct CUST__RECORD {\n} CUST_RECORD;\nCUST_RECORD cust_rcd;\n", text);
+                Assert.EndsWith("DATOBJ CUST_DODA[] = {\n\t{\"\",\"\",0,0,-1}\n};\n", text);
             }
             finally
             {
