@@ -43,13 +43,19 @@ namespace Tests.DrVeltalin
         /// </summary>
         private static void Answer<T>(Action<T> answer) where T : Form
         {
+            Answer<T>(null, answer);
+        }
+
+        private static void Answer<T>(string name, Action<T> answer) where T : Form
+        {
             Timer timer = new Timer();
             timer.Interval = 50;
             timer.Tick += delegate
             {
                 foreach (Form f in Application.OpenForms)
                 {
-                    if (f is T && !(f is Form1) && f.Visible)
+                    // Only this thread's own dialogs: other tests may have windows up meanwhile.
+                    if (f is T && !(f is Form1) && f.Visible && !f.InvokeRequired && (name == null || f.GetType().Name == name))
                     {
                         timer.Stop();
                         timer.Dispose();
@@ -130,7 +136,7 @@ namespace Tests.DrVeltalin
             try
             {
                 // The dump ends with a message naming the .h file, closed here.
-                Answer<Form>(delegate(Form box) { box.Close(); });
+                Answer<Form>("MessageBoxForm", delegate(Form box) { box.Close(); });
                 // The tree names the file with '\\' (which the program's MONO_IOMAP opens); here it is
                 // given the way this test process opens it.
                 Set(form, "fileName", path);
