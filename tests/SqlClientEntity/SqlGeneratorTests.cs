@@ -46,10 +46,12 @@ namespace Tests.SqlClientEntity
         [Fact]
         public void JoinsJoinTheTablesOfBothSides()
         {
-            Assert.Equal("SELECT \"Extent1\".\"id\" AS \"id\", \"Extent1\".\"name\" AS \"name\", \"Extent2\".\"total\" AS \"total\" " +
-                "FROM \"admin\".\"shop_customers\" AS \"Extent1\" LEFT OUTER JOIN \"admin\".\"shop_orders\" AS \"Extent2\" " +
+            Assert.Equal("SELECT \"Extent1\".\"id\" AS \"id\", \"Extent1\".\"name\" AS \"name\", \"Extent2\".\"total\" AS \"total\", " +
+                "\"Extent3\".\"city\" AS \"city\" FROM \"admin\".\"shop_customers\" AS \"Extent1\" LEFT OUTER JOIN (\"admin\".\"shop_orders\" AS \"Extent2\" " +
+                "INNER JOIN \"admin\".\"shop_customers\" AS \"Extent3\" ON (\"Extent2\".\"customer_id\" = \"Extent3\".\"id\")) " +
                 "ON (\"Extent1\".\"id\" = \"Extent2\".\"customer_id\")",
-                Sql("SELECT c.Name, o.Total FROM ShopEntities.Customers AS c LEFT OUTER JOIN ShopEntities.Orders AS o ON c.Id = o.CustomerId"));
+                Sql("SELECT c.Name, o.Total, d.City FROM ShopEntities.Customers AS c LEFT OUTER JOIN " +
+                    "(ShopEntities.Orders AS o INNER JOIN ShopEntities.Customers AS d ON o.CustomerId = d.Id) ON c.Id = o.CustomerId"));
             Assert.Equal("SELECT \"Extent1\".\"id\" AS \"id\", \"Extent1\".\"name\" AS \"name\" FROM \"admin\".\"shop_customers\" AS \"Extent1\" " +
                 "WHERE (NOT (NOT EXISTS (SELECT 1 AS \"C1\" FROM \"admin\".\"shop_orders\" AS \"Extent2\" " +
                 "WHERE (\"Extent2\".\"customer_id\" = \"Extent1\".\"id\"))))",

@@ -459,6 +459,9 @@ namespace Veltalin.Data.SqlClient.Entity
             for (int i = 0; i < inputs.Count; i++)
             {
                 SqlSelectStatement input = Relation(inputs[i].Expression);
+                // A join on the right keeps its own parentheses; any other input with clauses
+                // of its own is joined as a derived table.
+                bool nested = i > 0 && input.IsPlain && IsJoin(inputs[i].Expression);
                 if (!input.IsPlain)
                 {
                     input = Wrap(input);
@@ -467,7 +470,6 @@ namespace Veltalin.Data.SqlClient.Entity
                 {
                     s.From.Append(keyword);
                 }
-                bool nested = i > 0 && input.Columns.Count > 0 && IsJoin(inputs[i].Expression);
                 s.From.Append(nested ? "(" : "").Append(input.From).Append(nested ? ")" : "");
                 foreach (SqlColumn column in input.Columns)
                 {
@@ -512,7 +514,7 @@ namespace Veltalin.Data.SqlClient.Entity
         private SqlSelectStatement GroupBy(DbGroupByExpression e)
         {
             SqlSelectStatement s = Relation(e.Input.Expression);
-            if (!s.IsPlain && (s.IsProjected || s.IsAggregated || s.Top != null || s.Skip != null || s.OrderBy != null))
+            if (s.IsProjected || s.IsAggregated || s.IsDistinct || s.Top != null || s.Skip != null || s.OrderBy != null)
             {
                 s = Wrap(s);
             }
