@@ -219,6 +219,7 @@ namespace Tests.DrVeltalin
                 segs.Add(new ISEG_STRUCT(4, 10, SEG_MODE.INTSEG_));
                 IIDX_STRUCT iidx = new IIDX_STRUCT(10, KEY_TYPE.FIXED_, 0, 0, 32, 1, segs, "custidx", "");
                 iidx.altseq = new short[256];
+                iidx.altseq['A'] = 7;
                 ifil.ix.Add(iidx);
                 ifil.isValid = true;
                 Set(form, "globalIfil", ifil);
@@ -230,6 +231,20 @@ namespace Tests.DrVeltalin
                 Assert.Equal((short)4, iseg.Rows[0].Cells[1].Value);
                 Assert.Equal("ikeylen", ((DataGridView)Get(form, "dataIfilGridView")).Rows[0].Cells[0].Value);
                 Assert.True(((Button)Get(form, "viewCollatingButton")).Enabled);
+
+                // The index's collating sequence, a weight for each byte value.
+                object weightOfA = null;
+                int rows = 0;
+                Answer<AlternateSeq>(delegate(AlternateSeq d)
+                {
+                    DataGridView seq = (DataGridView)d.Controls.Find("altseqGridView", true)[0];
+                    rows = seq.Rows.Count;
+                    weightOfA = seq.Rows['A'].Cells[2].Value;
+                    d.CancelButton.PerformClick();
+                });
+                Call(form, "viewCollatingButton_Click", null, EventArgs.Empty);
+                Assert.Equal(256, rows);
+                Assert.Equal((short)7, weightOfA);
 
                 // A new segment goes after the one selected, and the index counts it.
                 iseg.Rows[0].Selected = true;
