@@ -87,6 +87,15 @@ namespace Tests.SqlClientEntity
         }
 
         [Fact]
+        public void AValueOfOneRowSelectsWithoutATable()
+        {
+            Assert.Equal("SELECT CASE WHEN (NOT (NOT EXISTS (SELECT 1 AS \"C1\" FROM \"admin\".\"shop_customers\" AS \"Extent2\" " +
+                "WHERE ((\"Extent2\".\"id\" % 2) = 0)))) THEN 1 WHEN (NOT EXISTS (SELECT 1 AS \"C1\" FROM \"admin\".\"shop_customers\" AS \"Extent3\" " +
+                "WHERE ((\"Extent3\".\"id\" % 2) = 0))) THEN 0 ELSE NULL END AS \"C1\" FROM (SELECT 1 AS \"X\") AS \"T1\"",
+                Sql("SELECT VALUE EXISTS(SELECT c FROM ShopEntities.Customers AS c WHERE c.Id % 2 = 0) FROM {1} AS x"));
+        }
+
+        [Fact]
         public void FunctionsCaseAndCastAreTheServers()
         {
             Assert.Equal("SELECT \"Extent1\".\"id\" AS \"id\", UPPER(\"Extent1\".\"name\") AS \"C1\", (\"Extent1\".\"name\" || '!') AS \"C2\", " +

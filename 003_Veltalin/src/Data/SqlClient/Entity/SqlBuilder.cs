@@ -119,8 +119,11 @@ namespace Veltalin.Data.SqlClient.Entity
                 writer.Write(" AS ");
                 Columns[i].Alias.WriteSql(writer, sqlGenerator);
             }
-            writer.Write(" FROM ");
-            From.WriteSql(writer, sqlGenerator);
+            if (!From.IsEmpty)
+            {
+                writer.Write(" FROM ");
+                From.WriteSql(writer, sqlGenerator);
+            }
             WriteClause(writer, sqlGenerator, " WHERE ", Where);
             WriteClause(writer, sqlGenerator, " GROUP BY ", GroupBy);
             WriteClause(writer, sqlGenerator, " ORDER BY ", OrderBy);

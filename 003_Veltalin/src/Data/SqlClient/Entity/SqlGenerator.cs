@@ -425,6 +425,8 @@ namespace Veltalin.Data.SqlClient.Entity
                             e.ExpressionKind == DbExpressionKind.LeftOuterJoin ? " LEFT OUTER JOIN " : " FULL OUTER JOIN ";
                         return Join(new DbExpressionBinding[] { join.Left, join.Right }, keyword, join.JoinCondition);
                     }
+                case DbExpressionKind.NewInstance:
+                    return Rows((DbNewInstanceExpression)e);
                 case DbExpressionKind.UnionAll:
                     return SetOperation((DbBinaryExpression)e, " UNION ALL ");
                 case DbExpressionKind.Except:
@@ -577,6 +579,45 @@ namespace Veltalin.Data.SqlClient.Entity
             return Metadata(function, "StoreFunctionNameAttribute") ?? function.Name;
         }
 
+        /// <summary>
+        /// A collection written out element by element (such as the single row that a query of
+        /// one value selects from): a select without FROM for each, joined by UNION ALL.
+        /// </summary>
+        private SqlSelectStatement Rows(DbNewInstanceExpression e)
+        {
+            if (!(e.ResultType.EdmType is CollectionType))
+            {
+                throw new NotSupportedException("The server has no SQL for a row as a query.");
+            }
+            SqlSelectStatement s = null;
+            foreach (DbExpression element in e.Arguments)
+            {
+                SqlSelectStatement row = new SqlSelectStatement();
+                List<KeyValuePair<string[], ISqlFragment>> values = new List<KeyValuePair<string[], ISqlFragment>>();
+                Expand(element, element.ResultType.EdmType is PrimitiveType ? new string[] { "X" } : new string[0], values);
+                row.Columns = WithAliases(values);
+                row.IsProjected = true;
+                if (s == null)
+                {
+                    s = row;
+                    continue;
+                }
+                SqlSelectStatement union = new SqlSelectStatement();
+                Symbol alias = NewAlias("T");
+                union.From.Append("((").Append(s).Append(") UNION ALL (").Append(row).Append(")) AS ").Append(alias);
+                foreach (SqlColumn column in s.Columns)
+                {
+                    union.Columns.Add(new SqlColumn(column.Path, new SqlBuilder().Append(alias).Append(".").Append(column.Alias), column.Alias));
+                }
+                s = union;
+            }
+            if (s == null)
+            {
+                throw new NotSupportedException("The server has no SQL for an empty collection.");
+            }
+            return s;
+        }
+
         private SqlSelectStatement SetOperation(DbBinaryExpression e, string keyword)
         {
             SqlSelectStatement left = Relation(e.Left);
@@ -687,6 +728,11 @@ namespace Veltalin.Data.SqlClient.Entity
             return new SqlBuilder().Append("(").Append(Scalar(e.Left)).Append(op).Append(Scalar(e.Right)).Append(")");
         }
 
+        private ISqlFragment Arithmetic(DbArithmeticExpression e, string op)
+        {
+            return new SqlBuilder().Append("(").Append(Scalar(e.Arguments[0])).Append(op).Append(Scalar(e.Arguments[1])).Append(")");
+        }
+
         private ISqlFragment Scalar(DbExpression e)
         {
             if (IsCondition(e))
@@ -722,15 +768,15 @@ namespace Veltalin.Data.SqlClient.Entity
                         throw new NotSupportedException("The server has no column for " + e + ".");
                     }
                 case DbExpressionKind.Plus:
-                    return Binary((DbBinaryExpression)e, " + ");
+                    return Arithmetic((DbArithmeticExpression)e, " + ");
                 case DbExpressionKind.Minus:
-                    return Binary((DbBinaryExpression)e, " - ");
+                    return Arithmetic((DbArithmeticExpression)e, " - ");
                 case DbExpressionKind.Multiply:
-                    return Binary((DbBinaryExpression)e, " * ");
+                    return Arithmetic((DbArithmeticExpression)e, " * ");
                 case DbExpressionKind.Divide:
-                    return Binary((DbBinaryExpression)e, " / ");
+                    return Arithmetic((DbArithmeticExpression)e, " / ");
                 case DbExpressionKind.Modulo:
-                    return Binary((DbBinaryExpression)e, " % ");
+                    return Arithmetic((DbArithmeticExpression)e, " % ");
                 case DbExpressionKind.UnaryMinus:
                     return sql.Append("(-").Append(Scalar(((DbArithmeticExpression)e).Arguments[0])).Append(")");
                 case DbExpressionKind.Case:
@@ -913,6 +959,8 @@ namespace Veltalin.Data.SqlClient.Entity
                     return Arguments(sql.Append("LEFT"), a);
                 case "Right":
                     return Arguments(sql.Append("RIGHT"), a);
+                case "Reverse":
+                    return Arguments(sql.Append("REVERSE"), a);
                 case "Abs":
                     return Arguments(sql.Append("ABS"), a);
                 case "Ceiling":
