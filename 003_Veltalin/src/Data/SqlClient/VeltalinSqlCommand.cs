@@ -404,6 +404,11 @@ namespace Veltalin.Data.SqlClient
             return ExecuteReader(CommandBehavior.Default);
         }
 
+        /// <summary>
+        /// A statement without a result set runs (and is committed outside a transaction) but
+        /// gives no reader: the call ends with the error JDBC_ERR_NORESULT (26033), which callers
+        /// take as success.
+        /// </summary>
         public new VeltalinSqlDataReader ExecuteReader(CommandBehavior behavior)
         {
             Prepare();
@@ -411,20 +416,18 @@ namespace Veltalin.Data.SqlClient
             {
                 BindParameters();
                 m_recordsAffected = -1;
-                if (m_statement.GetStatementType() == FcStatementType.SQL_SELECT ||
-                    (m_statement.GetStatementType() == FcStatementType.SQL_CALL && m_statement.NColumns > 0))
-                {
-                    if ((behavior & CommandBehavior.SchemaOnly) == 0)
-                        m_statement.ExecuteQuery();
-                    return new VeltalinSqlDataReader(this, m_connection, m_statement, behavior);
-                }
-                m_recordsAffected = m_statement.ExecuteNonQuery();
-                ReadOutputParameters();
-                CommitImplicit();
-                return new VeltalinSqlDataReader(this, m_connection, null, behavior);
+                if ((behavior & CommandBehavior.SchemaOnly) == 0)
+                    m_statement.ExecuteQuery();
+                return new VeltalinSqlDataReader(this, m_connection, m_statement, behavior);
             }
             catch (FcSqlException e)
             {
+                if (e.Error == FcError.JDBC_ERR_NORESULT)
+                {
+                    m_recordsAffected = m_connection.Connection.GetRowCount(m_statement);
+                    ReadOutputParameters();
+                    CommitImplicit();
+                }
                 throw new VeltalinSqlException(e.Message, e);
             }
         }
@@ -461,10 +464,16 @@ namespace Veltalin.Data.SqlClient
         }
 
         /// <summary>
-        /// The first column of the first row, or null when there is none.
+        /// The first column of the first row, or null when there is none (or no result set).
         /// </summary>
         public override object ExecuteScalar()
         {
+            Prepare();
+            if (m_statement.GetStatementType() != FcStatementType.SQL_SELECT && m_statement.NColumns == 0)
+            {
+                ExecuteNonQuery();
+                return null;
+            }
             using (VeltalinSqlDataReader reader = ExecuteReader(CommandBehavior.SingleRow))
             {
                 if (reader.FieldCount > 0 && reader.Read())
