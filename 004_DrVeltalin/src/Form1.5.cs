@@ -6,6 +6,7 @@ using System.Drawing.Printing;
 using System.Windows.Forms;
 
 using TorraTra.Isam;
+using TorraTra.Isam.Types;
 using TorraTra.Helper;
 
 namespace DrVeltalin
