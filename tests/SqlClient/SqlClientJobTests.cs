@@ -48,6 +48,10 @@ namespace Tests.SqlClient
                 {
                     cmd.Parameters.Add(new VeltalinSqlParameter("p", 41));
                     Assert.Equal(42, Convert.ToInt32(cmd.ExecuteScalar()));
+                    // A cancel gets no answer, so the next request still reads its own.
+                    cmd.Cancel();
+                    cmd.Parameters[0].Value = 1;
+                    Assert.Equal(2, Convert.ToInt32(cmd.ExecuteScalar()));
                 }
                 conn.Close();
                 Assert.Equal(ConnectionState.Closed, conn.State);

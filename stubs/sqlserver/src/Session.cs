@@ -46,6 +46,8 @@ namespace Veltalin.SqlServer
                     FcSqlPacketHeader header = new FcSqlPacketHeader();
                     header.Read(hin);
                     byte[] body = ReadExactly(header.MessageLength - 68) ?? new byte[0];
+                    if (header.InterfaceName.Trim('\0', ' ').Length == 0)
+                        continue;   // the client's cancel: a header alone, with no reply awaited
                     FcStream reply = new FcStream();
                     int status = Dispatch(header.InterfaceName.TrimEnd('\0'), header.ProcedureNumber, body, reply);
                     Send(header, status, reply.ToArray());
