@@ -472,6 +472,9 @@ namespace Dundas.Charting.WinControl
                     continue;
                 foreach (DataPoint point in series.Points)
                 {
+                    // Points that hold no number (NaN, infinity) are left out, as in the drawing.
+                    if (double.IsNaN(point.YValues[0]) || double.IsInfinity(point.YValues[0]))
+                        continue;
                     min = Math.Min(min, point.YValues[0]);
                     max = Math.Max(max, point.YValues[0]);
                 }
@@ -726,22 +729,29 @@ namespace Dundas.Charting.WinControl
                     continue;
                 Axis y = series.YAxisType == AxisType.Secondary ? area.AxisY2 : area.AxisY;
                 Axis x = area.AxisX;
-                PointF[] points = new PointF[series.Points.Count];
-                for (int i = 0; i < points.Length; i++)
-                {
-                    double value = series.Points[i].YValues[0];
-                    float px = (float)(plot.Left + plot.Width * (i - x.ViewMinimum) / (x.ViewMaximum - x.ViewMinimum));
-                    float py = (float)(plot.Bottom - plot.Height * (value - y.ViewMinimum) / (y.ViewMaximum - y.ViewMinimum));
-                    points[i] = new PointF(px, Math.Max(-10000f, Math.Min(10000f, py)));
-                }
+                // A point that holds no number breaks the line in two.
+                List<PointF> line = new List<PointF>();
                 using (Pen pen = new Pen(SeriesColor(series), Math.Max(series.BorderWidth, 1)))
                 {
-                    if (points.Length == 1)
-                        g.DrawLine(pen, points[0].X - 1, points[0].Y, points[0].X + 1, points[0].Y);
-                    else if (series.ChartType == "Spline" && points.Length > 2)
-                        g.DrawCurve(pen, points, 0.4f);
-                    else
-                        g.DrawLines(pen, points);
+                    for (int i = 0; i <= series.Points.Count; i++)
+                    {
+                        double value = i < series.Points.Count ? series.Points[i].YValues[0] : double.NaN;
+                        if (!double.IsNaN(value) && !double.IsInfinity(value))
+                        {
+                            float px = (float)(plot.Left + plot.Width * (i - x.ViewMinimum) / (x.ViewMaximum - x.ViewMinimum));
+                            float py = (float)(plot.Bottom - plot.Height * (value - y.ViewMinimum) / (y.ViewMaximum - y.ViewMinimum));
+                            line.Add(new PointF(px, Math.Max(-10000f, Math.Min(10000f, py))));
+                            continue;
+                        }
+                        PointF[] points = line.ToArray();
+                        line.Clear();
+                        if (points.Length == 1)
+                            g.DrawLine(pen, points[0].X - 1, points[0].Y, points[0].X + 1, points[0].Y);
+                        else if (series.ChartType == "Spline" && points.Length > 2)
+                            g.DrawCurve(pen, points, 0.4f);
+                        else if (points.Length > 1)
+                            g.DrawLines(pen, points);
+                    }
                 }
             }
             g.Clip = clip;
