@@ -551,6 +551,13 @@ namespace veltalinPerfMon
                     ((CounterTag)cnt.Tag).Color=loadedColor;
 				    ((CounterTag)cnt.Tag).ColorPerSecond  =loadedColorPerSecond ;
 					((CounterTag)cnt.Tag).BGColor =loadedBGColor;
+					((CounterTag)cnt.Tag).Grid = loadedGridStatus;
+					((CounterTag)cnt.Tag).GridPerSecond = loadedGridPerSecondStatus;
+					((CounterTag)cnt.Tag).Hidden = loadedHidden;
+					((CounterTag)cnt.Tag).HiddenPerSecond = loadedHiddenPerSecond;
+					// the counter reads in the loaded scale, as after a choice in the scale box
+					cnt.Divisor = loadedScaling;
+					cnt.DivisorPerSecond = loadedScalingPerSecond;
 				}
 
 				SetColors(cht, ((CounterTag)cnt.Tag).Color, 0);
@@ -618,11 +625,18 @@ namespace veltalinPerfMon
 							currentChart = null;
 							SetControlsStatus(false, true);
 						}
+						// One chart a counter: the loop ends with the collection it has changed.
+						break;
 					}
 				}
 				// remove page if no charts were added on it
 				if (page.Controls["FlowPanel"].Controls.Count == 0)
+				{
+					// The panel is laid out as its page goes; there is nothing left on it to size.
+					redraw = false;
 					GraphicTabControl.TabPages.Remove(page);
+					redraw = true;
+				}
 			}
 			//after deletes the chart or the tabpage we must clear the tree view.
 			foreach (TreeNode node in CountersTree.Nodes)
