@@ -51,12 +51,25 @@ CROSS JOIN LATERAL aclexplode(p.proacl) a
 WHERE a.privilege_type = 'EXECUTE' AND a.grantee <> p.proowner
   AND n.nspname NOT IN ('pg_catalog', 'information_schema')
 ;;
--- Database rights: every user (schema); admin is the DBA.
+-- The database rights a user is granted (GRANT DBA / RESOURCE TO user): roles of the cluster.
+DO $$
+BEGIN
+  IF NOT EXISTS (SELECT 1 FROM pg_roles WHERE rolname = 'dba') THEN
+    CREATE ROLE dba NOLOGIN;
+  END IF;
+  IF NOT EXISTS (SELECT 1 FROM pg_roles WHERE rolname = 'resource') THEN
+    CREATE ROLE resource NOLOGIN;
+  END IF;
+END
+$$
+;;
+-- Database rights: every user (schema); admin is the DBA, the others as their role is granted.
 DROP VIEW IF EXISTS admin.sysdbauth CASCADE;
 CREATE VIEW admin.sysdbauth AS
 SELECT n.nspname::varchar AS grantee,
-       CASE WHEN n.nspname = 'admin' THEN 'y' ELSE 'n' END::char(1) AS dba_acc
-FROM pg_namespace n
+       CASE WHEN n.nspname = 'admin' OR pg_has_role(r.oid, 'dba', 'MEMBER') THEN 'y' ELSE 'n' END::char(1) AS dba_acc,
+       CASE WHEN n.nspname = 'admin' OR pg_has_role(r.oid, 'resource', 'MEMBER') THEN 'y' ELSE 'n' END::char(1) AS res_acc
+FROM pg_namespace n LEFT JOIN pg_roles r ON r.rolname = n.nspname AND NOT r.rolsuper
 WHERE n.nspname NOT IN ('pg_catalog', 'information_schema', 'public') AND n.nspname NOT LIKE 'pg_%'
 ;;
 -- Columns: width is the length of character types and the precision of numeric;
@@ -196,12 +209,13 @@ SELECT ''::varchar AS sname, ''::varchar AS sowner, ''::varchar AS screator, 0 A
        ''::varchar AS sremdb, ''::varchar AS stbl, ''::varchar AS stblowner
 WHERE false
 ;;
--- The users with their rights, as 'Yes' or 'No': admin is the DBA, every user has RESOURCE.
+-- The users with their rights, as 'Yes' or 'No'.
 DROP FUNCTION IF EXISTS admin.fc_get_userlist() CASCADE;
 CREATE FUNCTION admin.fc_get_userlist()
 RETURNS TABLE (name varchar, dba varchar, resource varchar)
 LANGUAGE sql STABLE AS $$
-  SELECT grantee, CASE WHEN dba_acc = 'y' THEN 'Yes' ELSE 'No' END::varchar, 'Yes'::varchar
+  SELECT grantee, CASE WHEN dba_acc = 'y' THEN 'Yes' ELSE 'No' END::varchar,
+         CASE WHEN res_acc = 'y' THEN 'Yes' ELSE 'No' END::varchar
   FROM admin.sysdbauth ORDER BY grantee
 $$
 ;;
@@ -327,3 +341,87 @@ CROSS JOIN LATERAL unnest(COALESCE(p.proallargtypes, p.proargtypes::oid[]),
      WITH ORDINALITY AS a(typ, mode, name, id)
 JOIN pg_type t ON t.oid = a.typ
 WHERE p.oid IN (SELECT proc_id FROM admin.sysprocedures)
+;;
+-- The server's count(*) gives an integer: found before PostgreSQL's own, as each session's
+-- search path puts this schema before pg_catalog.
+DROP AGGREGATE IF EXISTS admin.count(*);
+CREATE AGGREGATE admin.count(*) (SFUNC = int4inc, STYPE = integer, INITCOND = '0')
+;;
+-- The rowid (ctid) of the last row the session inserted: the stand-in keeps it after each insert.
+DROP FUNCTION IF EXISTS admin.last_rowid() CASCADE;
+CREATE FUNCTION admin.last_rowid()
+RETURNS varchar
+LANGUAGE sql STABLE AS $$ SELECT current_setting('veltalin.last_rowid', true)::varchar $$
+;;
+-- CREATE USER u IDENTIFIED BY 'p': a role of the cluster, with its password, and the user's
+-- schema in this database.
+DROP FUNCTION IF EXISTS admin.fc_create_user(varchar, varchar) CASCADE;
+CREATE FUNCTION admin.fc_create_user(name varchar, password varchar)
+RETURNS void
+LANGUAGE plpgsql AS $$
+DECLARE
+  u text := (parse_ident(name))[1];
+BEGIN
+  IF NOT EXISTS (SELECT 1 FROM pg_roles WHERE rolname = u) THEN
+    EXECUTE format('CREATE ROLE %I LOGIN PASSWORD %L', u, password);
+  END IF;
+  EXECUTE format('CREATE SCHEMA %I', u);
+END
+$$
+;;
+-- EXPLAIN PLAN INTO t [SET STATEMENT_ID = 's'] FOR q: PostgreSQL's plan of q written into the plan
+-- table t (made when missing), one row a step, parents first (node ids in pre-order below a
+-- project step), the step names as the plan graph reads them. Without an id the statement gets
+-- 'qep' and the time, so the newest sorts last. Returns the statement id.
+DROP FUNCTION IF EXISTS admin.fc_explain_plan(varchar, varchar, varchar) CASCADE;
+CREATE FUNCTION admin.fc_explain_plan(target varchar, stmt varchar, query varchar)
+RETURNS varchar
+LANGUAGE plpgsql AS $$
+DECLARE
+  name text[] := parse_ident(target);
+  tbl text;
+  plan json;
+  sid varchar := coalesce(stmt, 'qep' || to_char(clock_timestamp(), 'YYYYMMDDHH24MISSUS'));
+BEGIN
+  tbl := CASE WHEN array_length(name, 1) > 1 THEN format('%I.%I', name[1], name[2]) ELSE format('%I', name[1]) END;
+  EXECUTE 'CREATE TABLE IF NOT EXISTS ' || tbl || ' (stmt_id varchar(32), query_id varchar(32), ' ||
+    'query_stmt varchar(4000), node_type varchar(64), node_id integer, parent_id integer, ' ||
+    'is_supportive char(1), cost real, cardinality real, node_info varchar(1000), child_number integer)';
+  EXECUTE 'EXPLAIN (FORMAT JSON) ' || query INTO plan;
+  EXECUTE 'INSERT INTO ' || tbl || ' SELECT $1, $1, $2, ''project'', 1, 0, ''N'', $3, $4, '''', 0' ||
+    ' UNION ALL ' ||
+    'SELECT $1, $1, $2, step, id, coalesce(parent, 1), ''N'', cost, card, info, 0 FROM (' ||
+    ' WITH RECURSIVE n(node, path) AS (' ||
+    '   SELECT $5::json, ARRAY[1]' ||
+    '   UNION ALL SELECT c.value, n.path || c.i::integer FROM n, json_array_elements(n.node->''Plans'') WITH ORDINALITY c(value, i))' ||
+    ' SELECT CASE WHEN t ~ ''(Seq|Sample|Foreign|Function|Values|CTE|Subquery|Tid) Scan'' THEN ''table scan''' ||
+    '   WHEN t ~ ''(Index|Bitmap).* Scan'' THEN ''index scan''' ||
+    '   WHEN t IN (''Nested Loop'', ''Hash Join'', ''Merge Join'') THEN ''join''' ||
+    '   WHEN t LIKE ''%Sort'' THEN ''sort in temp''' ||
+    '   WHEN t = ''Hash'' THEN ''hash''' ||
+    '   WHEN t IN (''Aggregate'', ''Group'', ''WindowAgg'') THEN ''group by''' ||
+    '   WHEN t = ''Unique'' THEN ''distinct''' ||
+    '   WHEN t IN (''Append'', ''Merge Append'') THEN ''union''' ||
+    '   WHEN t = ''SetOp'' AND node->>''Command'' LIKE ''Except%'' THEN ''minus''' ||
+    '   WHEN t = ''SetOp'' THEN ''intersect''' ||
+    '   WHEN node->>''Filter'' IS NOT NULL THEN ''restrict'' ELSE ''project'' END AS step,' ||
+    '   1 + rank() OVER (ORDER BY path) AS id,' ||
+    '   1 + (SELECT count(*) FROM n p WHERE p.path <= n.path[1:array_length(n.path, 1) - 1]) AS parent,' ||
+    '   (node->>''Total Cost'')::real AS cost, (node->>''Plan Rows'')::real AS card,' ||
+    '   coalesce(node->>''Relation Name'', node->>''Index Name'', t) AS info' ||
+    ' FROM n, LATERAL (SELECT n.node->>''Node Type'') s(t)) steps'
+    USING sid, query, (plan->0->'Plan'->>'Total Cost')::real, (plan->0->'Plan'->>'Plan Rows')::real, plan->0->'Plan';
+  RETURN sid;
+END
+$$
+;;
+-- The steps of a statement's plan (the plan tab's grid); width is the client's text width.
+DROP FUNCTION IF EXISTS admin.access_get_qep(varchar, varchar, varchar, integer) CASCADE;
+CREATE FUNCTION admin.access_get_qep(owner varchar, tbl varchar, stmt varchar, width integer)
+RETURNS TABLE (node_id integer, parent_id integer, node_type varchar, cost real, cardinality real, node_info varchar)
+LANGUAGE plpgsql AS $$
+BEGIN
+  RETURN QUERY EXECUTE format('SELECT node_id, parent_id, node_type, cost, cardinality, left(node_info, $2)::varchar ' ||
+    'FROM %I.%I WHERE stmt_id = $1 ORDER BY node_id', owner, tbl) USING stmt, width;
+END
+$$

@@ -18,16 +18,20 @@ namespace Tests.SqlClient
 
         public int Port { get; }
 
+        public int DiscoveryPort { get; }
+
         public SqlServerFixture()
         {
             TcpListener probe = new TcpListener(IPAddress.Loopback, 0);
             probe.Start();
             Port = ((IPEndPoint)probe.LocalEndpoint).Port;
             probe.Stop();
+            using (UdpClient udp = new UdpClient(new IPEndPoint(IPAddress.Loopback, 0)))
+                DiscoveryPort = ((IPEndPoint)udp.Client.LocalEndPoint).Port;
 
             string root = Path.GetFullPath(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "..", "..", ".."));
             string exe = Path.Combine(root, "stubs", "sqlserver", "bin", "Debug", "VeltalinSqlServer.exe");
-            ProcessStartInfo info = new ProcessStartInfo("mono", "\"" + exe + "\" Port=" + Port);
+            ProcessStartInfo info = new ProcessStartInfo("mono", "\"" + exe + "\" Port=" + Port + " DiscoveryPort=" + DiscoveryPort);
             info.UseShellExecute = false;
             info.RedirectStandardOutput = true;
             info.RedirectStandardError = true;

@@ -1,12 +1,14 @@
 // Stand-in for the SQL server of 003_Veltalin: the entry point. It reads its settings
 // (VeltalinSqlServer.exe.config, each one overridable as Key=Value on the command line), runs
-// setup.sql against PostgreSQL, then listens on 127.0.0.1 and serves each client on its own thread.
+// setup.sql against PostgreSQL, then listens on 127.0.0.1 and serves each client on its own thread;
+// it also answers the clients' discovery requests.
 using System;
 using System.Collections.Generic;
 using System.Configuration;
 using System.IO;
 using System.Net;
 using System.Net.Sockets;
+using System.Text;
 using System.Threading;
 using Npgsql;
 
@@ -29,12 +31,24 @@ namespace Veltalin.SqlServer
 
             try
             {
-                RunSetup();
+                using (NpgsqlConnection conn = new NpgsqlConnection(Settings["PostgreSQL"]))
+                {
+                    conn.Open();
+                    SetUp(conn);
+                }
             }
             catch (Exception e)
             {
                 Console.Error.WriteLine("setup failed: " + e.Message);
                 return 1;
+            }
+
+            string discoveryPort;
+            if (Settings.TryGetValue("DiscoveryPort", out discoveryPort) && discoveryPort != "0")
+            {
+                Thread discovery = new Thread(() => AnswerDiscovery(int.Parse(discoveryPort)));
+                discovery.IsBackground = true;
+                discovery.Start();
             }
 
             TcpListener listener = new TcpListener(IPAddress.Loopback, int.Parse(Settings["Port"]));
@@ -50,15 +64,50 @@ namespace Veltalin.SqlServer
         }
 
         /// <summary>
-        /// Runs setup.sql (beside the program), one statement per ";;"-separated block.
+        /// Answers each discovery request (UDP, on 127.0.0.1 at the DiscoveryPort setting) with
+        /// the server's id, port@host.
         /// </summary>
-        private static void RunSetup()
+        private static void AnswerDiscovery(int port)
         {
-            string file = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "setup.sql");
-            string text = File.ReadAllText(file);
-            using (NpgsqlConnection conn = new NpgsqlConnection(Settings["PostgreSQL"]))
+            UdpClient udp;
+            try
             {
-                conn.Open();
+                udp = new UdpClient(new IPEndPoint(IPAddress.Loopback, port));
+            }
+            catch (SocketException e)
+            {
+                Console.Error.WriteLine("discovery port " + port + ": " + e.Message);
+                return;
+            }
+            byte[] answer = Encoding.ASCII.GetBytes(Settings["Port"] + "@127.0.0.1");
+            while (true)
+            {
+                IPEndPoint from = new IPEndPoint(IPAddress.Any, 0);
+                try
+                {
+                    if (Encoding.ASCII.GetString(udp.Receive(ref from)) == "DISCOVER")
+                        udp.Send(answer, answer.Length, from);
+                }
+                catch (SocketException)
+                {
+                    // A client that went away before the answer.
+                }
+            }
+        }
+
+        private static readonly HashSet<string> s_setUp = new HashSet<string>();
+
+        /// <summary>
+        /// Runs setup.sql (beside the program), one statement per ";;"-separated block, once in
+        /// each database the program works in.
+        /// </summary>
+        internal static void SetUp(NpgsqlConnection conn)
+        {
+            lock (s_setUp)
+            {
+                if (s_setUp.Contains(conn.Database))
+                    return;
+                string text = File.ReadAllText(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "setup.sql"));
                 foreach (string block in text.Split(new string[] { "\n;;" }, StringSplitOptions.RemoveEmptyEntries))
                 {
                     if (block.Trim().Length == 0)
@@ -66,6 +115,7 @@ namespace Veltalin.SqlServer
                     using (NpgsqlCommand cmd = new NpgsqlCommand(block, conn))
                         cmd.ExecuteNonQuery();
                 }
+                s_setUp.Add(conn.Database);
             }
         }
     }

@@ -23,6 +23,7 @@ namespace Veltalin.SqlServer
         private NpgsqlConnection m_pg;
         private NpgsqlTransaction m_transaction;
         private string m_user;
+        private string m_database;
         private byte[] m_challenge;
         private readonly Dictionary<long, Statement> m_statements = new Dictionary<long, Statement>();
 
@@ -250,7 +251,7 @@ namespace Veltalin.SqlServer
         {
             if (m_challenge == null)
             {
-                input.ReadString(); // database
+                m_database = input.ReadString();
                 m_user = input.ReadString();
                 m_challenge = new byte[68];
                 new RNGCryptoServiceProvider().GetBytes(m_challenge);
@@ -296,15 +297,21 @@ namespace Veltalin.SqlServer
         }
 
         /// <summary>
-        /// The user's schema holds its tables; the catalog (admin) is found after it.
+        /// Each server database is the PostgreSQL database of its name, its catalog set up on the
+        /// first attach. The user's schema holds its tables; the catalog (admin) is found after
+        /// it, before PostgreSQL's own.
         /// </summary>
         private void OpenDatabase()
         {
-            m_pg = new NpgsqlConnection(Program.Settings["PostgreSQL"]);
+            NpgsqlConnectionStringBuilder builder = new NpgsqlConnectionStringBuilder(Program.Settings["PostgreSQL"]);
+            if (!string.IsNullOrEmpty(m_database))
+                builder.Database = m_database;
+            m_pg = new NpgsqlConnection(builder.ConnectionString);
             m_pg.Open();
+            Program.SetUp(m_pg);
             string schema = "\"" + m_user.ToLowerInvariant().Replace("\"", "\"\"") + "\"";
             using (NpgsqlCommand cmd = new NpgsqlCommand("CREATE SCHEMA IF NOT EXISTS " + schema +
-                "; SET search_path TO " + schema + ", admin", m_pg))
+                "; SET search_path TO " + schema + ", admin, pg_catalog", m_pg))
                 cmd.ExecuteNonQuery();
         }
 
@@ -377,6 +384,11 @@ namespace Veltalin.SqlServer
             {
                 sqlca.Run(() => Guard(() => { stmt.Transaction = m_transaction; stmt.Prepare(); }));
             }
+            else if (type == OPEN1 && stmt.Executed)
+            {
+                // A call's result: the client executes it, then opens the rows that run gave.
+                stmt.Executed = false;
+            }
             else if (type == EXECUTE || type == OPEN1 || type == EXECDIRECT1)
             {
                 sqlca.Run(() => RunInTransaction(() =>
@@ -384,9 +396,11 @@ namespace Veltalin.SqlServer
                     stmt.Transaction = m_transaction;
                     sqlca.SetErrd(2, stmt.Run(values));
                 }));
+                stmt.Executed = type == EXECUTE && stmt.IsOpen;
             }
             else if (type == CLOSE)
             {
+                stmt.Executed = false;
                 stmt.Close();
             }
             else
