@@ -235,7 +235,7 @@ namespace ZennoNo
                                 break;
                             }
 
-                            Stream s = LocalCopy(p.GetImages());
+                            Stream s = ExternalTools.LocalCopy(p.GetImages());
                             Button newButton = CreateButton("", file, name, s, false);
                             panel.Controls.Add(newButton);
                             cnt++;
@@ -281,22 +281,6 @@ namespace ZennoNo
                 panel.Controls.Add(label);
             }
 
-        }
-
-        /// <summary>
-        /// Copies a stream served from the tools' domain into this one: through the domain
-        /// boundary Mono's Stream.Read hands back no bytes, so they are read one at a time.
-        /// </summary>
-        private static Stream LocalCopy(Stream remote)
-        {
-            if (remote == null)
-                return null;
-            MemoryStream local = new MemoryStream();
-            int b;
-            while ((b = remote.ReadByte()) != -1)
-                local.WriteByte((byte)b);
-            local.Position = 0;
-            return local;
         }
 
         private Button CreateButton(String text, string tag, string toolTip, Stream s, Boolean narrow)

@@ -63,7 +63,7 @@ namespace TorraTra.Helper
         /// Copies a stream served from the tools' domain into this one: through the domain
         /// boundary Mono's Stream.Read hands back no bytes, so they are read one at a time.
         /// </summary>
-        private static Stream LocalCopy(Stream remote)
+        public static Stream LocalCopy(Stream remote)
         {
             if (remote == null)
                 return null;
