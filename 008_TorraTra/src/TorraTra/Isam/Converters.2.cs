@@ -84,14 +84,6 @@ namespace TorraTra.Isam
             return ret;
         }
 
-        public static unsafe int ConvertStringToMoney(string value, ref Int32 money)
-        {
-            Int32 m = 0;
-            short ret = ctdbStringToMoney(value, &m);
-            if (ret == 0) money = m;
-            return ret;
-        }
-
         public static unsafe int ConvertStringToCurrency(string value, ref Int64 currency)
         {
             Int64 c = 0;

@@ -44,14 +44,6 @@ namespace TorraTra.Isam
 
 		public static unsafe short AddVariableRecord(short datno, void* recptr, int varlen) { return (short)ADDVREC(datno, recptr, varlen); }
 
-		/// <summary>
-		/// Retrieves the extended create block of a file.
-		/// </summary>
-		internal static unsafe int GetXCREBLK(short filno, xCREblk* pxcreblk)
-		{
-			return GETXCREBLK(filno, pxcreblk);
-		}
-
 		public static unsafe short GetMemberName(short filno, void* nambuf, int buflen, short member_no)
 		{
 			return GETMNAME(filno, nambuf, buflen, member_no);
