@@ -1,25 +1,18 @@
-using System;
 using System.Configuration;
-using System.Net;
-using System.Net.Sockets;
-using System.Text;
-using System.Windows.Forms;
+using TorraTra.Helper;
 
 namespace veltalinISAMExplorer
 {
     /// <summary>
-    /// Finds servers on the network: a request goes by UDP to the discovery port at the address
-    /// of the DiscoveryAddress setting, and each server that answers (its answer is its id,
-    /// port@host) is added to the servers list, until StopDiscover.
+    /// Finds servers on the network: the request goes to the discovery port at the address of
+    /// the DiscoveryAddress and DiscoveryPort settings, and each server that answers is added to
+    /// the servers list, until StopDiscover.
     /// </summary>
-    public class ServerDiscovery
+    public class ServerDiscovery : DiscoveryClient
     {
-        private const string REQUEST = "DISCOVER";
-
         private Form1 form;
-        private UdpClient client;
 
-        public ServerDiscovery(Form1 form)
+        public ServerDiscovery(Form1 form) : base(form)
         {
             this.form = form;
         }
@@ -29,58 +22,13 @@ namespace veltalinISAMExplorer
         /// </summary>
         public void Discover()
         {
-            StopDiscover();
-            client = new UdpClient(0);
-            client.EnableBroadcast = true;
-            byte[] request = Encoding.ASCII.GetBytes(REQUEST);
-            try
-            {
-                string address = ConfigurationManager.AppSettings["DiscoveryAddress"] ?? "127.0.0.1";
-                int port = Convert.ToInt32(ConfigurationManager.AppSettings["DiscoveryPort"] ?? "5595");
-                client.Send(request, request.Length, address, port);
-                client.BeginReceive(new AsyncCallback(Received), client);
-            }
-            catch (Exception ex)
-            {
-                StopDiscover();
-                MessageBox.Show(ex.Message, "Server Discovery");
-            }
+            Discover(ConfigurationManager.AppSettings["DiscoveryAddress"] ?? "127.0.0.1",
+                ConfigurationManager.AppSettings["DiscoveryPort"] ?? "5595");
         }
 
-        public void StopDiscover()
+        protected override void Found(string port, string host)
         {
-            if (client != null)
-            {
-                client.Close();
-                client = null;
-            }
-        }
-
-        private void Received(IAsyncResult ar)
-        {
-            UdpClient udp = (UdpClient)ar.AsyncState;
-            IPEndPoint from = new IPEndPoint(IPAddress.Any, 0);
-            byte[] answer;
-            try
-            {
-                answer = udp.EndReceive(ar, ref from);
-                udp.BeginReceive(new AsyncCallback(Received), udp);
-            }
-            catch (ObjectDisposedException)
-            {
-                return;
-            }
-            catch (SocketException)
-            {
-                return;
-            }
-            string id = Encoding.ASCII.GetString(answer).Trim('\0', ' ', '\r', '\n');
-            int at = id.IndexOf('@');
-            if (at <= 0 || form.IsDisposed)
-                return;
-            string port = id.Substring(0, at);
-            string host = at + 1 < id.Length ? id.Substring(at + 1) : from.Address.ToString();
-            form.BeginInvoke(new Action<string, string>(form.AddDiscoveredServer), port, host);
+            form.AddDiscoveredServer(port, host);
         }
     }
 }
