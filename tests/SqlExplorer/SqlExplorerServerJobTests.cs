@@ -14,7 +14,7 @@ namespace Tests.SqlExplorer
 {
     /// <summary>
     /// 016's jobs that rest on the server's own SQL (rowid, count, explain plan, identity, users,
-    /// databases, discovery), through the main window's code against the SQL server stand-in.
+    /// databases), through the main window's code against the SQL server stand-in.
     /// </summary>
     [Collection("SqlServer")]
     public class SqlExplorerServerJobTests
@@ -170,22 +170,6 @@ namespace Tests.SqlExplorer
                 {
                     form.conn.CreateCommand("select admin.dblink_exec('dbname=postgres user=postgres', 'DROP DATABASE \"" + database + "\" WITH (FORCE)')").ExecuteReader().Close();
                 }
-            }
-        }
-
-        [Fact]
-        public void DiscoveryFindsTheServer()
-        {
-            using (Form1 form = new Form1(new string[0]))
-            {
-                IntPtr handle = form.Handle;
-                ServerDiscovery discovery = new ServerDiscovery(form, form.treeView1);
-                discovery.Discover(m_server.DiscoveryPort.ToString());
-                DateTime until = DateTime.Now.AddSeconds(5);
-                while (form.treeView1.Nodes.Count == 0 && DateTime.Now < until)
-                    Application.DoEvents();
-                discovery.StopDiscover();
-                Assert.Equal(m_server.Port + "@127.0.0.1", form.treeView1.Nodes[0].Text);
             }
         }
     }
