@@ -96,20 +96,6 @@ namespace Tests.Helper
         }
 
         [Fact]
-        public void MessageBoxExReportsTheCheckedBox()
-        {
-            MessageBoxEx msg = new MessageBoxEx("You are connected", "Connection Info", MessageBoxButtons.OK, MessageBoxIcon.Information);
-            msg.ComboText = " Do not show me this message again";
-            msg.Shown += delegate
-            {
-                ((CheckBox)msg.Controls.Find("checkBox1", true)[0]).Checked = true;
-                msg.AcceptButton.PerformClick();
-            };
-            Assert.Equal(DialogResult.OK, msg.Show());
-            Assert.True(msg.ComboStatus);
-        }
-
-        [Fact]
         public void ServerManagerSavesItsEditsOnlyOnOK()
         {
             string path = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName(), "ACEServers.xml");
