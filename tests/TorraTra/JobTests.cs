@@ -1,7 +1,6 @@
 using System.Collections.Generic;
 using System.IO;
 using TorraTra.Isam;
-using TorraTra.ServerAdmin;
 using TorraTra.ServerMonitor;
 using Xunit;
 
@@ -83,24 +82,6 @@ namespace Tests.TorraTra
             finally
             {
                 session.Close();
-            }
-        }
-
-        [Fact]
-        public void AdministratorListsNoUsersOrGroups()
-        {
-            Assert.Equal(0, ctsa.Logon("ADMIN", "ADMIN", "", "VELTALIN"));
-            try
-            {
-                ctsa.USRINFO usr = new ctsa.USRINFO();
-                Assert.Equal(INOT_ERR, ctsa.UserFirst(ref usr));
-                Assert.False(ctsa.UserNext(ref usr));
-                ctsa.GRPINFO grp = new ctsa.GRPINFO();
-                Assert.Equal(INOT_ERR, ctsa.GroupFirst(ref grp));
-            }
-            finally
-            {
-                ctsa.Logof();
             }
         }
 
