@@ -76,6 +76,7 @@ namespace Tests.SqlExplorer
                 form.ShowRecords(1);
                 DataGridView grid = (DataGridView)Field(form, "dataGridView1");
                 Assert.Equal("one", grid.Rows[0].Cells["name"].Value);
+                Assert.Equal("two", grid.Rows[1].Cells["name"].Value);
 
                 // An edited row is written back by its rowid; an inserted one gives its rowid back.
                 DataGridViewRow row = grid.Rows[0];
@@ -144,6 +145,8 @@ namespace Tests.SqlExplorer
                     if (reader.GetString(0) == user)
                         rights = reader.GetString(1) + " " + reader.GetString(2);
                 reader.Close();
+                form.conn.CreateCommand("drop schema \"" + user + "\"").ExecuteNonQuery();
+                form.conn.CreateCommand("drop role \"" + user + "\"").ExecuteNonQuery();
                 Assert.Equal("Yes No", rights);
             }
         }
