@@ -42,7 +42,7 @@ namespace Tests.ConfigFile
         }
 
         [Fact]
-        public void CommentedSubsystemAndUnknownKeyword()
+        public void UnknownKeywordAndBadSizeSuffixThrow()
         {
             Assert.Throws<System.Exception>(() => Load("NO_SUCH_KEYWORD 1\n", out _));
             Assert.Throws<System.Exception>(() => Load("DAT_MEMORY 10x\n", out _));
