@@ -6,10 +6,9 @@
  * previous, equal, greater, less, set) and the searches answer INOT_ERR; the reads by position and
  * the re-reads succeed and leave the record buffer as it is; a file's IFIL and DODA come back as
  * one zeroed structure (no index, no field); buffers without a given length (USERLIST, SYSCFG,
- * IOPERFORMANCEX) are left as the caller gave them. The security administration (SA_USERS, SA_GROUP,
- * SA_FILES) keeps, in memory, what the administrator's own calls gave it since its last SA_LOGON: a
- * logon starts with no user, group or file, and what is added, changed or removed is found, listed
- * and shown as it was given (a password is kept, never shown).
+ * IOPERFORMANCEX) are left as the caller gave them. The security administration (SA_USERS,
+ * SA_GROUP, SA_FILES) lists, shows and finds no user, group or file security (INOT_ERR); its adds,
+ * changes and removals succeed and keep nothing.
  */
 #include "standin.h"
 
@@ -35,99 +34,8 @@ typedef struct { int16_t dec_num; uint8_t dec_digits[17]; } tagCTNUMBER;
 /* ctmon.FIND_FILE: the wildcard search's closing call */
 #define FIND_CLOSE	4
 
-/* the ctsa actions (ctsa.SA_ADD ... SA_REMOVE_USER) */
-enum { SA_ADD = 1, SA_REMOVE, SA_FIRST, SA_NEXT, SA_SHOW, SA_CHANGE_GROUP, SA_REMOVE_GROUP,
-	SA_CHANGE_DESC, SA_CHANGE_MEMORY, SA_CHANGE_EXTINFO, SA_CHANGE_PASSWORD, SA_CHANGE_OWNER,
-	SA_CHANGE_MASK, SA_ADD_USER, SA_REMOVE_USER };
-#define KDUP_ERR	2	/* the key (user or group id) is already there */
-
-/* the fields of the records, at the offsets 008 gives them */
-#define USR_ID		0, 32
-#define USR_PASS	32, 64
-#define USR_GROUP	96, 200
-#define USR_DESC	296, 64
-#define USR_MEMORY	360, 24	/* usr_memory and usr_memrule */
-#define USR_EXTINFO	384, 120	/* usr_xbegdat ... usr_xmstlgn */
-#define GRP_ID		0, 32
-#define GRP_DESC	32, 64
-#define GRP_MEMORY	96, 24	/* grp_memory and grp_memrule */
-#define GRP_USER	120, 56
-#define FIL_NAME	0, 256
-#define FIL_PASS	256, 64
-#define FIL_GROUP	320, 32
-#define FIL_OWNER	352, 32
-#define FIL_MASK	384, 32
-
-/* what the administrator's calls kept since SA_LOGON: records as they were given */
-#define SA_MAX	256
-static _saUSRI sa_usr[SA_MAX];
-static _saGRPI sa_grp[SA_MAX];
-static saFILINFO sa_fil[SA_MAX];
-static int sa_nusr, sa_ngrp, sa_nfil, sa_usr_next, sa_grp_next;
-
-static void sa_copy(void *to, const void *from, int off, int len)
-{
-	memcpy((char *)to + off, (const char *)from + off, len);
-}
-
-/* the index of the record whose text field (off, len) equals the one of key, or -1 */
-static int sa_find(const void *list, int size, int count, const void *key, int off, int len)
-{
-	for (int i = 0; i < count; i++)
-		if (strncmp((const char *)list + i * size + off, (const char *)key + off, len) == 0)
-			return i;
-	return -1;
-}
-
-/* a group name in a user's blank-separated list of groups */
-static char *sa_group_in(char *groups, const char *name)
-{
-	size_t n = strlen(name);
-	for (char *p = groups; n && (p = strstr(p, name)) != NULL; p += n)
-		if ((p == groups || p[-1] == ' ') && (p[n] == 0 || p[n] == ' '))
-			return p;
-	return NULL;
-}
-
-static int sa_join_group(_saUSRI *u, const char *name)
-{
-	char *groups = u->data + 96;
-	if (*name == 0 || sa_group_in(groups, name))
-		return OK;
-	if (strlen(groups) + strlen(name) + 2 > 200)
-		return KDUP_ERR;
-	if (*groups)
-		strcat(groups, " ");
-	strcat(groups, name);
-	return OK;
-}
-
-static int sa_leave_group(_saUSRI *u, const char *name)
-{
-	char *groups = u->data + 96, *p = sa_group_in(groups, name);
-	if (p == NULL)
-		return INOT_ERR;
-	char *end = p + strlen(name);
-	if (*end == ' ')
-		end++;
-	else if (p > groups)
-		p--;
-	memmove(p, end, strlen(end) + 1);
-	return OK;
-}
-
-static void sa_remove(void *list, int size, int *count, int i)
-{
-	memmove((char *)list + i * size, (char *)list + (i + 1) * size, (*count - i - 1) * size);
-	(*count)--;
-}
-
-/* a user as shown: all but its password */
-static void sa_show_user(_saUSRI *to, const _saUSRI *from)
-{
-	*to = *from;
-	memset(to->data + 32, 0, 64);
-}
+/* the ctsa actions that look a user, group or file up: FIRST, NEXT and SHOW find nothing */
+#define SA_FINDS(action)	((action) == 3 || (action) == 4 || (action) == 5)
 
 int16_t ADDREC(int16_t datno, void *recptr) { return OK; }
 int16_t ADDVREC(int16_t datno, void *recptr, int32_t varlen) { return OK; }
@@ -441,125 +349,11 @@ int16_t RWTPREC(int16_t filno, void *recptr, int32_t plen) { return OK; }
 int16_t RWTREC(int16_t filno, void *recptr) { return OK; }
 int16_t RWTVREC(int16_t filno, void *recptr, int32_t plen) { return OK; }
 int32_t SA_ERROR(void) { return OK; }
-/* a file's security: kept for the name once a change gave it */
-int32_t SA_FILES(int16_t action, saFILINFO *filinfo)
-{
-	int i = sa_find(sa_fil, sizeof *sa_fil, sa_nfil, filinfo, FIL_NAME);
-	if (action == SA_SHOW)
-	{
-		if (i < 0)
-			return INOT_ERR;
-		*filinfo = sa_fil[i];
-		memset(filinfo->data + 256, 0, 64);
-		return OK;
-	}
-	if (i < 0)
-	{
-		if (sa_nfil == SA_MAX)
-			return KDUP_ERR;
-		i = sa_nfil++;
-		memset(&sa_fil[i], 0, sizeof sa_fil[i]);
-		sa_copy(&sa_fil[i], filinfo, FIL_NAME);
-	}
-	switch (action)
-	{
-	case SA_CHANGE_GROUP: sa_copy(&sa_fil[i], filinfo, FIL_GROUP); break;
-	case SA_CHANGE_OWNER: sa_copy(&sa_fil[i], filinfo, FIL_OWNER); break;
-	case SA_CHANGE_MASK: sa_copy(&sa_fil[i], filinfo, FIL_MASK); break;
-	case SA_CHANGE_PASSWORD: sa_copy(&sa_fil[i], filinfo, FIL_PASS); break;
-	}
-	return OK;
-}
-
-int32_t SA_GROUP(int16_t action, _saGRPI *grpinfo)
-{
-	int i = sa_find(sa_grp, sizeof *sa_grp, sa_ngrp, grpinfo, GRP_ID);
-	int u;
-	switch (action)
-	{
-	case SA_ADD:
-		if (i >= 0)
-			return KDUP_ERR;
-		if (sa_ngrp == SA_MAX)
-			return KDUP_ERR;
-		sa_grp[sa_ngrp++] = *grpinfo;
-		return OK;
-	case SA_FIRST:
-		sa_grp_next = 0;
-		/* fall through */
-	case SA_NEXT:
-		if (sa_grp_next >= sa_ngrp)
-			return INOT_ERR;
-		*grpinfo = sa_grp[sa_grp_next++];
-		return OK;
-	}
-	if (i < 0)
-		return INOT_ERR;
-	switch (action)
-	{
-	case SA_REMOVE:
-		for (u = 0; u < sa_nusr; u++)
-			sa_leave_group(&sa_usr[u], sa_grp[i].data);
-		sa_remove(sa_grp, sizeof *sa_grp, &sa_ngrp, i);
-		return OK;
-	case SA_SHOW: *grpinfo = sa_grp[i]; return OK;
-	case SA_CHANGE_DESC: sa_copy(&sa_grp[i], grpinfo, GRP_DESC); return OK;
-	case SA_CHANGE_MEMORY: sa_copy(&sa_grp[i], grpinfo, GRP_MEMORY); return OK;
-	case SA_ADD_USER:
-	case SA_REMOVE_USER:
-		u = sa_find(sa_usr, sizeof *sa_usr, sa_nusr, grpinfo->data + 120, USR_ID);
-		if (u < 0)
-			return INOT_ERR;
-		return action == SA_ADD_USER ? sa_join_group(&sa_usr[u], sa_grp[i].data)
-			: sa_leave_group(&sa_usr[u], sa_grp[i].data);
-	}
-	return OK;
-}
-
+int32_t SA_FILES(int16_t action, saFILINFO *filinfo) { return SA_FINDS(action) ? INOT_ERR : OK; }
+int32_t SA_GROUP(int16_t action, _saGRPI *grpinfo) { return SA_FINDS(action) ? INOT_ERR : OK; }
 int32_t SA_LOGOF(void) { return OK; }
-
-int32_t SA_LOGON(char *uid, char *pwd, char *fpwd, char *server)
-{
-	sa_nusr = sa_ngrp = sa_nfil = sa_usr_next = sa_grp_next = 0;
-	return OK;
-}
-
-int32_t SA_USERS(int16_t action, _saUSRI *usrinfo)
-{
-	int i = sa_find(sa_usr, sizeof *sa_usr, sa_nusr, usrinfo, USR_ID);
-	switch (action)
-	{
-	case SA_ADD:
-		if (i >= 0)
-			return KDUP_ERR;
-		if (sa_nusr == SA_MAX)
-			return KDUP_ERR;
-		sa_usr[sa_nusr++] = *usrinfo;
-		return OK;
-	case SA_FIRST:
-		sa_usr_next = 0;
-		/* fall through */
-	case SA_NEXT:
-		if (sa_usr_next >= sa_nusr)
-			return INOT_ERR;
-		sa_show_user(usrinfo, &sa_usr[sa_usr_next++]);
-		return OK;
-	}
-	if (i < 0)
-		return INOT_ERR;
-	switch (action)
-	{
-	case SA_REMOVE: sa_remove(sa_usr, sizeof *sa_usr, &sa_nusr, i); return OK;
-	case SA_SHOW: sa_show_user(usrinfo, &sa_usr[i]); return OK;
-	case SA_CHANGE_GROUP: return sa_join_group(&sa_usr[i], usrinfo->data + 96);
-	case SA_REMOVE_GROUP: return sa_leave_group(&sa_usr[i], usrinfo->data + 96);
-	case SA_CHANGE_DESC: sa_copy(&sa_usr[i], usrinfo, USR_DESC); return OK;
-	case SA_CHANGE_MEMORY: sa_copy(&sa_usr[i], usrinfo, USR_MEMORY); return OK;
-	case SA_CHANGE_EXTINFO: sa_copy(&sa_usr[i], usrinfo, USR_EXTINFO); return OK;
-	case SA_CHANGE_PASSWORD: sa_copy(&sa_usr[i], usrinfo, USR_PASS); return OK;
-	}
-	return OK;
-}
+int32_t SA_LOGON(char *uid, char *pwd, char *fpwd, char *server) { return OK; }
+int32_t SA_USERS(int16_t action, _saUSRI *usrinfo) { return SA_FINDS(action) ? INOT_ERR : OK; }
 int16_t SETCBRBL(void *funcptr, uint16_t step) { return OK; }
 int16_t SETCURI(int16_t datno, int32_t recbyt, void *recptr, int32_t datlen) { return OK; }
 int16_t SETLOGPATH(const char *path, int32_t mode) { return OK; }

@@ -3,9 +3,8 @@
  * libraries can't be had here, so each function the built code calls answers the least that lets
  * the calling code go on, inventing no data: allocations give distinct non-null handles; opening,
  * creating, adding, writing, deleting and settings succeed and nothing is kept; nothing is ever
- * found or listed (but what the security administration's own calls gave, see mtclient.c);
- * headers, structures, snapshots and counters come back zeroed; names and version strings come
- * back empty; the error getters answer 0.
+ * found or listed; headers, structures, snapshots and counters come back zeroed; names and
+ * version strings come back empty; the error getters answer 0.
  */
 #include <stdint.h>
 #include <stdlib.h>

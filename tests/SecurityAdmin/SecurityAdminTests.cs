@@ -5,14 +5,15 @@ using System.Reflection;
 using System.Windows.Forms;
 using Microsoft.Win32;
 using TorraTra.Helper;
+using TorraTra.ServerAdmin;
 using veltalinSecurityAdmin;
 using Xunit;
 
 namespace Tests.SecurityAdmin
 {
     /// <summary>
-    /// 002's jobs through Form1's own handlers on the engine stand-in (whose administration keeps
-    /// what this logon gave it), and the rules Form1 computes itself.
+    /// 002's jobs through Form1's own handlers on the engine stand-in (which keeps nothing: its
+    /// lists are empty and every lookup answers 101), and the rules Form1 computes itself.
     /// </summary>
     public class SecurityAdminTests
     {
@@ -52,6 +53,7 @@ namespace Tests.SecurityAdmin
             private readonly Timer timer = new Timer();
             private readonly List<KeyValuePair<Type, Action<Form>>> answers = new List<KeyValuePair<Type, Action<Form>>>();
             public readonly List<string> Titles = new List<string>();
+            public readonly List<string> Texts = new List<string>();
 
             public Dialogs(Form main)
             {
@@ -63,6 +65,8 @@ namespace Tests.SecurityAdmin
                         if (f == main || !f.Visible)
                             continue;
                         Titles.Add(f.Text);
+                        FieldInfo text = f.GetType().GetField("msgbox_text", BindingFlags.Instance | BindingFlags.NonPublic);
+                        Texts.Add(text != null ? (string)text.GetValue(f) : f.Text);
                         if (answers.Count > 0 && answers[0].Key.IsInstanceOfType(f))
                         {
                             Action<Form> answer = answers[0].Value;
@@ -142,121 +146,141 @@ namespace Tests.SecurityAdmin
             form.Dispose();
         }
 
+        /// <summary>
+        /// Form1's record of the user, group or file, as the last ctsa call left it.
+        /// </summary>
+        private static ctsa.USRINFO Usr(Form1 form) { return (ctsa.USRINFO)Get(form, "usr"); }
+        private static ctsa.GRPINFO Grp(Form1 form) { return (ctsa.GRPINFO)Get(form, "grp"); }
+        private static ctsa.FILINFO Fil(Form1 form) { return (ctsa.FILINFO)Get(form, "fil"); }
+
+        /// <summary>
+        /// The messages shown since the given count: each one's text (Mono's message box keeps it
+        /// in msgbox_text), else its title.
+        /// </summary>
+        private static string[] Since(Dialogs dialogs, int count)
+        {
+            return dialogs.Texts.GetRange(count, dialogs.Texts.Count - count).ToArray();
+        }
+
+        // The engine's "nothing found" (101) for an empty list or an unknown record, as Form1 shows it.
+        private const string NotFound = "Error :101\n\n";
+
         [Fact]
-        public void UserIsAddedWithItsGroupsShownChangedGivenAPasswordAndDeleted()
+        public void UserIsAddedChangedGivenAPasswordAndDeletedOverAnEmptyList()
         {
             Form1 form = Start();
             using (Dialogs dialogs = new Dialogs(form))
             {
+                Set(form, "ShowInfoCombo", false);
                 Assert.True((bool)Call(form, "Login", false));
-                Tab(form, 1);
-                dialogs.Answer<Group>(delegate(Group g) { Text(g, "groupId", "SALES"); g.AcceptButton.PerformClick(); });
-                Call(form, "AddGroup_Click", form, EventArgs.Empty);
-                Tab(form, 0);
+                DataTable users = Table(form, "UserTable");
+                Assert.Equal(0, users.Rows.Count);
+                Assert.Equal(new string[] { NotFound }, Since(dialogs, 0));
 
-                // Added: the dialog lists the groups, then a password is asked for.
+                // Added: the values reach UserAdd, a password is asked for; the list stays empty.
+                int groups = -1;
                 dialogs.Answer<User>(delegate(User u)
                 {
+                    groups = ((CheckedListBox)u.Controls.Find("userGroups", true)[0]).Items.Count;
                     Text(u, "userId", "BOB");
                     Text(u, "userDesc", "Bob");
-                    CheckedListBox groups = (CheckedListBox)u.Controls.Find("userGroups", true)[0];
-                    Assert.Equal("SALES", groups.Items[0]);
-                    groups.SetItemChecked(0, true);
                     u.AcceptButton.PerformClick();
                 });
                 dialogs.Answer<Pwd>(delegate(Pwd p) { Text(p, "passwordBox", "pw"); Text(p, "checkBox", "pw"); p.AcceptButton.PerformClick(); });
+                int shown = dialogs.Texts.Count;
                 Call(form, "AddUser_Click", form, EventArgs.Empty);
-                DataTable users = Table(form, "UserTable");
-                Assert.Equal(1, users.Rows.Count);
-                Assert.Equal("BOB", users.Rows[0]["usr_id"]);
-                Assert.Equal("SALES", users.Rows[0]["usr_group"]);
-                Assert.Equal("BOB", Table(form, "UserDetails").Rows[0]["usr_id"]);
+                Assert.Equal(0, groups);
+                Assert.Equal(new string[] { "Add User", "Change Password", NotFound }, Since(dialogs, shown));
+                Assert.Equal("BOB", Usr(form).usr_id);
+                Assert.Equal("Bob", Usr(form).usr_desc);
+                Assert.Equal("pw", Usr(form).usr_pass);
+                Assert.Equal(0, users.Rows.Count);
 
-                // Changed: description, extended information, out of its group.
+                // Changed: the dialog starts from the user's values; the changes reach ctsa.
+                string desc = null;
                 dialogs.Answer<User>(delegate(User u)
                 {
-                    Assert.Equal("Bob", u.Controls.Find("userDesc", true)[0].Text);
+                    desc = u.Controls.Find("userDesc", true)[0].Text;
                     Text(u, "userDesc", "Robert");
                     Text(u, "userEndDate", "12/31/2030");
-                    ((CheckedListBox)u.Controls.Find("userGroups", true)[0]).SetItemChecked(0, false);
                     u.AcceptButton.PerformClick();
                 });
+                shown = dialogs.Texts.Count;
                 Call(form, "ModifyUser_Click", form, EventArgs.Empty);
-                Assert.Equal("Robert", users.Rows[0]["usr_desc"]);
-                Assert.Equal("", users.Rows[0]["usr_group"]);
-                Assert.Equal("12/31/2030", Table(form, "UserDetails").Rows[0]["xenddat"]);
+                Assert.Equal("Bob", desc);
+                Assert.Equal(new string[] { "Modify User : BOB", NotFound }, Since(dialogs, shown));
+                Assert.Equal("Robert", Usr(form).usr_desc);
+                Assert.Equal("12/31/2030", Usr(form).usr_xenddat);
 
                 // A password that isn't confirmed is asked for again.
                 dialogs.Answer<Pwd>(delegate(Pwd p) { Text(p, "passwordBox", "a"); Text(p, "checkBox", "b"); p.AcceptButton.PerformClick(); });
                 dialogs.Answer<Pwd>(delegate(Pwd p) { Text(p, "passwordBox", "new"); Text(p, "checkBox", "new"); p.AcceptButton.PerformClick(); });
+                shown = dialogs.Texts.Count;
                 Call(form, "ChangeUserPwd_Click", form, EventArgs.Empty);
-                Assert.Contains("Error", dialogs.Titles);
+                Assert.Equal(new string[] { "Change Password", "Passwords do not match", "Change Password" }, Since(dialogs, shown));
+                Assert.Equal("new", Usr(form).usr_pass);
 
+                shown = dialogs.Texts.Count;
                 Call(form, "DeleteUser_Click", form, EventArgs.Empty);
-                Assert.Contains("Delete User", dialogs.Titles);
-                Assert.Equal(0, users.Rows.Count);
+                Assert.Equal(new string[] { "You are going to delete user : BOB\n Confirm ?", NotFound }, Since(dialogs, shown));
             }
             form.Dispose();
         }
 
         [Fact]
-        public void GroupIsAddedWithItsMembersChangedAndDeleted()
+        public void GroupIsAddedChangedAndDeletedOverAnEmptyList()
         {
             Form1 form = Start();
             using (Dialogs dialogs = new Dialogs(form))
             {
+                Set(form, "ShowInfoCombo", false);
                 Assert.True((bool)Call(form, "Login", false));
-                foreach (string id in new string[] { "ANN", "BOB" })
-                {
-                    string user = id;
-                    dialogs.Answer<User>(delegate(User u) { Text(u, "userId", user); u.AcceptButton.PerformClick(); });
-                    dialogs.Answer<Pwd>(delegate(Pwd p) { p.AcceptButton.PerformClick(); });
-                    Call(form, "AddUser_Click", form, EventArgs.Empty);
-                }
+                int shown = dialogs.Texts.Count;
                 Tab(form, 1);
+                Assert.Equal(new string[] { NotFound }, Since(dialogs, shown));
 
+                // Added: no user to choose from; the list stays empty.
+                int members = -1;
                 dialogs.Answer<Group>(delegate(Group g)
                 {
+                    members = ((CheckedListBox)g.Controls.Find("groupUsers", true)[0]).Items.Count;
                     Text(g, "groupId", "SALES");
                     Text(g, "groupDesc", "Sales");
-                    CheckedListBox members = (CheckedListBox)g.Controls.Find("groupUsers", true)[0];
-                    Assert.Equal(2, members.Items.Count);
-                    members.SetItemChecked(0, true);
-                    members.SetItemChecked(1, true);
                     g.AcceptButton.PerformClick();
                 });
+                shown = dialogs.Texts.Count;
                 Call(form, "AddGroup_Click", form, EventArgs.Empty);
-                DataTable groups = Table(form, "GroupTable");
-                Assert.Equal(1, groups.Rows.Count);
-                Assert.Equal("Sales", groups.Rows[0]["grp_desc"]);
-                Assert.Equal("ANN;BOB;", groups.Rows[0]["grp_users"]);
+                Assert.Equal(0, members);
+                Assert.Equal(new string[] { "New Group", NotFound }, Since(dialogs, shown));
+                Assert.Equal(0, Table(form, "GroupTable").Rows.Count);
 
+                // Changed: its members are looked for first (none), then the changes reach ctsa.
                 dialogs.Answer<Group>(delegate(Group g)
                 {
-                    CheckedListBox members = (CheckedListBox)g.Controls.Find("groupUsers", true)[0];
-                    Assert.True(members.GetItemChecked(0) && members.GetItemChecked(1));
-                    members.SetItemChecked(0, false);
+                    Text(g, "groupDesc", "Sales team");
                     Text(g, "groupMemory", "2048");
                     g.AcceptButton.PerformClick();
                 });
+                shown = dialogs.Texts.Count;
                 Call(form, "ModifyGroup_Click", form, EventArgs.Empty);
-                Assert.Equal("BOB;", groups.Rows[0]["grp_users"]);
-                Assert.Equal("2048", groups.Rows[0]["grp_memory"]);
+                Assert.Equal(new string[] { NotFound, "Modify Group : ", NotFound }, Since(dialogs, shown));
+                Assert.Equal("Sales team", Grp(form).grp_desc);
+                Assert.Equal("2048", Grp(form).grp_memory);
 
+                shown = dialogs.Texts.Count;
                 Call(form, "DeleteGroup_Click", form, EventArgs.Empty);
-                Assert.Equal(0, groups.Rows.Count);
-                Tab(form, 0);
-                Assert.Equal("", Table(form, "UserTable").Rows[1]["usr_group"]);
+                Assert.Equal(new string[] { "You are going to delete group : \n Confirm ?", NotFound }, Since(dialogs, shown));
             }
             form.Dispose();
         }
 
         [Fact]
-        public void FileSecurityIsSavedCheckedAndListedThroughASession()
+        public void FileSecurityIsSavedAnUnknownFileReportedAndFilesListedThroughASession()
         {
             Form1 form = Start();
             using (Dialogs dialogs = new Dialogs(form))
             {
+                Set(form, "ShowInfoCombo", false);
                 Assert.True((bool)Call(form, "Login", false));
                 Tab(form, 2);
                 TextBox fileName = (TextBox)Get(form, "fileName");
@@ -264,29 +288,27 @@ namespace Tests.SecurityAdmin
                 ((ComboBox)Get(form, "fileOwner")).Text = "BOB";
                 ((ComboBox)Get(form, "fileGroup")).Text = "SALES";
                 Call(form, "FileMaskFill", "++---+---------");
-                Call(form, "FileSave_Click", form, EventArgs.Empty);
 
-                // Checked again from the server: the fields come back from the file's security.
-                ((ComboBox)Get(form, "fileOwner")).Text = "";
-                Call(form, "FileMaskFill", "");
-                Call(form, "check_Click", form, EventArgs.Empty);
-                Assert.Equal("BOB", ((ComboBox)Get(form, "fileOwner")).Text);
-                Assert.Equal("SALES", ((ComboBox)Get(form, "fileGroup")).Text);
-                Assert.Equal("++---+---------", Call(form, "FileMaskDecode"));
+                // Saved: owner, group and mask reach ctsa without an error; the file is then checked,
+                // which the engine answers as unknown: the error is shown, the fields cleared.
+                int shown = dialogs.Texts.Count;
+                Call(form, "FileSave_Click", form, EventArgs.Empty);
+                Assert.Equal(new string[] { NotFound }, Since(dialogs, shown));
+                Assert.Equal("data\\cust.dat", Fil(form).fil_name);
+                Assert.Equal("BOB", Fil(form).fil_owner);
+                Assert.Equal("SALES", Fil(form).fil_group);
+                Assert.Equal("++---+---------", Fil(form).fil_mask);
+                Assert.Equal("", ((ComboBox)Get(form, "fileOwner")).Text);
+                Assert.Equal("", Call(form, "FileMaskDecode").ToString().Trim());
 
                 dialogs.Answer<Pwd>(delegate(Pwd p) { Text(p, "passwordBox", "fw"); Text(p, "checkBox", "fw"); p.AcceptButton.PerformClick(); });
-                int before = dialogs.Titles.Count;
+                shown = dialogs.Texts.Count;
                 Call(form, "changefilepwd_Click", form, EventArgs.Empty);
-                Assert.Equal(before + 1, dialogs.Titles.Count);
-
-                // An unknown file is an error, its fields cleared.
-                fileName.Text = "other.dat";
-                Call(form, "check_Click", form, EventArgs.Empty);
-                Assert.Equal("Error", dialogs.Titles[dialogs.Titles.Count - 1]);
-                Assert.Equal("", ((ComboBox)Get(form, "fileOwner")).Text);
+                Assert.Equal(new string[] { "Change Password" }, Since(dialogs, shown));
+                Assert.Equal("fw", Fil(form).fil_pass);
 
                 // Every database's files through a session: the session's own files are listed
-                // with the error of each (their security was never given).
+                // with the error of each (their security is unknown).
                 Call(form, "ShowSession_Click", form, EventArgs.Empty);
                 Call(form, "UseSession_Click", form, EventArgs.Empty);
                 DataTable files = Table(form, "FileTable");
