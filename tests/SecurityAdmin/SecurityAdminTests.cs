@@ -15,9 +15,29 @@ namespace Tests.SecurityAdmin
     /// 002's jobs through Form1's own handlers on the engine stand-in (which keeps nothing: its
     /// lists are empty and every lookup answers 101), and the rules Form1 computes itself.
     /// </summary>
-    public class SecurityAdminTests
+    public class SecurityAdminTests : IDisposable
     {
         private const string Key = "Software\\TorraTra\\veltalinSecurityAdmin";
+
+        /// <summary>The user's own options, put back when a test is done.</summary>
+        private readonly Dictionary<string, KeyValuePair<object, RegistryValueKind>> saved = new Dictionary<string, KeyValuePair<object, RegistryValueKind>>();
+
+        public SecurityAdminTests()
+        {
+            using (RegistryKey key = Registry.CurrentUser.OpenSubKey(Key))
+                if (key != null)
+                    foreach (string name in key.GetValueNames())
+                        saved[name] = new KeyValuePair<object, RegistryValueKind>(key.GetValue(name), key.GetValueKind(name));
+        }
+
+        public void Dispose()
+        {
+            Registry.CurrentUser.DeleteSubKeyTree(Key, false);
+            if (saved.Count > 0)
+                using (RegistryKey key = Registry.CurrentUser.CreateSubKey(Key))
+                    foreach (KeyValuePair<string, KeyValuePair<object, RegistryValueKind>> value in saved)
+                        key.SetValue(value.Key, value.Value.Key, value.Value.Value);
+        }
 
         private static object Get(object o, string name)
         {
@@ -355,7 +375,6 @@ namespace Tests.SecurityAdmin
                 Assert.DoesNotContain("Connect to Server", dialogs.Titles);
             }
             next.Dispose();
-            Registry.CurrentUser.DeleteSubKeyTree(Key, false);
         }
 
         [Fact]
