@@ -28,7 +28,7 @@ namespace TorraTra.ServerCounters
             MULTIPLY,
             MULTIPLY_RETURN_SCALED,
             NO_AUTOSCALE = OFF,
-            AUTOSCALE_MODE_SMOOTH = MULTIPLY
+            AUTOSCALE_MODE_SMOOTH = ADD
         }
 
 

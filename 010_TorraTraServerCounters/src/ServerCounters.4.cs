@@ -24,6 +24,8 @@ namespace TorraTra.ServerCounters
             Counters = new IndexedList();
             foreach (Counter counter in CreateCounters(CounterType))
             {
+                // A counter is shown under the name of its snapshot field.
+                counter.ShortDesc = counter.Name;
                 Counters.Add(counter);
             }
         }

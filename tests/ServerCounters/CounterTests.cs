@@ -19,6 +19,7 @@ namespace Tests.ServerCounters
                 Assert.NotNull(counters.Counters[name]);
             }
             Assert.Equal(global::TorraTra.ServerCounters.ServerCounters.COUNTER_CATEGORY.LOCKS, counters.Counters["sctlokcur"].Category);
+            Assert.Equal("sctlokcur", counters.Counters["sctlokcur"].ShortDesc);
             Assert.False(counters.Counters["client_ver"].InPerfMon);
         }
 
@@ -62,6 +63,27 @@ namespace Tests.ServerCounters
             s.sct_trbeg = 100;
             c.SetValue((byte*)&s, false, 1, 2000);
             Assert.Equal(0, c.ValuePerSecond);
+        }
+
+        [Fact]
+        public unsafe void SmoothAutoscaleRaisesTheGaugesCeilingOfOneStepByStep()
+        {
+            // As 013's transaction gauges set it up: a ceiling of 1 that smooth autoscale raises.
+            global::TorraTra.ServerCounters.ServerCounters counters =
+                new global::TorraTra.ServerCounters.ServerCounters(global::TorraTra.ServerCounters.ServerCounters.COUNTERS_TYPE.SYSTEM_SNAPSHOT);
+            Counter c = counters.Counters["sct_trbeg"];
+            c.DivisorPerSecond = 1000;
+            c.MaxValuePerSecond = 1;
+            c.AutoScaleMode = global::TorraTra.ServerCounters.ServerCounters.AUTOSCALE_MODE.AUTOSCALE_MODE_SMOOTH;
+            IntPtr s = Marshal.AllocHGlobal(Marshal.SizeOf(typeof(GSMS)));
+            Marshal.StructureToPtr(new GSMS { sct_trbeg = 1000 }, s, false);
+            c.SetValue((byte*)s, false, 1, 1000);
+            Marshal.StructureToPtr(new GSMS { sct_trbeg = 5500 }, s, false);
+            bool done = System.Threading.Tasks.Task.Run(() => { c.SetValue((byte*)s, false, 1, 1000); }).Wait(5000);
+            Assert.True(done);
+            // 4.5 begins a second (per 1000) on a scale raised from 1 to 5, as the gauge shows it.
+            Assert.Equal(4.5, c.ScaledValuePerSecond);
+            Assert.Equal(5, c.MaxValuePerSecond);
         }
 
         [Fact]
