@@ -303,6 +303,19 @@ namespace veltalinSqlExplorer
         }
 
         /// <summary>
+        /// Mono's grid raises no RowValidating when the current row changes, only RowLeave (after
+        /// the edited cell is validated and pushed), so under Mono the row is saved from here. It
+        /// is also raised while the columns are cleared for a reload, with none left: no save then.
+        /// </summary>
+        private void dataGridView1_RowLeave(object sender, DataGridViewCellEventArgs e)
+        {
+            if (Type.GetType("Mono.Runtime") != null && dataGridView1.Columns.Count > 0)
+            {
+                dataGridView1_RowValidating(sender, new DataGridViewCellCancelEventArgs(e.ColumnIndex, e.RowIndex));
+            }
+        }
+
+        /// <summary>
         /// Writes one edited row back to the table. A "modified" row becomes an UPDATE of only the
         /// cells whose Tag is true, and an "added" row becomes an INSERT. Returns false only when
         /// the statement fails, so the caller keeps the row's Tag and the row stays pending.

@@ -78,12 +78,18 @@ namespace Tests.SqlExplorer
                 Assert.Equal("one", grid.Rows[0].Cells["name"].Value);
                 Assert.Equal("two", grid.Rows[1].Cells["name"].Value);
 
-                // An edited row is written back by its rowid; an inserted one gives its rowid back.
-                DataGridViewRow row = grid.Rows[0];
-                row.Cells["name"].Value = "deux";
-                row.Cells["name"].Tag = true;
-                row.Tag = "modified";
-                Assert.True((bool)typeof(Form1).GetMethod("SaveRow", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(form, new object[] { row }));
+                // A row edited in the grid is written back by its rowid when the user moves to
+                // another row; a row added through the navigator's binding source is inserted.
+                grid.CurrentCell = grid["name", 0];
+                grid.BeginEdit(true);
+                grid.EditingControl.Text = "deux";
+                grid.CurrentCell = grid["name", 1];
+                ((BindingSource)Field(form, "bindingSource1")).AddNew();
+                grid.CurrentCell = grid["name", 2];
+                grid.BeginEdit(true);
+                grid.EditingControl.Text = "quatre";
+                grid.CurrentCell = grid["name", 0];
+                Assert.Equal(1, (int)form.conn.CreateCommand("select count(*) from " + table + " where name = 'quatre'").ExecuteScalar());
                 form.conn.CreateCommand("INSERT INTO \"admin\".\"" + table + "\" (\"id\", \"name\") VALUES (3, 'three')").ExecuteNonQuery();
                 object rowid = form.conn.CreateCommand("select last_rowid()").ExecuteScalar();
                 VeltalinSqlCommand cmd = form.conn.CreateCommand("select name from " + table + " where rowid = ?");
