@@ -29,12 +29,19 @@ namespace DtreeExample
 			{
 				dtRecord rec = new dtRecord(tblTypes);
 				string[] types = { "A", "Retail", "B", "Wholesale", "C", "Staff" };
-				for (int i = 0; i < types.Length; i += 2)
+				try
 				{
-					rec.Clear();
-					rec.SetFieldAsString("CODE", types[i]);
-					rec.SetFieldAsString("DESCR", types[i + 1]);
-					rec.Write();
+					for (int i = 0; i < types.Length; i += 2)
+					{
+						rec.Clear();
+						rec.SetFieldAsString("CODE", types[i]);
+						rec.SetFieldAsString("DESCR", types[i + 1]);
+						rec.Write();
+					}
+				}
+				catch (CTException ex)
+				{
+					dtError.Show(ex);
 				}
 				rec.Dispose();
 			}

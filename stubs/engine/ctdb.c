@@ -3,8 +3,10 @@
  * as 012 TorraTra.VeltalinDb's ctdb declares it (ctdb.cs and ctdb.2.cs; where both declare a
  * function, ctdb.2.cs's form is the one here, and a function that two overloads call answers for
  * both). Built as libctreedbs.so and libveltalinDB.so from this one file. Sessions, databases,
- * tables, records, fields, indexes, segments and resources are distinct handles that hold nothing:
- * see standin.h for what every function answers. The first/last/next/previous/find calls answer
+ * tables, records, fields, indexes, segments and resources are distinct handles that hold no data,
+ * only their own state: a session is active from its logon to its logout, a database from its
+ * connect to its disconnect, a table from its open or attach to its close or detach, a transaction from its begin to
+ * its commit or abort. See standin.h for what every other function answers. The first/last/next/previous/find calls answer
  * INOT_ERR (NOT_FND), the next batch answers BATCHEOF, a field or index looked up by name answers
  * -1; the values handed back through out parameters and the conversions' results are zeroed; the
  * out parameters that are the caller's input are left as they are.
@@ -20,8 +22,23 @@ typedef struct { const char *server, *database, *user, *password, *file, *table;
 #define LIB_CLIENT	4
 #define LIB_SADMIN	256
 
+/* the one thing a handle holds: its own state, as the calls made on it through the stand-in left it
+ * (a session logged on, a database connected, a table opened, a transaction begun) */
+typedef struct { int32_t active, trans; } STATE;
+static int32_t set_active(void *Handle, int32_t active)
+{
+	if (Handle) ((STATE *)Handle)->active = active;
+	return OK;
+}
+static int32_t set_trans(void *Handle, int32_t trans)
+{
+	if (Handle) ((STATE *)Handle)->trans = trans;
+	return OK;
+}
+static int32_t is_active(void *Handle) { return Handle && ((STATE *)Handle)->active; }
+
 void *_ctdb_alloc(int32_t size, int32_t count) { return calloc(count > 0 ? count : 1, size > 0 ? size : 1); }
-int32_t ctdbAbort(void *Session) { return OK; }
+int32_t ctdbAbort(void *Session) { return set_trans(Session, 0); }
 int32_t ctdbAcquireSessionId(void) { return next_number(); }
 int32_t ctdbAddDatabase(void *Session, const char *Name, const char *Path) { return OK; }
 void *ctdbAddField(void *Table, const char *Name, int32_t Type, int32_t Length) { return new_handle(); }
@@ -65,12 +82,12 @@ int32_t ctdbAttachSession(void *Handle, void *Session, int32_t mode, int32_t isT
 {
 	return OK;
 }
-int32_t ctdbAttachTable(void *Table, int32_t Datno) { return OK; }
+int32_t ctdbAttachTable(void *Table, int32_t Datno) { return set_active(Table, 1); }
 int32_t ctdbBatchLoaded(void *Record) { return OK; }
 int32_t ctdbBatchLocked(void *Record) { return OK; }
 int32_t ctdbBatchMode(void *Record) { return OK; }
 int32_t ctdbBatchTotal(void *Record) { return OK; }
-int32_t ctdbBegin(void *Session) { return OK; }
+int32_t ctdbBegin(void *Session) { return set_trans(Session, 1); }
 int32_t ctdbBigIntToCurrency(int64_t Bigint, int64_t *Currency) { if (Currency) *Currency = 0; return OK; }
 int32_t ctdbBigIntToFloat(int64_t Bigint, double *Float) { if (Float) *Float = 0; return OK; }
 int32_t ctdbBigIntToLong(int64_t Bigint, int32_t *Long) { if (Long) *Long = 0; return OK; }
@@ -105,14 +122,14 @@ int32_t ctdbClearRecord(void *Record) { return OK; }
 int32_t ctdbClearSavePoint(void *Handle) { return OK; }
 int32_t ctdbCloneTable(void *TargetTable, const char *TableName, void *Handle) { return OK; }
 int32_t ctdbCloseAll(void *Database) { return OK; }
-int32_t ctdbCloseTable(void *Table) { return OK; }
+int32_t ctdbCloseTable(void *Table) { return set_active(Table, 0); }
 int32_t ctdbCndxCompile(void *Record, const char *Expression) { return OK; }
 int32_t ctdbCndxEval(void *Record) { return OK; }
 int32_t ctdbCndxFree(void *Record) { return OK; }
 char *ctdbCndxGetExpression(void *Record) { return (char *)empty; }
-int32_t ctdbCommit(void *Session) { return OK; }
+int32_t ctdbCommit(void *Session) { return set_trans(Session, 0); }
 int32_t ctdbCompareRecords(void *Record1, void *Record2) { return OK; }
-int32_t ctdbConnect(void *Database, const char *Name) { return OK; }
+int32_t ctdbConnect(void *Database, const char *Name) { return set_active(Database, 1); }
 int32_t ctdbCopyRecordBuffer(void *Source, void *Dest) { return OK; }
 int32_t ctdbCreateDatabase(void *Session, const char *Name, const char *Path) { return OK; }
 int32_t ctdbCreateMRTTable(void *Table, const char *Name, const char *ParentName,
@@ -224,8 +241,8 @@ int32_t ctdbDelIndex(void *Table, int32_t IndexNumber) { return OK; }
 int32_t ctdbDelSegment(void *Index, int32_t SegmentNumber) { return OK; }
 int32_t ctdbDelSegmentEx(void *Segment) { return OK; }
 int32_t ctdbDetachSession(void *Session) { return OK; }
-int32_t ctdbDetachTable(void *Table) { return OK; }
-int32_t ctdbDisconnect(void *Database) { return OK; }
+int32_t ctdbDetachTable(void *Table) { return set_active(Table, 0); }
+int32_t ctdbDisconnect(void *Database) { return set_active(Database, 0); }
 int32_t ctdbDisconnectAll(void *Session) { return OK; }
 int32_t ctdbDropDatabase(void *Session, const char *DatabaseName) { return OK; }
 int32_t ctdbDropTable(void *Database, const char *TableName) { return OK; }
@@ -595,9 +612,9 @@ void *ctdbInsSegmentEx(void *Index, int32_t BeforeSegment, int32_t Offset, int32
 {
 	return new_handle();
 }
-int32_t ctdbIsActiveDatabase(void *Database) { return OK; }
-int32_t ctdbIsActiveSession(void *Session) { return OK; }
-int32_t ctdbIsActiveTable(void *Session) { return OK; }
+int32_t ctdbIsActiveDatabase(void *Database) { return is_active(Database); }
+int32_t ctdbIsActiveSession(void *Session) { return is_active(Session); }
+int32_t ctdbIsActiveTable(void *Session) { return is_active(Session); }
 int32_t ctdbIsBatchActive(void *Record) { return OK; }
 int32_t ctdbIsDatabaseExclusive(void *Database) { return OK; }
 int32_t ctdbIsEditedRecord(void *Record) { return OK; }
@@ -618,7 +635,7 @@ int32_t ctdbIsResourceLocked(void *Resource) { return OK; }
 int32_t ctdbIsSessionExclusive(void *Session) { return OK; }
 int32_t ctdbIsSQLDatabase(void *Database) { return OK; }
 int32_t ctdbIsSQLServer(void *Session) { return OK; }
-int32_t ctdbIsTransActive(void *Session) { return OK; }
+int32_t ctdbIsTransActive(void *Session) { return Session && ((STATE *)Session)->trans; }
 int32_t ctdbIsVariableField(void *Record, int32_t FieldNbr) { return OK; }
 int32_t ctdbIsVTable(void *Table) { return OK; }
 int32_t ctdbJumpToRecord(void *Record, int32_t offset) { return INOT_ERR; }
@@ -632,9 +649,9 @@ int32_t ctdbLock(void *Handle, int32_t Mode) { return OK; }
 int32_t ctdbLockRecord(void *Record, int32_t Mode) { return OK; }
 int32_t ctdbLogon(void *Session, const char *DbEngine, const char *UserId, const char *Password)
 {
-	return OK;
+	return set_active(Session, 1);
 }
-int32_t ctdbLogout(void *Session) { return OK; }
+int32_t ctdbLogout(void *Session) { return set_active(Session, 0); }
 int32_t ctdbLongToBigInt(int32_t Long, int64_t *BigInt) { if (BigInt) *BigInt = 0; return OK; }
 int32_t ctdbLongToCurrency(int32_t Long, int64_t *Currency) { if (Currency) *Currency = 0; return OK; }
 int32_t ctdbLongToMoney(int32_t Long, int32_t *Money) { if (Money) *Money = 0; return OK; }
@@ -734,7 +751,7 @@ int32_t ctdbNumberToString(CTNUMBER *Number, char *Buffer, int32_t BufferSize)
 	return OK;
 }
 int32_t ctdbNumberZero(CTNUMBER *Number) { if (Number) memset(Number, 0, sizeof *Number); return OK; }
-int32_t ctdbOpenTable(void *Table, const char *TableName, int32_t Mode) { return OK; }
+int32_t ctdbOpenTable(void *Table, const char *TableName, int32_t Mode) { return set_active(Table, 1); }
 int32_t ctdbPartAdminByKey(void *Table, void *keyval, int32_t partmode, int16_t *partstatus)
 {
 	if (partstatus) *partstatus = 0;

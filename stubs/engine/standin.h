@@ -21,7 +21,7 @@
 /* every name and version string: empty, whether read as one- or two-byte characters */
 static const char empty[4];
 
-/* a distinct non-null handle for each allocation; it holds nothing and is never freed */
+/* a distinct non-null handle for each allocation; it holds no data and is never freed */
 static inline void *new_handle(void)
 {
 	return calloc(1, 64);

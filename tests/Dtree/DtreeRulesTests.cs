@@ -209,6 +209,18 @@ namespace Tests.Dtree
             sf.Clear();
             Assert.Equal(0, dt.Rows.Count);
             Assert.False(sf.Accumulators.ContainsKey("DC_DT1_AMOUNT") && (string)sf.Accumulators["DC_DT1_AMOUNT"] != "Total 0");
+
+            // Update writes an added row through its table, opened for it, and keeps its position.
+            dtSession session = new dtSession();
+            session.ServerName = "local";
+            sf.Table = new dtTable();
+            sf.Table.Session = session;
+            sf.Table.TableName = "lines";
+            sf.InsertRow();
+            sf.Write();
+            Assert.True(sf.Table.IsActive());
+            Assert.Equal(System.Data.DataRowState.Unchanged, dt.Rows[0].RowState);
+            Assert.Equal(0L, dt.Rows[0]["DC_DT1_offset"]);
             form.Dispose();
         }
 

@@ -100,13 +100,38 @@ namespace Tests.ISAMExplorer
                 Connection conn = Field<Connection>(form, "CurrentConnection");
                 Assert.Equal("#5597@127.0.0.1", conn.DbEngine);
 
+                form.Show();
                 Assert.True((bool)Call(form, "AutoLogin", false));
                 TreeView tree = Field<TreeView>(form, "treeView1");
                 Assert.Equal("#5597@127.0.0.1", tree.Nodes[0].Text);
                 Assert.Equal("#5597@127.0.0.1", form.ConnectionString);
                 Assert.Contains("admin", Field<ToolStripStatusLabel>(form, "statusLabel").Text);
+                // The session's databases were asked for: its page shows their columns.
+                DataGridView props = Field<DataGridView>(form, "sessionDataGridView");
+                Assert.Equal("Database Name", props.Columns[0].HeaderText);
+                // Connected already: a second connect adds no second session.
+                Assert.True((bool)Call(form, "AutoLogin", false));
+                Assert.Single(tree.Nodes);
+
+                // A file dropped on the connected database opens the Add Table dialog.
+                Call(form, "SetCurrentDb", "shop");
+                string dialog = null;
+                EventHandler idle = delegate
+                {
+                    Form f = Application.OpenForms["AddTable"];
+                    if (f == null || !f.Visible)
+                        return;
+                    dialog = f.Text;
+                    f.Close();
+                };
+                Application.Idle += idle;
+                Call(form, "treeView1_DragDrop", tree, new DragEventArgs(new DataObject(DataFormats.FileDrop, new[] { Path.Combine(dir, "orders.dat") }), 0, 0, 0, DragDropEffects.All, DragDropEffects.All));
+                Application.Idle -= idle;
+                Assert.StartsWith("Add Table to ", dialog);
 
                 Call(form, "Disconnect");
+                Assert.False(conn.IsActive());
+                Assert.False(conn.Database.IsActive());
                 Assert.Empty(tree.Nodes);
                 Assert.Equal("", form.ConnectionString);
                 Assert.Equal("Disconnected", Field<ToolStripStatusLabel>(form, "statusLabel").Text);
