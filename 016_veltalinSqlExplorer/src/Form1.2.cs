@@ -499,10 +499,6 @@ namespace veltalinSqlExplorer {
                                     string i03 = i02.ToString(nFmt);
                                     items[j] = i03;
                                     continue;
-                                    decimal nv01 = r.GetDecimal(i);
-                                    string nv02 = nv01.ToString("N2");
-                                    items[j] = nv02;
-                                    continue;
                                 case VeltalinSqlDbType.Real:
                                     float n11 = r.GetFloat(i);
                                     // The # placeholders keep up to 29 fractional digits without

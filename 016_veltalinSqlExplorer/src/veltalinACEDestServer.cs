@@ -67,16 +67,9 @@ namespace veltalinSqlExplorer
         /// </summary>
         private bool Execute(VeltalinSqlConnection conn, string statement, StringBuilder warnings, string what)
         {
-            if (createScript)
-            {
-                sw.WriteLine(statement + ";");
-                return true;
-            }
             try
             {
-                VeltalinSqlCommand cmd = conn.CreateCommand();
-                cmd.CommandText = statement;
-                cmd.ExecuteNonQuery();
+                Run(conn, statement);
                 return true;
             }
             catch (VeltalinSqlException ex)
@@ -84,6 +77,21 @@ namespace veltalinSqlExplorer
                 warnings.Append(what + " returned the following error : " + ex.ErrorNumber + " = " + ex.ErrorMessage + "\n");
                 return !stopOnErrors;
             }
+        }
+
+        /// <summary>
+        /// Writes the statement to the script, or runs it on the connection.
+        /// </summary>
+        private void Run(VeltalinSqlConnection conn, string statement)
+        {
+            if (createScript)
+            {
+                sw.WriteLine(statement + ";");
+                return;
+            }
+            VeltalinSqlCommand cmd = conn.CreateCommand();
+            cmd.CommandText = statement;
+            cmd.ExecuteNonQuery();
         }
 
         /// <summary>
@@ -130,17 +138,9 @@ namespace veltalinSqlExplorer
                     def += " NOT NULL";
                 cols.Add(def);
             }
-            string statement = "CREATE TABLE " + TableName(schema.TableName) + " (" + string.Join(", ", cols.ToArray()) + ")";
-            if (createScript)
-            {
-                sw.WriteLine(statement + ";");
-                return true;
-            }
             try
             {
-                VeltalinSqlCommand cmd = conn.CreateCommand();
-                cmd.CommandText = statement;
-                cmd.ExecuteNonQuery();
+                Run(conn, "CREATE TABLE " + TableName(schema.TableName) + " (" + string.Join(", ", cols.ToArray()) + ")");
                 return true;
             }
             catch (VeltalinSqlException ex)

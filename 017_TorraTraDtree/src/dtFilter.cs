@@ -52,37 +52,6 @@ namespace TorraTra.Dtree
 			get { return m_FarRigth; }
 			set { m_FarRigth = value; }
 		}
-
-		/// <summary>
-		/// The condition in the engine's expression syntax, e.g. "AMOUNT >= 10". Values that are
-		/// not numbers are quoted.
-		/// </summary>
-		public string GetExpression()
-		{
-			string r = Quote(m_Right);
-			string fr = Quote(m_FarRigth);
-			switch (m_Operator)
-			{
-				case RANGE_OP.EQ: return m_Left + " == " + r;
-				case RANGE_OP.NE: return m_Left + " != " + r;
-				case RANGE_OP.GT: return m_Left + " > " + r;
-				case RANGE_OP.GE: return m_Left + " >= " + r;
-				case RANGE_OP.LT: return m_Left + " < " + r;
-				case RANGE_OP.LE: return m_Left + " <= " + r;
-				case RANGE_OP.BET: return "(" + m_Left + " >= " + r + " && " + m_Left + " <= " + fr + ")";
-				case RANGE_OP.BET_IE: return "(" + m_Left + " >= " + r + " && " + m_Left + " < " + fr + ")";
-				case RANGE_OP.BET_EI: return "(" + m_Left + " > " + r + " && " + m_Left + " <= " + fr + ")";
-				case RANGE_OP.BET_EE: return "(" + m_Left + " > " + r + " && " + m_Left + " < " + fr + ")";
-				default: return "(" + m_Left + " < " + r + " || " + m_Left + " > " + fr + ")";
-			}
-		}
-
-		private static string Quote(string value)
-		{
-			double d;
-			if (double.TryParse(value, System.Globalization.NumberStyles.Float, System.Globalization.CultureInfo.InvariantCulture, out d)) return value;
-			return "\"" + value + "\"";
-		}
 	}
 
 	/// <summary>
@@ -127,28 +96,6 @@ namespace TorraTra.Dtree
 		public Filters Conditions
 		{
 			get { return m_Filters; }
-		}
-
-		/// <summary>
-		/// The conditions joined with "&amp;&amp;".
-		/// </summary>
-		public string GetExpression()
-		{
-			string expr = "";
-			foreach (Filter f in m_Filters)
-			{
-				if (expr.Length > 0) expr += " && ";
-				expr += f.GetExpression();
-			}
-			return expr;
-		}
-
-		/// <summary>
-		/// Sets the filter on the record; with no conditions the record's filter is cleared.
-		/// </summary>
-		public void Apply(dtRecord record)
-		{
-			record.SetFilter(GetExpression());
 		}
 	}
 }

@@ -31,7 +31,7 @@ namespace Dundas.Charting.WinControl
 
     public enum AxisType { Primary, Secondary }
 
-    /// <summary>An element of a chart kept in a collection by name.</summary>
+    /// <summary>An element of a chart or a gauge container kept in a collection by name.</summary>
     public abstract class NamedElement
     {
         private string name = "";
@@ -51,14 +51,29 @@ namespace Dundas.Charting.WinControl
         void AddItem(object item);
     }
 
-    /// <summary>The chart's areas, legends, series and titles: by index or by name.</summary>
+    /// <summary>
+    /// The chart's areas, legends, series and titles, and a gauge container's gauges, pointers,
+    /// scales, labels, indicators and values: by index or by name.
+    /// </summary>
     public class NamedCollection<T> : INamedCollection, IEnumerable<T> where T : NamedElement
     {
         private readonly List<T> items = new List<T>();
+        private readonly Action<T> added;
+
+        public NamedCollection()
+        {
+        }
+
+        internal NamedCollection(Action<T> added)
+        {
+            this.added = added;
+        }
 
         public int Add(T item)
         {
             items.Add(item);
+            if (added != null)
+                added(item);
             return items.Count - 1;
         }
 

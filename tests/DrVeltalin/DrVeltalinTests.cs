@@ -8,6 +8,7 @@ using System.Windows.Forms;
 using DrVeltalin;
 using TorraTra.Isam;
 using Xunit;
+using static Tests.Private;
 
 namespace Tests.DrVeltalin
 {
@@ -17,26 +18,6 @@ namespace Tests.DrVeltalin
     /// </summary>
     public class DrVeltalinTests
     {
-        private static object Get(object o, string name)
-        {
-            return o.GetType().GetField(name, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).GetValue(o);
-        }
-
-        private static void Set(object o, string name, object value)
-        {
-            o.GetType().GetField(name, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).SetValue(o, value);
-        }
-
-        private static object Call(object o, string name, params object[] args)
-        {
-            foreach (MethodInfo m in o.GetType().GetMethods(BindingFlags.Instance | BindingFlags.NonPublic))
-            {
-                if (m.Name == name && m.GetParameters().Length == args.Length)
-                    return m.Invoke(o, args);
-            }
-            throw new MissingMethodException(name);
-        }
-
         /// <summary>
         /// Answers the next dialog of type T (other than the main window) that a handler opens
         /// modally.

@@ -4,6 +4,7 @@ using Dundas.Gauges.WinControl;
 using TorraTra.VeltalinDb;
 using veltalinGauges;
 using Xunit;
+using static Tests.Private;
 
 namespace Tests.Gauges
 {
@@ -13,11 +14,6 @@ namespace Tests.Gauges
     /// </summary>
     public class GaugesJobTests
     {
-        private static T Get<T>(object o, string name)
-        {
-            return (T)o.GetType().GetField(name, BindingFlags.Instance | BindingFlags.NonPublic).GetValue(o);
-        }
-
         [Fact]
         public void EachUpdateMovesTheGaugesAndAddsAPointToEveryTrend()
         {

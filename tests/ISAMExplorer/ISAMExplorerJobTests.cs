@@ -11,6 +11,7 @@ using System.Windows.Forms;
 using TorraTra.Helper;
 using ISAMExplorer::veltalinISAMExplorer;
 using Xunit;
+using static Tests.Private;
 
 namespace Tests.ISAMExplorer
 {
@@ -46,16 +47,6 @@ namespace Tests.ISAMExplorer
                 else
                     File.Delete(entry);
             }
-        }
-
-        internal static T Field<T>(object target, string name)
-        {
-            return (T)target.GetType().GetField(name, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).GetValue(target);
-        }
-
-        internal static object Call(object target, string name, params object[] args)
-        {
-            return target.GetType().GetMethod(name, BindingFlags.Instance | BindingFlags.NonPublic).Invoke(target, args);
         }
 
         /// <summary>
@@ -96,18 +87,18 @@ namespace Tests.ISAMExplorer
                 // Listed as a tool and as a plug-in by its icon.
                 Assert.NotNull(new Icons().GetImages());
                 Assert.NotNull(form.GetImages());
-                Assert.Equal("local", Field<ToolStripComboBox>(form, "serversCB").Text);
-                Connection conn = Field<Connection>(form, "CurrentConnection");
+                Assert.Equal("local", Get<ToolStripComboBox>(form, "serversCB").Text);
+                Connection conn = Get<Connection>(form, "CurrentConnection");
                 Assert.Equal("#5597@127.0.0.1", conn.DbEngine);
 
                 form.Show();
                 Assert.True((bool)Call(form, "AutoLogin", false));
-                TreeView tree = Field<TreeView>(form, "treeView1");
+                TreeView tree = Get<TreeView>(form, "treeView1");
                 Assert.Equal("#5597@127.0.0.1", tree.Nodes[0].Text);
                 Assert.Equal("#5597@127.0.0.1", form.ConnectionString);
-                Assert.Contains("admin", Field<ToolStripStatusLabel>(form, "statusLabel").Text);
+                Assert.Contains("admin", Get<ToolStripStatusLabel>(form, "statusLabel").Text);
                 // The session's databases were asked for: its page shows their columns.
-                DataGridView props = Field<DataGridView>(form, "sessionDataGridView");
+                DataGridView props = Get<DataGridView>(form, "sessionDataGridView");
                 Assert.Equal("Database Name", props.Columns[0].HeaderText);
                 // Connected already: a second connect adds no second session.
                 Assert.True((bool)Call(form, "AutoLogin", false));
@@ -134,7 +125,7 @@ namespace Tests.ISAMExplorer
                 Assert.False(conn.Database.IsActive());
                 Assert.Empty(tree.Nodes);
                 Assert.Equal("", form.ConnectionString);
-                Assert.Equal("Disconnected", Field<ToolStripStatusLabel>(form, "statusLabel").Text);
+                Assert.Equal("Disconnected", Get<ToolStripStatusLabel>(form, "statusLabel").Text);
             }
         }
 
@@ -143,9 +134,9 @@ namespace Tests.ISAMExplorer
         {
             using (Form1 form = new Form1())
             {
-                Connection before = Field<Connection>(form, "CurrentConnection");
-                Field<ToolStripComboBox>(form, "serversCB").SelectedIndex = 0;
-                Connection conn = Field<Connection>(form, "CurrentConnection");
+                Connection before = Get<Connection>(form, "CurrentConnection");
+                Get<ToolStripComboBox>(form, "serversCB").SelectedIndex = 0;
+                Connection conn = Get<Connection>(form, "CurrentConnection");
                 Assert.NotSame(before, conn);
                 Assert.Equal("FIRSTS@127.0.0.1", conn.DbEngine);
                 Assert.Equal("ADMIN", conn.UserPassword.ToString());
@@ -169,8 +160,8 @@ namespace Tests.ISAMExplorer
                 ((Button)dialog.Controls["okButton"]).PerformClick();
             };
             Application.Idle += idle;
-            Field<ToolStripMenuItem>(form, "openExternalMenuItem").PerformClick();
-            TreeView tree = Field<TreeView>(form, "treeView1");
+            Get<ToolStripMenuItem>(form, "openExternalMenuItem").PerformClick();
+            TreeView tree = Get<TreeView>(form, "treeView1");
             TreeNode root = tree.Nodes[tree.Nodes.Count - 1];
             Assert.Equal("External Tables", root.Text);
             TreeNode table = root.Nodes[root.Nodes.Count - 1];
@@ -187,12 +178,12 @@ namespace Tests.ISAMExplorer
                 Assert.Equal("custmast", table.Text);
                 Assert.Equal(dir, table.ToolTipText);
 
-                Connection conn = Field<Connection>(form, "CurrentConnection");
+                Connection conn = Get<Connection>(form, "CurrentConnection");
                 Assert.Equal("custmast", conn.Table.TableName);
-                TabControl tabs = Field<TabControl>(form, "tabControl1");
+                TabControl tabs = Get<TabControl>(form, "tabControl1");
                 Assert.Equal(4, tabs.TabPages.Count);
-                Assert.Contains(dir, Field<Label>(form, "tableGridCaption").Text);
-                DataGridView props = Field<DataGridView>(form, "sessionDataGridView");
+                Assert.Contains(dir, Get<Label>(form, "tableGridCaption").Text);
+                DataGridView props = Get<DataGridView>(form, "sessionDataGridView");
                 Assert.Equal("Number of Records", props.Rows[0].Cells[0].Value);
                 Assert.Equal("NONULFLD", props.Rows[props.Rows.Count - 1].Cells[0].Value);
             }
@@ -204,17 +195,17 @@ namespace Tests.ISAMExplorer
             using (Form1 form = new Form1())
             {
                 TreeNode table = OpenExternal(form, "custmast", dir);
-                TabControl tabs = Field<TabControl>(form, "tabControl1");
-                tabs.SelectedTab = Field<TabPage>(form, "recordsTabPage");
-                Field<ToolStripMenuItem>(form, "dataOnlyToolStripMenuItem").PerformClick();
-                Assert.Equal(System.Drawing.Color.Green, Field<TreeView>(form, "treeView1").ForeColor);
+                TabControl tabs = Get<TabControl>(form, "tabControl1");
+                tabs.SelectedTab = Get<TabPage>(form, "recordsTabPage");
+                Get<ToolStripMenuItem>(form, "dataOnlyToolStripMenuItem").PerformClick();
+                Assert.Equal(System.Drawing.Color.Green, Get<TreeView>(form, "treeView1").ForeColor);
 
-                Field<ToolStripMenuItem>(form, "rawToolStripMenuItem").PerformClick();
-                Assert.False(Field<ToolStripMenuItem>(form, "dataOnlyToolStripMenuItem").Checked);
-                Assert.Equal(System.Drawing.Color.Purple, Field<TreeView>(form, "treeView1").ForeColor);
-                Connection conn = Field<Connection>(form, "CurrentConnection");
+                Get<ToolStripMenuItem>(form, "rawToolStripMenuItem").PerformClick();
+                Assert.False(Get<ToolStripMenuItem>(form, "dataOnlyToolStripMenuItem").Checked);
+                Assert.Equal(System.Drawing.Color.Purple, Get<TreeView>(form, "treeView1").ForeColor);
+                Connection conn = Get<Connection>(form, "CurrentConnection");
                 Assert.True(conn.Table.OpenRaw);
-                DataGridView records = Field<DataGridView>(form, "recordsDataGridView");
+                DataGridView records = Get<DataGridView>(form, "recordsDataGridView");
                 Assert.Equal("Raw Buffer", records.Columns[3].HeaderText);
                 Assert.True(((RecordsGridColumnTag)records.Columns[3].Tag).ShowMenu);
                 Assert.False(records.Columns[0].Visible);
@@ -227,7 +218,7 @@ namespace Tests.ISAMExplorer
             using (Form1 form = new Form1())
             {
                 // The tree as browsing builds it: session, database (selected), its tables.
-                TreeView tree = Field<TreeView>(form, "treeView1");
+                TreeView tree = Get<TreeView>(form, "treeView1");
                 TreeNode db = tree.Nodes.Add("session").Nodes.Add("db1");
                 db.ImageIndex = 1;
                 Call(form, "SetCurrentDb", "db1");
@@ -238,12 +229,12 @@ namespace Tests.ISAMExplorer
                     t.Checked = (name != "skipped");
                 }
                 form.GetType().GetField("dumpOutDir", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(form, dir);
-                ToolStripMenuItem enable = Field<ToolStripMenuItem>(form, "enableToolStripMenuItem");
+                ToolStripMenuItem enable = Get<ToolStripMenuItem>(form, "enableToolStripMenuItem");
                 enable.PerformClick();
                 Assert.True(tree.CheckBoxes);
                 Assert.Equal("&Disable", enable.Text);
 
-                string captions = CloseMessages(() => Field<ToolStripMenuItem>(form, "exportIsamToolStripMenuItem").PerformClick());
+                string captions = CloseMessages(() => Get<ToolStripMenuItem>(form, "exportIsamToolStripMenuItem").PerformClick());
                 Assert.Equal("Export ISAM Level Header File;", captions);
 
                 Assert.False(File.Exists(dir + "\\" + "skipped.h"));
@@ -269,7 +260,7 @@ namespace Tests.ISAMExplorer
             using (Form1 form = new Form1())
             {
                 form.GetType().GetField("dumpOutDir", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(form, dir);
-                CloseMessages(() => Field<ToolStripMenuItem>(form, "exportIsamToolStripMenuItem").PerformClick());
+                CloseMessages(() => Get<ToolStripMenuItem>(form, "exportIsamToolStripMenuItem").PerformClick());
                 Assert.False(File.Exists(dir + "\\" + "files.h"));
             }
         }
@@ -292,9 +283,9 @@ namespace Tests.ISAMExplorer
                         server.Send(answer, answer.Length, from);
                     }
                 });
-                ToolStripButton discover = Field<ToolStripButton>(form, "discoverTSB");
+                ToolStripButton discover = Get<ToolStripButton>(form, "discoverTSB");
                 discover.PerformClick();
-                ToolStripComboBox servers = Field<ToolStripComboBox>(form, "serversCB");
+                ToolStripComboBox servers = Get<ToolStripComboBox>(form, "serversCB");
                 DateTime end = DateTime.Now.AddSeconds(10);
                 while (servers.Items.Count < 3 && DateTime.Now < end)
                 {

@@ -10,6 +10,7 @@ using TorraTra.Helper;
 using TorraTra.ServerCounters;
 using veltalinPerfMon;
 using Xunit;
+using static Tests.Private;
 
 namespace Tests.PerfMon
 {
@@ -18,26 +19,6 @@ namespace Tests.PerfMon
     /// </summary>
     public class PerfMonJobTests
     {
-        internal static object Get(object o, string name)
-        {
-            return o.GetType().GetField(name, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).GetValue(o);
-        }
-
-        internal static void Set(object o, string name, object value)
-        {
-            o.GetType().GetField(name, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).SetValue(o, value);
-        }
-
-        internal static object Call(object o, string name, params object[] args)
-        {
-            foreach (MethodInfo m in o.GetType().GetMethods(BindingFlags.Instance | BindingFlags.NonPublic))
-            {
-                if (m.Name == name && m.GetParameters().Length == args.Length)
-                    return m.Invoke(o, args);
-            }
-            throw new MissingMethodException(name);
-        }
-
         /// <summary>
         /// Answers the next visible window that match picks, while a handler holds it modally.
         /// </summary>

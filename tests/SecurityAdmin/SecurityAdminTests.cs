@@ -8,6 +8,7 @@ using TorraTra.Helper;
 using TorraTra.ServerAdmin;
 using veltalinSecurityAdmin;
 using Xunit;
+using static Tests.Private;
 
 namespace Tests.SecurityAdmin
 {
@@ -37,26 +38,6 @@ namespace Tests.SecurityAdmin
                 using (RegistryKey key = Registry.CurrentUser.CreateSubKey(Key))
                     foreach (KeyValuePair<string, KeyValuePair<object, RegistryValueKind>> value in saved)
                         key.SetValue(value.Key, value.Value.Key, value.Value.Value);
-        }
-
-        private static object Get(object o, string name)
-        {
-            return o.GetType().GetField(name, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).GetValue(o);
-        }
-
-        private static void Set(object o, string name, object value)
-        {
-            o.GetType().GetField(name, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).SetValue(o, value);
-        }
-
-        private static object Call(object o, string name, params object[] args)
-        {
-            foreach (MethodInfo m in o.GetType().GetMethods(BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public))
-            {
-                if (m.Name == name && m.GetParameters().Length == args.Length)
-                    return m.Invoke(o, args);
-            }
-            throw new MissingMethodException(name);
         }
 
         private static void Text(Form f, string control, string text)

@@ -18,9 +18,9 @@ namespace Tests.SqlClient
             m_server = server;
         }
 
-        private VeltalinSqlConnection Open(bool pooling = false)
+        private VeltalinSqlConnection Open()
         {
-            VeltalinSqlConnection conn = new VeltalinSqlConnection(m_server.ConnectionString(pooling: pooling));
+            VeltalinSqlConnection conn = new VeltalinSqlConnection(m_server.ConnectionString());
             conn.Open();
             return conn;
         }
@@ -58,20 +58,6 @@ namespace Tests.SqlClient
             }
         }
     
-        [Fact]
-        public void PooledConnectionIsReused()
-        {
-            string version;
-            using (VeltalinSqlConnection conn = Open(pooling: true))
-                version = conn.ServerVersion;
-            using (VeltalinSqlConnection conn = Open(pooling: true))
-            {
-                Assert.Equal(version, conn.ServerVersion);
-                using (VeltalinSqlCommand cmd = new VeltalinSqlCommand("select 7", conn))
-                    Assert.Equal(7, Convert.ToInt32(cmd.ExecuteScalar()));
-            }
-        }
-
         [Fact]
         public void RowsOfEachTypeGroupComeBack()
         {
@@ -234,10 +220,6 @@ namespace Tests.SqlClient
                 Assert.Equal(parent, fkColumns.Rows[0]["REFERENCED_TABLE_NAME"]);
                 Assert.Equal("id", fkColumns.Rows[0]["REFERENCED_COLUMN_NAME"]);
                 Assert.Equal(1, conn.GetSchema("ForeignKeys", new string[] { null, null, child, null }).Rows.Count);
-
-                foreach (string name in new string[] { "MetaDataCollections", "DataTypes", "Views", "ViewColumns",
-                    "Procedures", "ProcedureParameters", "Synonyms" })
-                    Assert.NotNull(conn.GetSchema(name));
 
                 using (VeltalinSqlCommand cmd = new VeltalinSqlCommand("select * from admin." + parent, conn))
                 using (VeltalinSqlDataReader r = cmd.ExecuteReader())

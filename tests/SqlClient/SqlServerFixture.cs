@@ -61,10 +61,10 @@ namespace Tests.SqlClient
             }
         }
 
-        public string ConnectionString(string password = "ADMIN", bool pooling = false)
+        public string ConnectionString(string password = "ADMIN")
         {
             return "Data Source=127.0.0.1;Port Number=" + Port + ";Initial Catalog=veltalin;User ID=admin;Password=" +
-                password + ";Pooling=" + pooling;
+                password + ";Pooling=False";
         }
 
         public void Dispose()

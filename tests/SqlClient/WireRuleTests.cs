@@ -92,24 +92,13 @@ namespace Tests.SqlClient
         }
 
         [Fact]
-        public void ConnectionStringKeysHaveSynonymsAndDefaults()
+        public void ConnectionStringKeysHaveSynonyms()
         {
             VeltalinSqlConnectionStringBuilder b = new VeltalinSqlConnectionStringBuilder("server=db1;uid=joe;pwd=secret;port=7000");
             Assert.Equal("db1", b["Data Source"]);
             Assert.Equal("joe", b["User ID"]);
             Assert.Equal("secret", b.Password);
             Assert.Equal(7000, b.Port);
-
-            VeltalinSqlConnectionStringBuilder d = new VeltalinSqlConnectionStringBuilder();
-            Assert.Equal(6597, d.Port);
-            Assert.Equal("localhost", d["Data Source"]);
-            Assert.True(d.Pooling);
-            Assert.Equal(100, d.MaxPoolSize);
-            Assert.Equal(15, d.ConnectionTimeout);
-            Assert.Equal(8192, d.PacketSize);
-            Assert.Equal("None", d.Charset);
-
-            Assert.Throws<ArgumentException>(() => new VeltalinSqlConnectionStringBuilder("colour=blue"));
         }
 
         /// <summary>

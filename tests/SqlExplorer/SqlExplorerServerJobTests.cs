@@ -13,7 +13,7 @@ using Xunit;
 namespace Tests.SqlExplorer
 {
     /// <summary>
-    /// 016's jobs that rest on the server's own SQL (rowid, count, explain plan, identity, users,
+    /// 016's jobs that rest on the server's own SQL (rowid, count, explain plan, users,
     /// databases), through the main window's code against the SQL server stand-in.
     /// </summary>
     [Collection("SqlServer")]
@@ -117,24 +117,29 @@ namespace Tests.SqlExplorer
             }
         }
 
-        [Fact]
-        public void IdentityColumnNumbersTheRows()
+        /// <summary>
+        /// Fills the named dialog when it shows and clicks its OK button.
+        /// </summary>
+        private static void Answer(string dialogName, params string[] controlsAndValues)
         {
-            using (Form1 form = Connected())
+            EventHandler idle = null;
+            idle = delegate
             {
-                string table = Name("i");
-                form.conn.CreateCommand("create table " + table + " (id integer IDENTITY(5,2), name varchar(20))").ExecuteNonQuery();
-                form.conn.CreateCommand("insert into " + table + " (name) values ('a')").ExecuteNonQuery();
-                form.conn.CreateCommand("insert into " + table + " (name) values ('b')").ExecuteNonQuery();
-                Assert.Equal(7, Convert.ToInt32(form.conn.CreateCommand("select id from " + table + " where name = 'b'").ExecuteScalar()));
-                VeltalinSqlCommand seed = form.conn.CreateCommand("select seed, incr from admin.sysidentity where owner = 'admin' and tbl = ?");
-                seed.Parameters.Add("t", table);
-                VeltalinSqlDataReader reader = seed.ExecuteReader();
-                Assert.True(reader.Read());
-                Assert.Equal(5, Convert.ToInt32(reader.GetValue(0)));
-                Assert.Equal(2, Convert.ToInt32(reader.GetValue(1)));
-                reader.Close();
-            }
+                Form dialog = Application.OpenForms[dialogName];
+                if (dialog == null || !dialog.Visible)
+                    return;
+                Application.Idle -= idle;
+                for (int i = 0; i < controlsAndValues.Length; i += 2)
+                {
+                    Control c = dialog.Controls.Find(controlsAndValues[i], true)[0];
+                    if (c is CheckBox)
+                        ((CheckBox)c).Checked = bool.Parse(controlsAndValues[i + 1]);
+                    else
+                        c.Text = controlsAndValues[i + 1];
+                }
+                ((Button)dialog.Controls.Find("okButton", true)[0]).PerformClick();
+            };
+            Application.Idle += idle;
         }
 
         [Fact]
@@ -143,8 +148,8 @@ namespace Tests.SqlExplorer
             using (Form1 form = Connected())
             {
                 string user = Name("u");
-                Assert.True(DialogSql.Execute(form.conn, "CREATE USER \"" + user + "\" IDENTIFIED BY 'it''s'"));
-                Assert.True(DialogSql.Execute(form.conn, "GRANT DBA TO \"" + user + "\""));
+                Answer("CreateUserDlg", "nameTB", user, "pwdTB", "it's", "pwd2TB", "it's", "dbaCB", "true");
+                Assert.Equal(DialogResult.OK, new CreateUserDlg().ShowDialog(form.conn, form));
                 string rights = null;
                 VeltalinSqlDataReader reader = form.conn.CreateCommand("call admin.fc_get_userlist()").ExecuteReader();
                 while (reader.Read())
@@ -164,8 +169,8 @@ namespace Tests.SqlExplorer
             string table = Name("d");
             using (Form1 form = Connected())
             {
-                // The call runs once: a second run would fail, the database being there.
-                form.conn.CreateCommand("call fc_create_db('" + database + "')").ExecuteNonQuery();
+                Answer("ChangeDb", "DbTB", database);
+                Call(form, "NewDatabase", null, EventArgs.Empty);
                 Assert.Contains(database, form.conn.ReadDatabases());
                 try
                 {

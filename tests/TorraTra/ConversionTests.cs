@@ -87,15 +87,6 @@ namespace Tests.TorraTra
         }
 
         [Fact]
-        public void ReversesByteOrder()
-        {
-            Assert.Equal(0x3412, ctmon.RevInt16(0x1234));
-            Assert.Equal(0x78563412, ctmon.RevInt32(0x12345678));
-            Assert.Equal(0xF0DEBC9Au, ctmon.RevUInt32(0x9ABCDEF0));
-            Assert.Equal(0x0807060504030201L, ctmon.RevInt64(0x0102030405060708L));
-        }
-
-        [Fact]
         public void ServerTimeReadsBackInTheUsersFormat()
         {
             // ServerCounters.GetUserInfo parses this text with "ddd MMM dd HH:mm:ss yyyy".

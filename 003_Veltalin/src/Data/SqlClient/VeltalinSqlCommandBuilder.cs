@@ -18,33 +18,6 @@ namespace Veltalin.Data.SqlClient
             QuoteSuffix = "\"";
         }
 
-        public VeltalinSqlCommandBuilder(VeltalinSqlDataAdapter adapter)
-            : this()
-        {
-            DataAdapter = adapter;
-        }
-
-        public new VeltalinSqlDataAdapter DataAdapter
-        {
-            get { return (VeltalinSqlDataAdapter)base.DataAdapter; }
-            set { base.DataAdapter = value; }
-        }
-
-        public new VeltalinSqlCommand GetInsertCommand()
-        {
-            return (VeltalinSqlCommand)base.GetInsertCommand();
-        }
-
-        public new VeltalinSqlCommand GetUpdateCommand()
-        {
-            return (VeltalinSqlCommand)base.GetUpdateCommand();
-        }
-
-        public new VeltalinSqlCommand GetDeleteCommand()
-        {
-            return (VeltalinSqlCommand)base.GetDeleteCommand();
-        }
-
         /// <summary>
         /// The parameter takes its type from the column's provider type in the schema table.
         /// </summary>
@@ -69,18 +42,6 @@ namespace Veltalin.Data.SqlClient
         protected override string GetParameterPlaceholder(int parameterOrdinal)
         {
             return "?";
-        }
-
-        public override string QuoteIdentifier(string unquotedIdentifier)
-        {
-            return QuotePrefix + unquotedIdentifier.Replace(QuoteSuffix, QuoteSuffix + QuoteSuffix) + QuoteSuffix;
-        }
-
-        public override string UnquoteIdentifier(string quotedIdentifier)
-        {
-            if (quotedIdentifier.StartsWith(QuotePrefix) && quotedIdentifier.EndsWith(QuoteSuffix) && quotedIdentifier.Length > 1)
-                return quotedIdentifier.Substring(1, quotedIdentifier.Length - 2).Replace(QuoteSuffix + QuoteSuffix, QuoteSuffix);
-            return quotedIdentifier;
         }
 
         private void RowUpdatingHandler(object sender, VeltalinSqlRowUpdatingEventArgs e)
