@@ -1,8 +1,10 @@
 using System;
 using System.Data;
 using System.IO;
+using System.Reflection;
 using System.Windows.Forms;
 using Tests.SqlClient;
+using TorraTra.Helper;
 using Veltalin.Data.SqlClient;
 using veltalinSqlExplorer;
 using Xunit;
@@ -84,6 +86,38 @@ namespace Tests.SqlExplorer
                 form.treeView1.ReadTableInfo(OBJECT.TABLE, table);
                 Assert.Equal(2, form.itemsDataGridView.Rows.Count);
                 Assert.Equal("id", form.itemsDataGridView.Rows[0].Cells[0].Value);
+            }
+        }
+
+        /// <summary>
+        /// As a plug-in, first activated, the window logs on with the values its host answers and
+        /// hides its own Connect controls.
+        /// </summary>
+        [Fact]
+        public void PluginConnectsWithTheHostsValues()
+        {
+            using (Form1 form = new Form1(new string[0]))
+            {
+                IPlugin plugin = form;
+                plugin.BeforeConnection += delegate
+                {
+                    ConnectValues values = new ConnectValues();
+                    values.CommonConnect = true;
+                    values.MachineName = "127.0.0.1";
+                    values.SqlPort = m_server.Port.ToString();
+                    values.DatabaseName = "veltalin";
+                    values.UserName = "admin";
+                    values.UserPassword = "ADMIN";
+                    return values;
+                };
+                plugin.SetIsPlugin();
+                form.Show();
+                typeof(Form1).GetMethod("Form1_Activated", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(form, new object[] { form, EventArgs.Empty });
+
+                Assert.True(plugin.IsLogged);
+                Assert.Equal(m_server.Port + "@127.0.0.1", form.treeView1.Nodes[0].Text);
+                foreach (string name in new string[] { "connectMI", "connectTSB", "disconnectTSB" })
+                    Assert.False(((ToolStripItem)typeof(Form1).GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(form)).Available);
             }
         }
 
