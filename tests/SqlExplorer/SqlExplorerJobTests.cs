@@ -1,7 +1,6 @@
 using System;
 using System.Data;
 using System.IO;
-using System.Reflection;
 using System.Windows.Forms;
 using Tests.SqlClient;
 using TorraTra.Helper;
@@ -112,12 +111,12 @@ namespace Tests.SqlExplorer
                 };
                 plugin.SetIsPlugin();
                 form.Show();
-                typeof(Form1).GetMethod("Form1_Activated", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(form, new object[] { form, EventArgs.Empty });
+                Private.Call(form, "Form1_Activated", form, EventArgs.Empty);
 
                 Assert.True(plugin.IsLogged);
                 Assert.Equal(m_server.Port + "@127.0.0.1", form.treeView1.Nodes[0].Text);
                 foreach (string name in new string[] { "connectMI", "connectTSB", "disconnectTSB" })
-                    Assert.False(((ToolStripItem)typeof(Form1).GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(form)).Available);
+                    Assert.False(Private.Get<ToolStripItem>(form, name).Available);
             }
         }
 
