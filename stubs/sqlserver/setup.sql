@@ -7,7 +7,8 @@
 CREATE SCHEMA IF NOT EXISTS admin
 ;;
 -- Tables and views: T table, V view, S system table (the catalog itself: admin's sys views); Y/N
--- whether the table has a primary key, foreign key, check and unique constraint.
+-- whether the table has a primary key, foreign key, check and unique constraint; id in the order
+-- of their making. A synonym (a view marked as one) is no table.
 DROP VIEW IF EXISTS admin.systables CASCADE;
 CREATE VIEW admin.systables AS
 SELECT n.nspname::varchar AS owner, c.relname::varchar AS tbl,
@@ -16,10 +17,11 @@ SELECT n.nspname::varchar AS owner, c.relname::varchar AS tbl,
        CASE WHEN EXISTS (SELECT 1 FROM pg_constraint k WHERE k.conrelid = c.oid AND k.contype = 'f') THEN 'Y' ELSE 'N' END::char(1) AS has_fcnstrs,
        CASE WHEN EXISTS (SELECT 1 FROM pg_constraint k WHERE k.conrelid = c.oid AND k.contype = 'c') THEN 'Y' ELSE 'N' END::char(1) AS has_ccnstrs,
        CASE WHEN EXISTS (SELECT 1 FROM pg_constraint k WHERE k.conrelid = c.oid AND k.contype = 'u') THEN 'Y' ELSE 'N' END::char(1) AS has_ucnstrs,
-       ''::varchar AS tbl_attrib
+       ''::varchar AS tbl_attrib, c.oid::integer AS id
 FROM pg_class c JOIN pg_namespace n ON n.oid = c.relnamespace
 WHERE c.relkind IN ('r', 'v', 'p')
   AND n.nspname NOT IN ('pg_catalog', 'information_schema') AND n.nspname NOT LIKE 'pg_toast%'
+  AND coalesce(obj_description(c.oid, 'pg_class'), '') NOT IN ('synonym', 'public synonym')
 ;;
 -- Who may use a table (or run a procedure): its owner, with every right, and each grantee of
 -- PostgreSQL's grants (public included); a right is 'y', or '' when not held.
@@ -73,7 +75,7 @@ FROM pg_namespace n LEFT JOIN pg_roles r ON r.rolname = n.nspname AND NOT r.rols
 WHERE n.nspname NOT IN ('pg_catalog', 'information_schema', 'public') AND n.nspname NOT LIKE 'pg_%'
 ;;
 -- Columns: width is the length of character types and the precision of numeric;
--- nullflag N marks NOT NULL; coltype is the server's type name.
+-- nullflag N marks NOT NULL; coltype is the server's type name (a domain of admin's by its own).
 DROP VIEW IF EXISTS admin.syscolumns CASCADE;
 CREATE VIEW admin.syscolumns AS
 SELECT n.nspname::varchar AS owner, c.relname::varchar AS tbl, a.attname::varchar AS col,
@@ -86,11 +88,12 @@ SELECT n.nspname::varchar AS owner, c.relname::varchar AS tbl, a.attname::varcha
        CASE WHEN t.typname = 'numeric' AND a.atttypmod > 0 THEN (a.atttypmod - 4) & 65535 ELSE 0 END AS scale,
        pg_get_expr(d.adbin, d.adrelid)::varchar AS dflt_value,
        CASE WHEN a.attnotnull THEN 'N' ELSE 'Y' END::char(1) AS nullflag,
-       CASE t.typname WHEN 'int2' THEN 'smallint' WHEN 'int4' THEN 'integer' WHEN 'int8' THEN 'bigint'
+       CASE WHEN t.typtype = 'd' AND t.typnamespace = 'admin'::regnamespace THEN t.typname
+            ELSE CASE t.typname WHEN 'int2' THEN 'smallint' WHEN 'int4' THEN 'integer' WHEN 'int8' THEN 'bigint'
             WHEN 'float4' THEN 'real' WHEN 'float8' THEN 'float' WHEN 'numeric' THEN 'numeric'
             WHEN 'bool' THEN 'bit' WHEN 'bpchar' THEN 'char' WHEN 'bytea' THEN 'lvarbinary'
             WHEN 'date' THEN 'date' WHEN 'time' THEN 'time' WHEN 'timestamp' THEN 'timestamp'
-            WHEN 'timestamptz' THEN 'timestamp' ELSE 'varchar' END::varchar AS coltype,
+            WHEN 'timestamptz' THEN 'timestamp' ELSE 'varchar' END END::varchar AS coltype,
        pg_encoding_to_char(db.encoding)::varchar AS charset
 FROM pg_attribute a
 JOIN pg_class c ON c.oid = a.attrelid
@@ -201,13 +204,76 @@ UNION ALL
 SELECT 'TP', t.oid::integer, t.tgfoid::integer, 0, pg_get_triggerdef(t.oid)::varchar
 FROM pg_trigger t WHERE NOT t.tgisinternal
 ;;
--- Synonyms: PostgreSQL has none, so the list is empty. ispublic is 1 for a public one (003's
--- GetSchema compares it with 1, 016 reads it as the text "1").
+-- Synonyms: PostgreSQL has none, so a synonym is a view of its table marked by its comment
+-- ('synonym', or 'public synonym' for one in admin's schema, which every session's search path
+-- finds); its table is the one its view reads. ispublic is 1 for a public one (003's GetSchema
+-- compares it with 1, 016 reads it as the text "1").
 DROP VIEW IF EXISTS admin.syssynonyms CASCADE;
 CREATE VIEW admin.syssynonyms AS
-SELECT ''::varchar AS sname, ''::varchar AS sowner, ''::varchar AS screator, 0 AS ispublic,
-       ''::varchar AS sremdb, ''::varchar AS stbl, ''::varchar AS stblowner
-WHERE false
+SELECT DISTINCT c.relname::varchar AS sname, n.nspname::varchar AS sowner, n.nspname::varchar AS screator,
+       CASE WHEN obj_description(c.oid, 'pg_class') = 'public synonym' THEN 1 ELSE 0 END AS ispublic,
+       ''::varchar AS sremdb, t.relname::varchar AS stbl, tn.nspname::varchar AS stblowner
+FROM pg_class c JOIN pg_namespace n ON n.oid = c.relnamespace
+JOIN pg_rewrite r ON r.ev_class = c.oid
+JOIN pg_depend d ON d.classid = 'pg_rewrite'::regclass AND d.objid = r.oid
+  AND d.refclassid = 'pg_class'::regclass AND d.refobjid <> c.oid
+JOIN pg_class t ON t.oid = d.refobjid JOIN pg_namespace tn ON tn.oid = t.relnamespace
+WHERE c.relkind = 'v' AND obj_description(c.oid, 'pg_class') IN ('synonym', 'public synonym')
+;;
+-- CREATE [PUBLIC] SYNONYM s FOR t: the view of t, in the user's schema (or in admin's when public),
+-- marked as a synonym.
+DROP FUNCTION IF EXISTS admin.fc_create_synonym(varchar, varchar, boolean) CASCADE;
+CREATE FUNCTION admin.fc_create_synonym(name varchar, target varchar, ispublic boolean)
+RETURNS void
+LANGUAGE plpgsql AS $$
+DECLARE
+  s text[] := parse_ident(name);
+  t text[] := parse_ident(target);
+  v text;
+BEGIN
+  v := CASE WHEN ispublic THEN format('admin.%I', s[array_length(s, 1)])
+            WHEN array_length(s, 1) > 1 THEN format('%I.%I', s[1], s[2]) ELSE format('%I', s[1]) END;
+  EXECUTE format('CREATE VIEW %s AS SELECT * FROM %s', v,
+    CASE WHEN array_length(t, 1) > 1 THEN format('%I.%I', t[1], t[2]) ELSE format('%I', t[1]) END);
+  EXECUTE format('COMMENT ON VIEW %s IS %L', v, CASE WHEN ispublic THEN 'public synonym' ELSE 'synonym' END);
+END
+$$
+;;
+-- DROP [PUBLIC] SYNONYM s: the synonym's view (a public one's in admin's schema).
+DROP FUNCTION IF EXISTS admin.fc_drop_synonym(varchar, boolean) CASCADE;
+CREATE FUNCTION admin.fc_drop_synonym(name varchar, ispublic boolean)
+RETURNS void
+LANGUAGE plpgsql AS $$
+DECLARE
+  s text[] := parse_ident(name);
+  sch text := CASE WHEN ispublic THEN 'admin' WHEN array_length(s, 1) > 1 THEN s[1] ELSE current_schema() END;
+BEGIN
+  IF coalesce(obj_description(to_regclass(format('%I.%I', sch, s[array_length(s, 1)])), 'pg_class'), '')
+     NOT IN ('synonym', 'public synonym') THEN
+    RAISE EXCEPTION 'synonym % does not exist', name;
+  END IF;
+  EXECUTE format('DROP VIEW %I.%I', sch, s[array_length(s, 1)]);
+END
+$$
+;;
+-- DROP TRIGGER o.n: PostgreSQL's trigger n of o's table that has it.
+DROP FUNCTION IF EXISTS admin.fc_drop_trigger(varchar) CASCADE;
+CREATE FUNCTION admin.fc_drop_trigger(name varchar)
+RETURNS void
+LANGUAGE plpgsql AS $$
+DECLARE
+  s text[] := parse_ident(name);
+  sch text := CASE WHEN array_length(s, 1) > 1 THEN s[1] ELSE current_schema() END;
+  tbl text;
+BEGIN
+  SELECT c.relname INTO tbl FROM pg_trigger t JOIN pg_class c ON c.oid = t.tgrelid JOIN pg_namespace n ON n.oid = c.relnamespace
+  WHERE n.nspname = sch AND t.tgname = s[array_length(s, 1)] AND NOT t.tgisinternal;
+  IF NOT FOUND THEN
+    RAISE EXCEPTION 'trigger % does not exist', name;
+  END IF;
+  EXECUTE format('DROP TRIGGER %I ON %I.%I', s[array_length(s, 1)], sch, tbl);
+END
+$$
 ;;
 -- The users with their rights, as 'Yes' or 'No'.
 DROP FUNCTION IF EXISTS admin.fc_get_userlist() CASCADE;
@@ -247,7 +313,33 @@ LANGUAGE sql STABLE AS $$
   SELECT proc_name FROM admin.sysprocedures WHERE proc_type = 'builtin' ORDER BY proc_name
 $$
 ;;
--- The server's long and tiny types (a table the import creates uses them).
+-- ALTER TABLE t MODIFY c type [NOT NULL] [DEFAULT d]: the column's type (changed only when it
+-- differs, since PostgreSQL keeps the type of a column that a view, such as a synonym, reads), its
+-- NOT NULL and its default as given.
+DROP FUNCTION IF EXISTS admin.fc_modify_column(varchar, varchar, varchar, boolean, varchar) CASCADE;
+CREATE FUNCTION admin.fc_modify_column(tbl varchar, col varchar, coltype varchar, not_null boolean, dflt varchar)
+RETURNS void
+LANGUAGE plpgsql AS $$
+DECLARE
+  t text[] := parse_ident(tbl);
+  rel regclass := (CASE WHEN array_length(t, 1) > 1 THEN format('%I.%I', t[1], t[2]) ELSE format('%I', t[1]) END)::regclass;
+  c text := (parse_ident(col))[1];
+  cmd text := format('ALTER TABLE %s ALTER COLUMN %I ', rel, c);
+BEGIN
+  EXECUTE format('CREATE TEMP TABLE fc_modify (c %s)', coltype);
+  IF (SELECT format_type(atttypid, atttypmod) FROM pg_attribute WHERE attrelid = 'fc_modify'::regclass AND attnum = 1) IS DISTINCT FROM
+     (SELECT format_type(atttypid, atttypmod) FROM pg_attribute WHERE attrelid = rel AND attname = c) THEN
+    EXECUTE cmd || 'DROP DEFAULT';
+    EXECUTE cmd || format('TYPE %s USING CAST(%I AS %s)', coltype, c, coltype);
+  END IF;
+  DROP TABLE fc_modify;
+  EXECUTE cmd || CASE WHEN not_null THEN 'SET NOT NULL' ELSE 'DROP NOT NULL' END;
+  EXECUTE cmd || CASE WHEN dflt IS NULL THEN 'DROP DEFAULT' ELSE 'SET DEFAULT ' || dflt END;
+END
+$$
+;;
+-- The server's long, tiny and binary types (a table the import creates uses them); binary(n) and
+-- varbinary(n) are made without their length, which a domain can't take.
 DO $$
 BEGIN
   IF NOT EXISTS (SELECT 1 FROM pg_type t JOIN pg_namespace n ON n.oid = t.typnamespace WHERE n.nspname = 'admin' AND t.typname = 'lvarchar') THEN
@@ -258,6 +350,18 @@ BEGIN
   END IF;
   IF NOT EXISTS (SELECT 1 FROM pg_type t JOIN pg_namespace n ON n.oid = t.typnamespace WHERE n.nspname = 'admin' AND t.typname = 'tinyint') THEN
     CREATE DOMAIN admin.tinyint AS smallint;
+  END IF;
+  IF NOT EXISTS (SELECT 1 FROM pg_type t JOIN pg_namespace n ON n.oid = t.typnamespace WHERE n.nspname = 'admin' AND t.typname = 'binary') THEN
+    CREATE DOMAIN admin.binary AS bytea;
+  END IF;
+  IF NOT EXISTS (SELECT 1 FROM pg_type t JOIN pg_namespace n ON n.oid = t.typnamespace WHERE n.nspname = 'admin' AND t.typname = 'varbinary') THEN
+    CREATE DOMAIN admin.varbinary AS bytea;
+  END IF;
+  IF NOT EXISTS (SELECT 1 FROM pg_type t JOIN pg_namespace n ON n.oid = t.typnamespace WHERE n.nspname = 'admin' AND t.typname = 'clob') THEN
+    CREATE DOMAIN admin.clob AS text;
+  END IF;
+  IF NOT EXISTS (SELECT 1 FROM pg_type t JOIN pg_namespace n ON n.oid = t.typnamespace WHERE n.nspname = 'admin' AND t.typname = 'blob') THEN
+    CREATE DOMAIN admin.blob AS bytea;
   END IF;
 END
 $$

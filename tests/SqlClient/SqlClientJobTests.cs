@@ -111,6 +111,50 @@ namespace Tests.SqlClient
         }
 
         [Fact]
+        public void ServerOwnTypesKeepTheirValues()
+        {
+            using (VeltalinSqlConnection conn = Open())
+            {
+                string t = NewTable(conn, "x bit, ti tinyint, b binary(4), vb varbinary(8), lvc lvarchar, lvb lvarbinary, m money(10)");
+                byte[] data = new byte[5000];
+                new Random(7).NextBytes(data);
+                string text = new string('t', 3000);
+                using (VeltalinSqlCommand ins = new VeltalinSqlCommand("insert into " + t + " values (?, ?, ?, ?, ?, ?, ?)", conn))
+                {
+                    ins.Parameters.Add(new VeltalinSqlParameter("x", true));
+                    ins.Parameters.Add(new VeltalinSqlParameter("ti", -5));
+                    ins.Parameters.Add(new VeltalinSqlParameter("b", new byte[] { 1, 2, 3, 4 }));
+                    ins.Parameters.Add(new VeltalinSqlParameter("vb", new byte[] { 9, 8 }));
+                    ins.Parameters.Add(new VeltalinSqlParameter("lvc", text));
+                    ins.Parameters.Add(new VeltalinSqlParameter("lvb", data));
+                    ins.Parameters.Add(new VeltalinSqlParameter("m", 12.25m));
+                    Assert.Equal(1, ins.ExecuteNonQuery());
+                }
+                Run(conn, "insert into " + t + " (ti) values (7)");
+
+                using (VeltalinSqlCommand cmd = new VeltalinSqlCommand("select * from " + t + " order by ti", conn))
+                using (VeltalinSqlDataReader r = cmd.ExecuteReader())
+                {
+                    Assert.True(r.Read());
+                    Assert.True(r.GetBoolean(0));
+                    Assert.Equal((sbyte)-5, r.GetValue(1));
+                    Assert.Equal(new byte[] { 1, 2, 3, 4 }, (byte[])r.GetValue(2));
+                    Assert.Equal(new byte[] { 9, 8 }, (byte[])r.GetValue(3));
+                    Assert.Equal("lvarchar", r.GetDataTypeName(4));
+                    Assert.Equal(text, r.GetString(4));
+                    Assert.Equal("lvarbinary", r.GetDataTypeName(5));
+                    Assert.Equal(data, (byte[])r.GetValue(5));
+                    Assert.Equal(12.25m, r.GetDecimal(6));
+                    Assert.True(r.Read());
+                    Assert.True(r.IsDBNull(4));
+                    Assert.True(r.IsDBNull(5));
+                }
+                DataTable columns = conn.GetSchema("Columns", new string[] { null, null, t, null });
+                Assert.Equal("tinyint", columns.Rows[1]["COLUMN_DATA_TYPE"]);
+            }
+        }
+
+        [Fact]
         public void UpdateCountsItsRowsAndCommitAndRollbackHold()
         {
             using (VeltalinSqlConnection conn = Open())

@@ -1,8 +1,8 @@
 using System;
 using System.Collections.Generic;
+using System.IO;
 using System.Net;
 using System.Net.Sockets;
-using System.Reflection;
 using System.Text;
 using System.Windows.Forms;
 using Tests.SqlClient;
@@ -14,7 +14,8 @@ namespace Tests.SqlExplorer
 {
     /// <summary>
     /// 016's jobs that rest on the server's own SQL (rowid, count, explain plan, users,
-    /// databases), through the main window's code against the SQL server stand-in.
+    /// databases, export, modify column, synonyms, triggers), through the main window's code
+    /// against the SQL server stand-in.
     /// </summary>
     [Collection("SqlServer")]
     public class SqlExplorerServerJobTests
@@ -50,14 +51,174 @@ namespace Tests.SqlExplorer
             return prefix + Guid.NewGuid().ToString("N").Substring(0, 10);
         }
 
-        private static object Field(Form1 form, string name)
+        /// <summary>
+        /// The folder of the user's node in the main tree, read as the tree reads it.
+        /// </summary>
+        private static TreeNode Folder(Form1 form, string user, string folder)
         {
-            return typeof(Form1).GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(form);
+            form.treeView1.UpdateMainTree();
+            foreach (TreeNode db in form.treeView1.Nodes[0].Nodes)
+                foreach (TreeNode u in db.Nodes)
+                    if (db.Text == "veltalin" && u.Text == user)
+                    {
+                        form.treeView1.ReadTreeItems(u, OBJECT.USER, user);
+                        foreach (TreeNode f in u.Nodes)
+                            if (f.Text == folder)
+                            {
+                                form.treeView1.ReadTreeItems(f, (OBJECT)f.ImageIndex, f.Text);
+                                return f;
+                            }
+                    }
+            return null;
         }
 
-        private static void Call(Form1 form, string method, params object[] args)
+        private static TreeNode Child(TreeNode node, string text)
         {
-            typeof(Form1).GetMethod(method, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(form, args);
+            foreach (TreeNode child in node.Nodes)
+                if (child.Text == text)
+                    return child;
+            return null;
+        }
+
+        /// <summary>
+        /// Selects the node and clicks its menu's entry; the dialog it opens gets answer (and is
+        /// closed if still open after it), each message box Yes. Returns the message boxes' titles.
+        /// </summary>
+        private static string Click(Form1 form, TreeNode node, string entry, Action<Form> answer)
+        {
+            StringBuilder titles = new StringBuilder();
+            bool answered = false, done = false;
+            EventHandler idle = delegate
+            {
+                Form dialog = null;
+                foreach (Form f in Application.OpenForms)
+                    if (f.GetType().Name == "MessageBoxForm" && f.Visible)
+                    {
+                        titles.Append(f.Text).Append(';');
+                        f.DialogResult = DialogResult.Yes;
+                        return;
+                    }
+                    else if (f != form && f.Visible)
+                        dialog = f;
+                if (dialog != null && !answered)
+                {
+                    answered = true;
+                    answer(dialog);
+                    done = true;
+                }
+                else if (dialog != null && done)
+                    dialog.Close();
+            };
+            form.treeView1.SelectNode(node);
+            ToolStripItem clicked = null;
+            foreach (ToolStripItem item in form.treeView1.ContextMenuStrip.Items)
+                if (item.Text == entry)
+                    clicked = item;
+            Application.Idle += idle;
+            try
+            {
+                clicked.PerformClick();
+            }
+            finally
+            {
+                Application.Idle -= idle;
+            }
+            return titles.ToString();
+        }
+
+        [Fact]
+        public void ExportOfAllTablesWritesEachInItsOrder()
+        {
+            using (Form1 form = Connected())
+            {
+                string user = Name("e");
+                string file = Path.GetTempFileName();
+                form.conn.CreateCommand("create schema " + user).ExecuteNonQuery();
+                try
+                {
+                    form.conn.CreateCommand("create table " + user + ".b (id integer, data lvarbinary, small tinyint)").ExecuteNonQuery();
+                    form.conn.CreateCommand("create table " + user + ".a (id integer)").ExecuteNonQuery();
+                    Assert.Equal("", Click(form, Folder(form, user, "Tables"), "&Export Schema (All Tables)", delegate(Form f)
+                    {
+                        f.Controls.Find("fileNameTB", true)[0].Text = file;
+                        f.AcceptButton.PerformClick();
+                    }));
+                    string script = File.ReadAllText(file);
+                    int b = script.IndexOf("create table \"" + user + "\".\"b\"");
+                    Assert.True(b >= 0 && b < script.IndexOf("create table \"" + user + "\".\"a\""));
+                    Assert.Contains("\"data\" lvarbinary", script);
+                    Assert.Contains("\"small\" tinyint", script);
+                }
+                finally
+                {
+                    form.conn.CreateCommand("drop schema " + user + " cascade").ExecuteNonQuery();
+                    File.Delete(file);
+                }
+            }
+        }
+
+        [Fact]
+        public void AlterTableModifiesAColumn()
+        {
+            using (Form1 form = Connected())
+            {
+                string table = Name("m");
+                form.conn.CreateCommand("create table " + table + " (id integer, name varchar(20))").ExecuteNonQuery();
+                Assert.Equal("", Click(form, Child(Folder(form, "admin", "Tables"), table), "&Alter Table", delegate(Form f)
+                {
+                    DataGridView grid = (DataGridView)f.Controls.Find("alterTableDG", true)[0];
+                    MethodInfo modify = f.GetType().GetMethod("columnsDG_CellContentClick", BindingFlags.NonPublic | BindingFlags.Instance);
+                    grid.Rows[1].Cells[4].Value = 40;
+                    grid.Rows[1].Cells[10].Value = true;
+                    grid.Rows[1].Cells[6].Value = "none";
+                    modify.Invoke(f, new object[] { grid, new DataGridViewCellEventArgs(1, 1) });
+                    // With a synonym (a view) reading the table, a column whose type stays changes too.
+                    form.conn.CreateCommand("create synonym " + table + "s for " + table).ExecuteNonQuery();
+                    grid.Rows[0].Cells[10].Value = true;
+                    modify.Invoke(f, new object[] { grid, new DataGridViewCellEventArgs(1, 0) });
+                    f.Close();
+                }));
+                VeltalinSqlCommand cmd = form.conn.CreateCommand("select col, width, nullflag from admin.syscolumns where tbl = ? order by id");
+                cmd.Parameters.Add("t", table);
+                VeltalinSqlDataReader reader = cmd.ExecuteReader();
+                string columns = "";
+                while (reader.Read())
+                    columns += reader.GetString(0) + " " + reader.GetString(1) + " " + reader.GetString(2) + ";";
+                reader.Close();
+                Assert.Equal("id 4 N;name 40 N;", columns);
+                form.conn.CreateCommand("insert into " + table + " (id) values (1)").ExecuteNonQuery();
+                Assert.Equal("none", form.conn.CreateCommand("select name from " + table + "s").ExecuteScalar());
+            }
+        }
+
+        [Fact]
+        public void SynonymAndTriggerAreMadeListedAndDropped()
+        {
+            using (Form1 form = Connected())
+            {
+                string table = Name("s");
+                string synonym = Name("y");
+                string trigger = Name("g");
+                form.conn.CreateCommand("create table " + table + " (id integer)").ExecuteNonQuery();
+                form.conn.CreateCommand("insert into " + table + " values (4)").ExecuteNonQuery();
+                form.conn.CreateCommand("create trigger " + trigger + " before update on " + table +
+                    " for each row execute function suppress_redundant_updates_trigger()").ExecuteNonQuery();
+
+                TreeNode synonyms = Folder(form, "admin", "Synonyms");
+                Click(form, synonyms, "&Create", delegate(Form f)
+                {
+                    f.Controls.Find("nameTB", true)[0].Text = synonym;
+                    f.Controls.Find("tableCB", true)[0].Text = table;
+                    f.AcceptButton.PerformClick();
+                });
+                Assert.Equal(4, Convert.ToInt32(form.conn.CreateCommand("select id from " + synonym).ExecuteScalar()));
+                Assert.Equal("Drop Object;", Click(form, Child(synonyms, synonym), "&Drop", null));
+                Assert.Null(Child(Folder(form, "admin", "Synonyms"), synonym));
+
+                TreeNode triggers = Folder(form, "admin", "Triggers");
+                Assert.Equal("Drop Object;", Click(form, Child(triggers, trigger), "&Drop", null));
+                Assert.Null(Child(Folder(form, "admin", "Triggers"), trigger));
+            }
         }
 
         [Fact]
@@ -74,7 +235,7 @@ namespace Tests.SqlExplorer
                 node.ImageIndex = (int)OBJECT.TABLE;
                 form.treeView1.CurrentTreeNode = node;
                 form.ShowRecords(1);
-                DataGridView grid = (DataGridView)Field(form, "dataGridView1");
+                DataGridView grid = (DataGridView)Private.Get(form, "dataGridView1");
                 Assert.Equal("one", grid.Rows[0].Cells["name"].Value);
                 Assert.Equal("two", grid.Rows[1].Cells["name"].Value);
 
@@ -84,7 +245,7 @@ namespace Tests.SqlExplorer
                 grid.BeginEdit(true);
                 grid.EditingControl.Text = "deux";
                 grid.CurrentCell = grid["name", 1];
-                ((BindingSource)Field(form, "bindingSource1")).AddNew();
+                ((BindingSource)Private.Get(form, "bindingSource1")).AddNew();
                 grid.CurrentCell = grid["name", 2];
                 grid.BeginEdit(true);
                 grid.EditingControl.Text = "quatre";
@@ -109,11 +270,11 @@ namespace Tests.SqlExplorer
                 form.conn.CreateCommand("explain plan into admin.qep_tbl set statement_id = '" + table + "' for select a.name from " +
                     table + " a, " + table + " b where a.id = b.id order by a.name;").ExecuteNonQuery();
 
-                Call(form, "ExecutePlanQuery", "qep_tbl", table);
-                DataGridView grid = (DataGridView)Field(form, "planDataGridView");
+                Private.Call(form, "ExecutePlanQuery", "qep_tbl", table);
+                DataGridView grid = (DataGridView)Private.Get(form, "planDataGridView");
                 Assert.True(grid.Rows.Count > 3);
                 Assert.Equal("project", grid.Rows[0].Cells[2].Value);
-                Assert.NotNull(Field(form, "plan"));
+                Assert.NotNull(Private.Get(form, "plan"));
             }
         }
 
@@ -170,7 +331,7 @@ namespace Tests.SqlExplorer
             using (Form1 form = Connected())
             {
                 Answer("ChangeDb", "DbTB", database);
-                Call(form, "NewDatabase", null, EventArgs.Empty);
+                Private.Call(form, "NewDatabase", null, EventArgs.Empty);
                 Assert.Contains(database, form.conn.ReadDatabases());
                 try
                 {
