@@ -167,15 +167,14 @@ namespace Tests.SqlExplorer
                 Assert.Equal("", Click(form, Child(Folder(form, "admin", "Tables"), table), "&Alter Table", delegate(Form f)
                 {
                     DataGridView grid = (DataGridView)f.Controls.Find("alterTableDG", true)[0];
-                    MethodInfo modify = f.GetType().GetMethod("columnsDG_CellContentClick", BindingFlags.NonPublic | BindingFlags.Instance);
                     grid.Rows[1].Cells[4].Value = 40;
                     grid.Rows[1].Cells[10].Value = true;
                     grid.Rows[1].Cells[6].Value = "none";
-                    modify.Invoke(f, new object[] { grid, new DataGridViewCellEventArgs(1, 1) });
+                    Private.Call(f, "columnsDG_CellContentClick", grid, new DataGridViewCellEventArgs(1, 1));
                     // With a synonym (a view) reading the table, a column whose type stays changes too.
                     form.conn.CreateCommand("create synonym " + table + "s for " + table).ExecuteNonQuery();
                     grid.Rows[0].Cells[10].Value = true;
-                    modify.Invoke(f, new object[] { grid, new DataGridViewCellEventArgs(1, 0) });
+                    Private.Call(f, "columnsDG_CellContentClick", grid, new DataGridViewCellEventArgs(1, 0));
                     f.Close();
                 }));
                 VeltalinSqlCommand cmd = form.conn.CreateCommand("select col, width, nullflag from admin.syscolumns where tbl = ? order by id");
