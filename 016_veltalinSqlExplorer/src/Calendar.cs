@@ -1,4 +1,5 @@
 using System;
+using System.ComponentModel;
 using System.Windows.Forms;
 
 /// <summary>
@@ -35,8 +36,10 @@ public class CalendarCell : DataGridViewTextBoxCell
     public override void InitializeEditingControl(int rowIndex,
         object initialFormattedValue, DataGridViewCellStyle dataGridViewCellStyle)
     {
-        base.InitializeEditingControl(rowIndex, initialFormattedValue,
-            dataGridViewCellStyle);
+        // Mono's text box cell would put its own text box in place of the grid's editing control.
+        if (Type.GetType("Mono.Runtime") == null)
+            base.InitializeEditingControl(rowIndex, initialFormattedValue,
+                dataGridViewCellStyle);
         CalendarEditingControl ctl =
             DataGridView.EditingControl as CalendarEditingControl;
         object obj = null;
@@ -58,6 +61,16 @@ public class CalendarCell : DataGridViewTextBoxCell
             else
                 ctl.Value = DateTime.Parse((string)Value);
         }
+    }
+    /// <summary>
+    /// The picker's text is read as a DateTime, the cell's ValueType: Mono's cell otherwise
+    /// converts it to the type of the value held (the records grid holds text).
+    /// </summary>
+    public override object ParseFormattedValue(object formattedValue, DataGridViewCellStyle cellStyle,
+        TypeConverter formattedValueTypeConverter, TypeConverter valueTypeConverter)
+    {
+        return base.ParseFormattedValue(formattedValue, cellStyle, formattedValueTypeConverter,
+            valueTypeConverter ?? TypeDescriptor.GetConverter(typeof(DateTime)));
     }
     public override Type EditType
     {

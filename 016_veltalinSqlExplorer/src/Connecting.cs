@@ -17,8 +17,9 @@ namespace veltalinSqlExplorer
 
         /// <summary>
         /// Opens the connection of sc with connectString and the user's name and password, this
-        /// window showing meanwhile. Returns 0 when the connection is open, else the server's
-        /// error number (for example 133 when the server is not there).
+        /// window showing meanwhile. Returns 0 when the connection is open, else the error number;
+        /// the server's own errors (-17000 less their code) as their code, for example 133 when the
+        /// server is not there and 451 for a wrong password.
         /// </summary>
         public int ShowDialog(ServerConnection sc, string connectString, string user, string password)
         {
@@ -35,7 +36,7 @@ namespace veltalinSqlExplorer
             }
             catch (VeltalinSqlException ex)
             {
-                return ex.ErrorNumber;
+                return ex.ErrorNumber <= -17000 && ex.ErrorNumber > -18000 ? -17000 - ex.ErrorNumber : ex.ErrorNumber;
             }
             finally
             {

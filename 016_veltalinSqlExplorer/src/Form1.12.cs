@@ -183,7 +183,7 @@ namespace veltalinSqlExplorer {
                                                 // If no entry matches, the selection stays on the
                                                 // user node or wherever it was.
                                                 if (queryNode.Text==StmtId) {
-                                                    treeView1.SelectedNode = queryNode;                                                   
+                                                    treeView1.SelectNode(queryNode);                                                   
                                                 }
                                             }
                                          }

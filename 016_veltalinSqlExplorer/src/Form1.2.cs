@@ -603,11 +603,10 @@ namespace veltalinSqlExplorer {
 
         private void bindingSource1_AddingNew(object sender, AddingNewEventArgs e)
         {
-            // The binding source gets a dummy object. The real row is a blank string array, one
-            // entry per grid column, appended to the cache and marked "added".
-            e.NewObject = new string[1];
+            // The new row is a blank string array, one entry per grid column, which the binding
+            // source appends to the cache; the grid row is marked "added".
             string[] items = new string[dataGridView1.ColumnCount];
-            gridObjects.Add(items);
+            e.NewObject = items;
             dataGridView1.RowCount = dataGridView1.RowCount + 1;
             DataGridViewRow dr = dataGridView1.Rows[dataGridView1.RowCount - 1];
             dr.Tag = "added";

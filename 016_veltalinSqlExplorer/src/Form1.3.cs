@@ -23,6 +23,7 @@ namespace veltalinSqlExplorer
         string orderBy = "";
         string topClause = "";
         ArrayList gridObjects = new ArrayList();
+        int leftRow = -1;
 
         internal List<ServerConnection> Connections = new List<ServerConnection>();
         internal List<BackgroundWorker> workerThreads = new List<BackgroundWorker>();
@@ -303,15 +304,22 @@ namespace veltalinSqlExplorer
         }
 
         /// <summary>
-        /// Mono's grid raises no RowValidating when the current row changes, only RowLeave (after
-        /// the edited cell is validated and pushed), so under Mono the row is saved from here. It
-        /// is also raised while the columns are cleared for a reload, with none left: no save then.
+        /// Mono's grid raises no RowValidating when the current row changes, and raises RowLeave
+        /// (after the edited cell is validated and pushed) and RowEnter at every move of the
+        /// current cell, within a row too. So under Mono the row left is noted here and saved when
+        /// another row is entered, unless it is no longer in the list (deleted, or cleared for a
+        /// reload).
         /// </summary>
         private void dataGridView1_RowLeave(object sender, DataGridViewCellEventArgs e)
         {
-            if (Type.GetType("Mono.Runtime") != null && dataGridView1.Columns.Count > 0)
+            leftRow = e.RowIndex;
+        }
+
+        private void dataGridView1_RowEnter(object sender, DataGridViewCellEventArgs e)
+        {
+            if (Type.GetType("Mono.Runtime") != null && leftRow >= 0 && leftRow != e.RowIndex && leftRow < gridObjects.Count)
             {
-                dataGridView1_RowValidating(sender, new DataGridViewCellCancelEventArgs(e.ColumnIndex, e.RowIndex));
+                dataGridView1_RowValidating(sender, new DataGridViewCellCancelEventArgs(e.ColumnIndex, leftRow));
             }
         }
 
@@ -665,8 +673,8 @@ namespace veltalinSqlExplorer
         }
         private void LVBrecordsContextMenuStrip_Opening(object sender, System.ComponentModel.CancelEventArgs e)
         {
-            // The menu opens only on columns typed as VeltalinSqlDbType: Text, VarChar or Binary. It
-            // is cancelled on every other column and outside cells.
+            // The menu opens only on columns typed as VeltalinSqlDbType: LVarChar, VarChar or
+            // LVarBinary. It is cancelled on every other column and outside cells.
             if (clickedCell == null || !(dataGridView1.Columns[clickedCell.ColumnIndex].Tag is VeltalinSqlDbType))
             {
                 e.Cancel = true;
@@ -696,7 +704,7 @@ namespace veltalinSqlExplorer
                     saveToFileToolStripMenuItem.Visible = false;
                     viewAsImage2ToolStripMenuItem.Enabled = false;
                 }
-                else if ((VeltalinSqlDbType)dataGridView1.Columns[clickedCell.ColumnIndex].Tag == VeltalinSqlDbType.Binary)
+                else if ((VeltalinSqlDbType)dataGridView1.Columns[clickedCell.ColumnIndex].Tag == VeltalinSqlDbType.LVarBinary)
                 {
                     e.Cancel = false;
                     viewAsGeneric2ToolStripMenuItem.Visible = true;
@@ -769,7 +777,7 @@ namespace veltalinSqlExplorer
                     {
                         VeltalinSqlCommand cmd = sql.CreateCommand(commandString);
                         VeltalinSqlParameter parm = new VeltalinSqlParameter();
-                        parm.VeltalinSqlDbType = VeltalinSqlDbType.Binary;
+                        parm.VeltalinSqlDbType = VeltalinSqlDbType.LVarBinary;
                         parm.Value = contents;
                         cmd.Parameters.Add(parm);
                         cmd.ExecuteNonQuery();

@@ -920,7 +920,7 @@ namespace veltalinSqlExplorer
 					this.serverAddressTB.Text = "localhost\\SQLEXPRESS";
 				}
 				else if (SourceServerCB.SelectedIndex == 0) {
-					providerFound = this.checkProvider("c-treeACE SQL Data Provider");
+					providerFound = this.checkProvider("Veltalin SQL Data Provider");
 					this.importSynCB.Checked = this.importSynCB.Enabled = true;
 					this.connectToSourceServerBT.Enabled = false;
 					this.connectToSourceServerBT.Visible = false;

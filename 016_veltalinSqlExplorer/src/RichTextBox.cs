@@ -1,4 +1,5 @@
 using System.Drawing;
+using System.Text.RegularExpressions;
 using System.Windows.Forms;
 
 namespace veltalinSqlExplorer
@@ -15,6 +16,16 @@ namespace veltalinSqlExplorer
         private const int WM_ERASEBKGND = 0x0014;
 
         private int lockCount;
+
+        /// <summary>
+        /// A lone "\r", as the script runner ends its lines, is set as "\n", the line break of
+        /// Mono's box; the text keeps its length, so the runner's offsets still hold.
+        /// </summary>
+        public override string Text
+        {
+            get { return base.Text; }
+            set { base.Text = value == null ? null : Regex.Replace(value, "\r(?!\n)", "\n"); }
+        }
 
         /// <summary>
         /// Stops painting until the matching UnLockWindowUpdate.

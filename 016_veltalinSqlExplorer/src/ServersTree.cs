@@ -525,14 +525,15 @@ namespace veltalinSqlExplorer
             base.OnAfterSelect(e);
             if (e.Node != null && (e.Action != TreeViewAction.Unknown || e.Node == currentTreeNode))
             {
-                if (e.Node.ImageIndex == (int)OBJECT.DATABASE && theForm != null && !IsConnectedDatabase(e.Node) && theForm.ChangeDb(e.Node, false))
+                if (e.Node.ImageIndex == (int)OBJECT.DATABASE && theForm != null && !IsConnectedDatabase(e.Node) && !theForm.ChangeDb(e.Node, false))
                     return;
                 SelectNode(e.Node, 0);
             }
         }
 
         /// <summary>
-        /// A right click selects the node under the mouse, so its menu is the one shown.
+        /// A right click selects the node under the mouse as a left click does, so its menu is the
+        /// one shown. The tree reports a selection set from code as TreeViewAction.Unknown.
         /// </summary>
         protected override void OnMouseDown(MouseEventArgs e)
         {
@@ -540,7 +541,10 @@ namespace veltalinSqlExplorer
             {
                 TreeNode node = GetNodeAt(e.X, e.Y);
                 if (node != null)
+                {
                     SelectedNode = node;
+                    OnAfterSelect(new TreeViewEventArgs(node, TreeViewAction.ByMouse));
+                }
             }
             base.OnMouseDown(e);
         }

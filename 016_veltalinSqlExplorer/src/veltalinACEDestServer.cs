@@ -181,7 +181,8 @@ namespace veltalinSqlExplorer
             if (schema.PrimaryKey == null || schema.PrimaryKey.Count == 0)
                 return true;
             handler(HandlerType.LABEL, 0, "Creating Primary Key for Table " + schema.TableName);
-            string name = schema.PrimaryKeyConstraintName != null && schema.PrimaryKeyConstraintName.Length > 0 ? "CONSTRAINT " + Quote(schema.PrimaryKeyConstraintName) + " " : "";
+            // MySQL names every primary key PRIMARY, a name that only one table could have here.
+            string name = schema.PrimaryKeyConstraintName != null && schema.PrimaryKeyConstraintName.Length > 0 && schema.PrimaryKeyConstraintName != "PRIMARY" ? "CONSTRAINT " + Quote(schema.PrimaryKeyConstraintName) + " " : "";
             return Execute(conn, "ALTER TABLE " + TableName(schema.TableName) + " ADD " + name + "PRIMARY KEY (" + ColumnList(schema.PrimaryKey) + ")",
                            warnings, "Primary key of Table \"" + schema.TableName + "\"");
         }

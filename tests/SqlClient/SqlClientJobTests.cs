@@ -167,10 +167,10 @@ namespace Tests.SqlClient
                     cmd.Parameters.Add(new VeltalinSqlParameter("v", "b"));
                     cmd.Parameters.Add(new VeltalinSqlParameter("k", 2));
                     Assert.Equal(2, cmd.ExecuteNonQuery());
-                    // As a reader: the update runs, and no result set is reported as error 26033.
-                    VeltalinSqlException e = Assert.Throws<VeltalinSqlException>(() => cmd.ExecuteReader());
-                    Assert.Equal(26033, e.ErrorNumber);
-                    Assert.Equal(2, cmd.RecordsAffected);
+                    // As a reader: the update runs and its reader tells the rows it changed.
+                    VeltalinSqlDataReader r = cmd.ExecuteReader();
+                    Assert.Equal(2, r.RecordsAffected);
+                    r.Close();
                 }
 
                 VeltalinSqlTransaction tx = conn.BeginTransaction();

@@ -1,11 +1,13 @@
 using System;
 using System.Data;
 using System.IO;
+using System.Reflection;
 using System.Windows.Forms;
 using Tests.SqlClient;
 using TorraTra.Helper;
 using Veltalin.Data.SqlClient;
 using veltalinSqlExplorer;
+using RichTextBox = veltalinSqlExplorer.RichTextBox;
 using Xunit;
 
 namespace Tests.SqlExplorer
@@ -117,6 +119,24 @@ namespace Tests.SqlExplorer
                 Assert.Equal(m_server.Port + "@127.0.0.1", form.treeView1.Nodes[0].Text);
                 foreach (string name in new string[] { "connectMI", "connectTSB", "disconnectTSB" })
                     Assert.False(Private.Get<ToolStripItem>(form, name).Available);
+            }
+        }
+
+        [Fact]
+        public void ScriptPrintsTheRowCountsAndKeepsItsLines()
+        {
+            using (Form1 form = Connected())
+            {
+                string table = NewTable(form.conn);
+                RichTextBox result = (RichTextBox)typeof(Form1).GetField("resultTB", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(form);
+                typeof(Form1).GetField("ss", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(form, new ScriptSupport(form, result, form.scriptTB));
+                form.scriptTB.Text = "insert into " + table + " values (3, 'three');\nupdate " + table +
+                    " set name = 'x' where id > 1;\ndelete from " + table + " where id = 1;\n";
+                typeof(Form1).GetMethod("runB_Click", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(form, new object[] { null, EventArgs.Empty });
+                Assert.Contains("1 record(s) inserted", result.Text);
+                Assert.Contains("2 record(s) updated", result.Text);
+                Assert.Contains("1 record(s) deleted", result.Text);
+                Assert.Equal("update " + table + " set name = 'x' where id > 1;", form.scriptTB.Lines[1]);
             }
         }
 

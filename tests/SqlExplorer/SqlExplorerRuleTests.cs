@@ -81,10 +81,14 @@ namespace Tests.SqlExplorer
                     veltalinACEDestServer dest = new veltalinACEDestServer(delegate { }, "sales", true, true, true, sw);
                     Assert.True(dest.AddVeltalinACETable(null, schema));
                     Assert.True(dest.CreatePK(null, schema, new System.Text.StringBuilder()));
+                    // MySQL's key name PRIMARY, the same for every table, is left out.
+                    schema.PrimaryKeyConstraintName = "PRIMARY";
+                    Assert.True(dest.CreatePK(null, schema, new System.Text.StringBuilder()));
                 }
                 string[] lines = File.ReadAllLines(file);
                 Assert.Equal("CREATE TABLE \"sales\".\"orders\" (\"id\" INTEGER NOT NULL, \"name\" VARCHAR(30));", lines[0]);
                 Assert.Equal("ALTER TABLE \"sales\".\"orders\" ADD CONSTRAINT \"pk_orders\" PRIMARY KEY (\"id\");", lines[1]);
+                Assert.Equal("ALTER TABLE \"sales\".\"orders\" ADD PRIMARY KEY (\"id\");", lines[2]);
             }
             finally
             {

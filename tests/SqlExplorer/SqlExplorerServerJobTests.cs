@@ -220,15 +220,80 @@ namespace Tests.SqlExplorer
             }
         }
 
+        private static TreeNode FindNode(TreeNode parent, string text)
+        {
+            foreach (TreeNode node in parent.Nodes)
+                if (node.Text == text)
+                    return node;
+            return null;
+        }
+
+        private static void RightClick(Form1 form, TreeNode node)
+        {
+            MouseEventArgs e = new MouseEventArgs(MouseButtons.Right, 1, node.Bounds.X + 2, node.Bounds.Y + 2, 0);
+            typeof(ServersTree).GetMethod("OnMouseDown", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(form.treeView1, new object[] { e });
+        }
+
+        /// <summary>
+        /// Runs act, closing each window it opens as a user would, and gives the windows' texts.
+        /// </summary>
+        private static List<string> Dialogs(Form main, Action act)
+        {
+            List<string> shown = new List<string>();
+            using (Timer timer = new Timer())
+            {
+                timer.Interval = 50;
+                timer.Tick += delegate
+                {
+                    foreach (Form f in Application.OpenForms)
+                        if (f != main && f.Visible)
+                        {
+                            Control[] label = f.Controls.Find("messageLabel", true);
+                            FieldInfo text = f.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance);
+                            shown.Add(label.Length > 0 ? label[0].Text : text != null ? (string)text.GetValue(f) : f.Text);
+                            f.Close();
+                            return;
+                        }
+                };
+                timer.Start();
+                act();
+            }
+            return shown;
+        }
+
+        private static void Edit(DataGridView grid, string column, int row, string text)
+        {
+            grid.CurrentCell = grid[column, row];
+            grid.BeginEdit(true);
+            if (grid.EditingControl is CalendarEditingControl)
+                ((CalendarEditingControl)grid.EditingControl).Value = DateTime.Parse(text, System.Globalization.CultureInfo.InvariantCulture);
+            else
+                grid.EditingControl.Text = text;
+        }
+
+        [Fact]
+        public void WrongPasswordShowsItsMessage()
+        {
+            using (Form1 form = new Form1(new string[0]))
+            {
+                foreach (string[] v in new[] { new[] { "defaultServer", "127.0.0.1" }, new[] { "defaultServerPort", m_server.Port.ToString() },
+                                               new[] { "defaultDatabase", "veltalin" }, new[] { "defaultPassword", "wrong" } })
+                    typeof(Form1).GetField(v[0], BindingFlags.NonPublic | BindingFlags.Instance).SetValue(form, v[1]);
+                List<string> shown = Dialogs(form, () => typeof(Form1).GetMethod("Connect", BindingFlags.NonPublic | BindingFlags.Instance,
+                    null, new[] { typeof(bool) }, null).Invoke(form, new object[] { false }));
+                Assert.Equal(new[] { "Error : 451\n\nInvalid password." }, shown);
+            }
+        }
+
         [Fact]
         public void RecordsTabShowsUpdatesAndInsertsRows()
         {
             using (Form1 form = Connected())
             {
                 string table = Name("r");
-                form.conn.CreateCommand("create table " + table + " (id integer, name varchar(20))").ExecuteNonQuery();
-                form.conn.CreateCommand("insert into " + table + " values (1, 'one')").ExecuteNonQuery();
-                form.conn.CreateCommand("insert into " + table + " values (2, 'two')").ExecuteNonQuery();
+                form.conn.CreateCommand("create table " + table + " (id integer, name varchar(20), amount numeric(10,2), day date, data bytea)").ExecuteNonQuery();
+                form.conn.CreateCommand("insert into " + table + " (id, name, day) values (1, 'one', '2024-01-02')").ExecuteNonQuery();
+                form.conn.CreateCommand("insert into " + table + " (id, name) values (2, 'two')").ExecuteNonQuery();
 
                 TreeNode node = form.treeView1.Nodes.Add(table);
                 node.ImageIndex = (int)OBJECT.TABLE;
@@ -238,24 +303,40 @@ namespace Tests.SqlExplorer
                 Assert.Equal("one", grid.Rows[0].Cells["name"].Value);
                 Assert.Equal("two", grid.Rows[1].Cells["name"].Value);
 
+                // A binary cell (the stand-in gives bytea as lvarbinary) has its menu: the
+                // large-value viewer, load and save.
+                Private.Set(form, "clickedCell", grid["data", 0]);
+                System.ComponentModel.CancelEventArgs opening = new System.ComponentModel.CancelEventArgs();
+                Private.Call(form, "LVBrecordsContextMenuStrip_Opening", null, opening);
+                Assert.False(opening.Cancel);
+
                 // A row edited in the grid is written back by its rowid when the user moves to
-                // another row; a row added through the navigator's binding source is inserted.
-                grid.CurrentCell = grid["name", 0];
-                grid.BeginEdit(true);
-                grid.EditingControl.Text = "deux";
+                // another row; a row added through the navigator's binding source is inserted
+                // once, with every value typed, and the navigator counts it once.
+                Edit(grid, "name", 0, "deux");
+                Edit(grid, "day", 0, "2024-01-03");
                 grid.CurrentCell = grid["name", 1];
-                ((BindingSource)Private.Get(form, "bindingSource1")).AddNew();
-                grid.CurrentCell = grid["name", 2];
-                grid.BeginEdit(true);
-                grid.EditingControl.Text = "quatre";
+                BindingSource rows = (BindingSource)Private.Get(form, "bindingSource1");
+                rows.AddNew();
+                Edit(grid, "id", 2, "4");
+                Edit(grid, "name", 2, "quatre");
+                Edit(grid, "amount", 2, "4.5");
+                Edit(grid, "day", 2, "2024-05-06");
                 grid.CurrentCell = grid["name", 0];
-                Assert.Equal(1, (int)form.conn.CreateCommand("select count(*) from " + table + " where name = 'quatre'").ExecuteScalar());
+                Assert.Equal(3, rows.Count);
+                Assert.Equal(3, (int)form.conn.CreateCommand("select count(*) from " + table).ExecuteScalar());
+                Assert.Equal(1, (int)form.conn.CreateCommand("select count(*) from " + table +
+                    " where id = 4 and name = 'quatre' and amount = 4.5 and day = '2024-05-06'").ExecuteScalar());
+                // Deleting it asks nothing.
+                rows.Position = 2;
+                Assert.Empty(Dialogs(form, () => Private.Call(form, "bindingNavigatorDeleteItem2_Click", null, EventArgs.Empty)));
+                Assert.Equal(2, (int)form.conn.CreateCommand("select count(*) from " + table).ExecuteScalar());
                 form.conn.CreateCommand("INSERT INTO \"admin\".\"" + table + "\" (\"id\", \"name\") VALUES (3, 'three')").ExecuteNonQuery();
                 object rowid = form.conn.CreateCommand("select last_rowid()").ExecuteScalar();
                 VeltalinSqlCommand cmd = form.conn.CreateCommand("select name from " + table + " where rowid = ?");
                 cmd.Parameters.Add("r", rowid);
                 Assert.Equal("three", cmd.ExecuteScalar());
-                Assert.Equal(1, (int)form.conn.CreateCommand("select count(*) from " + table + " where name = 'deux'").ExecuteScalar());
+                Assert.Equal(1, (int)form.conn.CreateCommand("select count(*) from " + table + " where name = 'deux' and day = '2024-01-03'").ExecuteScalar());
             }
         }
 
@@ -339,6 +420,19 @@ namespace Tests.SqlExplorer
                     other.CreateCommand("select id from " + table).ExecuteReader().Close();
                     other.Close();
                     Assert.Throws<VeltalinSqlException>(() => form.conn.CreateCommand("select id from " + table).ExecuteReader());
+
+                    // A right click on a database node selects it as a left click does: the
+                    // connection moves to it and the menu shown is the database's.
+                    form.treeView1.UpdateMainTree();
+                    form.treeView1.Size = new System.Drawing.Size(300, 600);
+                    IntPtr handle = form.treeView1.Handle;
+                    RightClick(form, FindNode(FindNode(form.treeView1.Nodes[0], "veltalin"), "admin"));
+                    Assert.Equal("&Set Privileges", ((ContextMenuStrip)Private.Get(form, "contextMenuStrip")).Items[0].Text);
+                    RightClick(form, FindNode(form.treeView1.Nodes[0], database));
+                    Assert.Equal(database, form.conn.Database);
+                    Assert.Equal("&Clear Database", ((ContextMenuStrip)Private.Get(form, "contextMenuStrip")).Items[0].Text);
+                    RightClick(form, FindNode(form.treeView1.Nodes[0], "veltalin"));
+                    Assert.Equal("veltalin", form.conn.Database);
                 }
                 finally
                 {

@@ -405,9 +405,10 @@ namespace Veltalin.Data.SqlClient
         }
 
         /// <summary>
-        /// A statement without a result set runs (and is committed outside a transaction) but
-        /// gives no reader: the call ends with the error JDBC_ERR_NORESULT (26033), which callers
-        /// take as success.
+        /// An insert, update or delete runs and gives a reader without rows that tells its
+        /// RecordsAffected. Another statement without a result set runs (and is committed outside
+        /// a transaction) but gives no reader: the call ends with the error JDBC_ERR_NORESULT
+        /// (26033), which callers take as success.
         /// </summary>
         public new VeltalinSqlDataReader ExecuteReader(CommandBehavior behavior)
         {
@@ -416,6 +417,13 @@ namespace Veltalin.Data.SqlClient
             {
                 BindParameters();
                 m_recordsAffected = -1;
+                FcStatementType type = m_statement.GetStatementType();
+                if (type == FcStatementType.SQL_INSERT || type == FcStatementType.SQL_UPDATE || type == FcStatementType.SQL_DELETE)
+                {
+                    m_recordsAffected = m_statement.ExecuteNonQuery();
+                    CommitImplicit();
+                    return new VeltalinSqlDataReader(this, m_connection, null, behavior);
+                }
                 if ((behavior & CommandBehavior.SchemaOnly) == 0)
                     m_statement.ExecuteQuery();
                 return new VeltalinSqlDataReader(this, m_connection, m_statement, behavior);
