@@ -341,28 +341,15 @@ $$
 -- The server's long, tiny and binary types (a table the import creates uses them); binary(n) and
 -- varbinary(n) are made without their length, which a domain can't take.
 DO $$
+DECLARE
+  d text[];
 BEGIN
-  IF NOT EXISTS (SELECT 1 FROM pg_type t JOIN pg_namespace n ON n.oid = t.typnamespace WHERE n.nspname = 'admin' AND t.typname = 'lvarchar') THEN
-    CREATE DOMAIN admin.lvarchar AS text;
-  END IF;
-  IF NOT EXISTS (SELECT 1 FROM pg_type t JOIN pg_namespace n ON n.oid = t.typnamespace WHERE n.nspname = 'admin' AND t.typname = 'lvarbinary') THEN
-    CREATE DOMAIN admin.lvarbinary AS bytea;
-  END IF;
-  IF NOT EXISTS (SELECT 1 FROM pg_type t JOIN pg_namespace n ON n.oid = t.typnamespace WHERE n.nspname = 'admin' AND t.typname = 'tinyint') THEN
-    CREATE DOMAIN admin.tinyint AS smallint;
-  END IF;
-  IF NOT EXISTS (SELECT 1 FROM pg_type t JOIN pg_namespace n ON n.oid = t.typnamespace WHERE n.nspname = 'admin' AND t.typname = 'binary') THEN
-    CREATE DOMAIN admin.binary AS bytea;
-  END IF;
-  IF NOT EXISTS (SELECT 1 FROM pg_type t JOIN pg_namespace n ON n.oid = t.typnamespace WHERE n.nspname = 'admin' AND t.typname = 'varbinary') THEN
-    CREATE DOMAIN admin.varbinary AS bytea;
-  END IF;
-  IF NOT EXISTS (SELECT 1 FROM pg_type t JOIN pg_namespace n ON n.oid = t.typnamespace WHERE n.nspname = 'admin' AND t.typname = 'clob') THEN
-    CREATE DOMAIN admin.clob AS text;
-  END IF;
-  IF NOT EXISTS (SELECT 1 FROM pg_type t JOIN pg_namespace n ON n.oid = t.typnamespace WHERE n.nspname = 'admin' AND t.typname = 'blob') THEN
-    CREATE DOMAIN admin.blob AS bytea;
-  END IF;
+  FOREACH d SLICE 1 IN ARRAY ARRAY[['lvarchar', 'text'], ['lvarbinary', 'bytea'], ['tinyint', 'smallint'],
+    ['binary', 'bytea'], ['varbinary', 'bytea'], ['clob', 'text'], ['blob', 'bytea']] LOOP
+    IF NOT EXISTS (SELECT 1 FROM pg_type t JOIN pg_namespace n ON n.oid = t.typnamespace WHERE n.nspname = 'admin' AND t.typname = d[1]) THEN
+      EXECUTE format('CREATE DOMAIN admin.%I AS %s', d[1], d[2]);
+    END IF;
+  END LOOP;
 END
 $$
 
