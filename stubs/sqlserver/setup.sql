@@ -220,6 +220,14 @@ JOIN pg_depend d ON d.classid = 'pg_rewrite'::regclass AND d.objid = r.oid
 JOIN pg_class t ON t.oid = d.refobjid JOIN pg_namespace tn ON tn.oid = t.relnamespace
 WHERE c.relkind = 'v' AND obj_description(c.oid, 'pg_class') IN ('synonym', 'public synonym')
 ;;
+-- A name as the client writes it ([owner.]name, quoted or not), quoted for PostgreSQL.
+DROP FUNCTION IF EXISTS admin.fc_quoted(varchar) CASCADE;
+CREATE FUNCTION admin.fc_quoted(name varchar)
+RETURNS text
+LANGUAGE sql IMMUTABLE AS $$
+  SELECT string_agg(quote_ident(p), '.' ORDER BY i) FROM unnest(parse_ident(name)) WITH ORDINALITY AS x(p, i)
+$$
+;;
 -- CREATE [PUBLIC] SYNONYM s FOR t: the view of t, in the user's schema (or in admin's when public),
 -- marked as a synonym.
 DROP FUNCTION IF EXISTS admin.fc_create_synonym(varchar, varchar, boolean) CASCADE;
@@ -228,13 +236,9 @@ RETURNS void
 LANGUAGE plpgsql AS $$
 DECLARE
   s text[] := parse_ident(name);
-  t text[] := parse_ident(target);
-  v text;
+  v text := CASE WHEN ispublic THEN format('admin.%I', s[array_length(s, 1)]) ELSE admin.fc_quoted(name) END;
 BEGIN
-  v := CASE WHEN ispublic THEN format('admin.%I', s[array_length(s, 1)])
-            WHEN array_length(s, 1) > 1 THEN format('%I.%I', s[1], s[2]) ELSE format('%I', s[1]) END;
-  EXECUTE format('CREATE VIEW %s AS SELECT * FROM %s', v,
-    CASE WHEN array_length(t, 1) > 1 THEN format('%I.%I', t[1], t[2]) ELSE format('%I', t[1]) END);
+  EXECUTE format('CREATE VIEW %s AS SELECT * FROM %s', v, admin.fc_quoted(target));
   EXECUTE format('COMMENT ON VIEW %s IS %L', v, CASE WHEN ispublic THEN 'public synonym' ELSE 'synonym' END);
 END
 $$
@@ -321,8 +325,7 @@ CREATE FUNCTION admin.fc_modify_column(tbl varchar, col varchar, coltype varchar
 RETURNS void
 LANGUAGE plpgsql AS $$
 DECLARE
-  t text[] := parse_ident(tbl);
-  rel regclass := (CASE WHEN array_length(t, 1) > 1 THEN format('%I.%I', t[1], t[2]) ELSE format('%I', t[1]) END)::regclass;
+  rel regclass := admin.fc_quoted(tbl)::regclass;
   c text := (parse_ident(col))[1];
   cmd text := format('ALTER TABLE %s ALTER COLUMN %I ', rel, c);
 BEGIN
@@ -469,12 +472,11 @@ CREATE FUNCTION admin.fc_explain_plan(target varchar, stmt varchar, query varcha
 RETURNS varchar
 LANGUAGE plpgsql AS $$
 DECLARE
-  name text[] := parse_ident(target);
   tbl text;
   plan json;
   sid varchar := coalesce(stmt, 'qep' || to_char(clock_timestamp(), 'YYYYMMDDHH24MISSUS'));
 BEGIN
-  tbl := CASE WHEN array_length(name, 1) > 1 THEN format('%I.%I', name[1], name[2]) ELSE format('%I', name[1]) END;
+  tbl := admin.fc_quoted(target);
   EXECUTE 'CREATE TABLE IF NOT EXISTS ' || tbl || ' (stmt_id varchar(32), query_id varchar(32), ' ||
     'query_stmt varchar(4000), node_type varchar(64), node_id integer, parent_id integer, ' ||
     'is_supportive char(1), cost real, cardinality real, node_info varchar(1000), child_number integer)';
