@@ -27,7 +27,7 @@ if [ ! -f "$dir/ACEServers.xml" ]; then
     <HostOrIP>127.0.0.1</HostOrIP>
     <UserName>admin</UserName>
     <UserPassword>Sz4bDzUPVQZE+DhHXCkXnA==</UserPassword>
-    <Database>veltalin</Database>
+    <Database>veltalinSQL</Database>
     <Timeout>0</Timeout>
     <SslMode>0</SslMode>
     <SslCert />

@@ -172,6 +172,8 @@ namespace veltalinSqlExplorer {
                               foreach(TreeNode userFolderNode in userNode.Nodes){
                                   if (userFolderNode.ImageIndex == (int)ImageEnumDb.OBJECT)
                                  {
+                                     // The tables are read when their folder opens.
+                                     userFolderNode.Expand();
                                      foreach(TreeNode objectNode in userFolderNode.Nodes){
                                          if (objectNode.Text==table) {
                                              // Old children are cleared and reread so the plan

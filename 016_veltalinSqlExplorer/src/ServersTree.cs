@@ -322,8 +322,10 @@ namespace veltalinSqlExplorer
                             AddNode(node, idx, OBJECT.INDEX, false);
                         break;
                     case OBJECT.SYNONYMS:
-                        foreach (string syn in ReadNames(Command("select sname from admin.syssynonyms where sowner = ? order by sname", owner), null))
-                            AddNode(node, syn, OBJECT.SYNONYM, false);
+                        second = new List<string>();   // "1" tags a public synonym
+                        names = ReadNames(Command("select sname, ispublic from admin.syssynonyms where sowner = ? order by sname", owner), second);
+                        for (int i = 0; i < names.Count; i++)
+                            AddNode(node, names[i], OBJECT.SYNONYM, false).Tag = second[i];
                         break;
                     case OBJECT.TRIGGERS:
                         foreach (string trg in ReadNames(Command("select triggername from admin.systrigger where owner = ? order by triggername", owner), null))

@@ -63,7 +63,7 @@ namespace veltalinSqlExplorer
 
         protected override string MasterDb
         {
-            get { return "ctreeSQL"; }
+            get { return "veltalinSQL"; }
         }
 
         protected override string DbColumn

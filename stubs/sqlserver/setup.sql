@@ -74,6 +74,21 @@ SELECT n.nspname::varchar AS grantee,
 FROM pg_namespace n LEFT JOIN pg_roles r ON r.rolname = n.nspname AND NOT r.rolsuper
 WHERE n.nspname NOT IN ('pg_catalog', 'information_schema', 'public') AND n.nspname NOT LIKE 'pg_%'
 ;;
+-- A column's default as the server keeps it: a literal bare, its keywords (null, user, sysdate,
+-- systime, systimestamp) for PostgreSQL's forms of them.
+DROP FUNCTION IF EXISTS admin.fc_default(text) CASCADE;
+CREATE FUNCTION admin.fc_default(e text)
+RETURNS varchar
+LANGUAGE sql IMMUTABLE AS $$
+  SELECT CASE WHEN e ~* '^null(::.*)?$' THEN 'null'
+              WHEN e ~ '^''.*''::[^'']+$' THEN replace(substring(e from '^''(.*)''::[^'']+$'), '''''', '''')
+              WHEN upper(e) IN ('USER', 'CURRENT_USER') THEN 'user'
+              WHEN upper(e) = 'CURRENT_DATE' THEN 'sysdate'
+              WHEN upper(e) IN ('CURRENT_TIME', 'LOCALTIME') THEN 'systime'
+              WHEN upper(e) IN ('CURRENT_TIMESTAMP', 'LOCALTIMESTAMP', 'NOW()') THEN 'systimestamp'
+              ELSE e END::varchar
+$$
+;;
 -- Columns: width is the length of character types and the precision of numeric;
 -- nullflag N marks NOT NULL; coltype is the server's type name (a domain of admin's by its own).
 DROP VIEW IF EXISTS admin.syscolumns CASCADE;
@@ -86,7 +101,7 @@ SELECT n.nspname::varchar AS owner, c.relname::varchar AS tbl, a.attname::varcha
             WHEN t.typlen > 0 THEN t.typlen
             ELSE 2000 END AS width,
        CASE WHEN t.typname = 'numeric' AND a.atttypmod > 0 THEN (a.atttypmod - 4) & 65535 ELSE 0 END AS scale,
-       pg_get_expr(d.adbin, d.adrelid)::varchar AS dflt_value,
+       admin.fc_default(pg_get_expr(d.adbin, d.adrelid)) AS dflt_value,
        CASE WHEN a.attnotnull THEN 'N' ELSE 'Y' END::char(1) AS nullflag,
        CASE WHEN t.typtype = 'd' AND t.typnamespace = 'admin'::regnamespace THEN t.typname
             ELSE CASE t.typname WHEN 'int2' THEN 'smallint' WHEN 'int4' THEN 'integer' WHEN 'int8' THEN 'bigint'
@@ -253,7 +268,7 @@ DECLARE
   sch text := CASE WHEN ispublic THEN 'admin' WHEN array_length(s, 1) > 1 THEN s[1] ELSE current_schema() END;
 BEGIN
   IF coalesce(obj_description(to_regclass(format('%I.%I', sch, s[array_length(s, 1)])), 'pg_class'), '')
-     NOT IN ('synonym', 'public synonym') THEN
+     <> (CASE WHEN ispublic THEN 'public synonym' ELSE 'synonym' END) THEN
     RAISE EXCEPTION 'synonym % does not exist', name;
   END IF;
   EXECUTE format('DROP VIEW %I.%I', sch, s[array_length(s, 1)]);

@@ -131,11 +131,13 @@ namespace Tests.SqlExplorer
                 RichTextBox result = (RichTextBox)typeof(Form1).GetField("resultTB", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(form);
                 typeof(Form1).GetField("ss", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(form, new ScriptSupport(form, result, form.scriptTB));
                 form.scriptTB.Text = "insert into " + table + " values (3, 'three');\nupdate " + table +
-                    " set name = 'x' where id > 1;\ndelete from " + table + " where id = 1;\n";
+                    " set name = 'x' where id > 1;\ndelete from " + table + " where id = 1;\ncreate table " + table +
+                    "c (id integer);\ninsert into " + table + "c values (1);\ndrop table " + table + "c;\n";
                 typeof(Form1).GetMethod("runB_Click", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(form, new object[] { null, EventArgs.Empty });
                 Assert.Contains("1 record(s) inserted", result.Text);
                 Assert.Contains("2 record(s) updated", result.Text);
                 Assert.Contains("1 record(s) deleted", result.Text);
+                Assert.DoesNotContain("Error", result.Text);
                 Assert.Equal("update " + table + " set name = 'x' where id > 1;", form.scriptTB.Lines[1]);
             }
         }

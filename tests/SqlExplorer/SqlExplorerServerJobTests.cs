@@ -9,6 +9,7 @@ using System.Windows.Forms;
 using Tests.SqlClient;
 using Veltalin.Data.SqlClient;
 using veltalinSqlExplorer;
+using RichTextBox = veltalinSqlExplorer.RichTextBox;
 using Xunit;
 
 namespace Tests.SqlExplorer
@@ -137,7 +138,9 @@ namespace Tests.SqlExplorer
                 form.conn.CreateCommand("create schema " + user).ExecuteNonQuery();
                 try
                 {
-                    form.conn.CreateCommand("create table " + user + ".b (id integer, data lvarbinary, small tinyint)").ExecuteNonQuery();
+                    form.conn.CreateCommand("create table " + user + ".b (id integer, data lvarbinary, small tinyint, " +
+                        "name varchar(10) default 'none', at timestamp default systimestamp)").ExecuteNonQuery();
+                    form.conn.CreateCommand("create index " + user + ".bi on " + user + ".b (id)").ExecuteNonQuery();
                     form.conn.CreateCommand("create table " + user + ".a (id integer)").ExecuteNonQuery();
                     Assert.Equal("", Click(form, Folder(form, user, "Tables"), "&Export Schema (All Tables)", delegate(Form f)
                     {
@@ -149,9 +152,21 @@ namespace Tests.SqlExplorer
                     Assert.True(b >= 0 && b < script.IndexOf("create table \"" + user + "\".\"a\""));
                     Assert.Contains("\"data\" lvarbinary", script);
                     Assert.Contains("\"small\" tinyint", script);
+
+                    // Run back from the Script tab into another owner's tables, with their index
+                    // and defaults.
+                    form.conn.CreateCommand("create schema " + user + "o").ExecuteNonQuery();
+                    RichTextBox result = Private.Get<RichTextBox>(form, "resultTB");
+                    Private.Set(form, "ss", new ScriptSupport(form, result, form.scriptTB));
+                    form.scriptTB.Text = script.Replace("\"" + user + "\"", "\"" + user + "o\"");
+                    Private.Call(form, "runB_Click", null, EventArgs.Empty);
+                    Assert.DoesNotContain("Error", result.Text);
+                    Assert.Equal("bi systimestamp none", form.conn.CreateCommand("select max(idxname) || ' ' || max(dflt_value) || ' ' || min(dflt_value) " +
+                        "from admin.sysindexes i, admin.syscolumns c where i.tblowner = '" + user + "o' and c.owner = i.tblowner and c.tbl = 'b'").ExecuteScalar());
                 }
                 finally
                 {
+                    form.conn.CreateCommand("drop schema if exists " + user + "o cascade").ExecuteNonQuery();
                     form.conn.CreateCommand("drop schema " + user + " cascade").ExecuteNonQuery();
                     File.Delete(file);
                 }
@@ -214,6 +229,9 @@ namespace Tests.SqlExplorer
                 Assert.Equal(4, Convert.ToInt32(form.conn.CreateCommand("select id from " + synonym).ExecuteScalar()));
                 Assert.Equal("Drop Object;", Click(form, Child(synonyms, synonym), "&Drop", null));
                 Assert.Null(Child(Folder(form, "admin", "Synonyms"), synonym));
+                form.conn.CreateCommand("create public synonym " + synonym + " for " + table).ExecuteNonQuery();
+                Assert.Equal("Drop Object;", Click(form, Child(Folder(form, "admin", "Synonyms"), synonym), "&Drop", null));
+                Assert.Null(Child(Folder(form, "admin", "Synonyms"), synonym));
 
                 TreeNode triggers = Folder(form, "admin", "Triggers");
                 Assert.Equal("Drop Object;", Click(form, Child(triggers, trigger), "&Drop", null));
@@ -273,16 +291,19 @@ namespace Tests.SqlExplorer
         }
 
         [Fact]
-        public void WrongPasswordShowsItsMessage()
+        public void LogOnToTheDefaultDatabaseAndWithAWrongPassword()
         {
             using (Form1 form = new Form1(new string[0]))
             {
-                foreach (string[] v in new[] { new[] { "defaultServer", "127.0.0.1" }, new[] { "defaultServerPort", m_server.Port.ToString() },
-                                               new[] { "defaultDatabase", "veltalin" }, new[] { "defaultPassword", "wrong" } })
-                    typeof(Form1).GetField(v[0], BindingFlags.NonPublic | BindingFlags.Instance).SetValue(form, v[1]);
-                List<string> shown = Dialogs(form, () => typeof(Form1).GetMethod("Connect", BindingFlags.NonPublic | BindingFlags.Instance,
-                    null, new[] { typeof(bool) }, null).Invoke(form, new object[] { false }));
-                Assert.Equal(new[] { "Error : 451\n\nInvalid password." }, shown);
+                Private.Set(form, "defaultServer", "127.0.0.1");
+                Private.Set(form, "defaultServerPort", m_server.Port.ToString());
+                Private.Set(form, "defaultPassword", "wrong");
+                Action connect = () => typeof(Form1).GetMethod("Connect", BindingFlags.NonPublic | BindingFlags.Instance,
+                    null, new[] { typeof(bool) }, null).Invoke(form, new object[] { false });
+                Assert.Equal(new[] { "Error : 451\n\nInvalid password." }, Dialogs(form, connect));
+                Private.Set(form, "defaultPassword", "ADMIN");
+                Assert.StartsWith("You are connected to", Assert.Single(Dialogs(form, connect)));
+                Assert.Equal("veltalinSQL", form.conn.Database);
             }
         }
 
@@ -348,10 +369,10 @@ namespace Tests.SqlExplorer
             {
                 string table = Name("p");
                 form.conn.CreateCommand("create table " + table + " (id integer primary key, name varchar(20))").ExecuteNonQuery();
-                form.conn.CreateCommand("explain plan into admin.qep_tbl set statement_id = '" + table + "' for select a.name from " +
-                    table + " a, " + table + " b where a.id = b.id order by a.name;").ExecuteNonQuery();
-
-                Private.Call(form, "ExecutePlanQuery", "qep_tbl", table);
+                // Right after connecting, the user's Tables folder never opened.
+                form.treeView1.UpdateMainTree();
+                IntPtr handle = form.treeView1.Handle;
+                Private.Call(form, "ExecPlan", "select a.name from " + table + " a, " + table + " b where a.id = b.id order by a.name;");
                 DataGridView grid = (DataGridView)Private.Get(form, "planDataGridView");
                 Assert.True(grid.Rows.Count > 3);
                 Assert.Equal("project", grid.Rows[0].Cells[2].Value);

@@ -311,7 +311,7 @@ namespace Veltalin.SqlServer
             Program.SetUp(m_pg);
             string schema = "\"" + m_user.ToLowerInvariant().Replace("\"", "\"\"") + "\"";
             using (NpgsqlCommand cmd = new NpgsqlCommand("CREATE SCHEMA IF NOT EXISTS " + schema +
-                "; SET search_path TO " + schema + ", admin, pg_catalog", m_pg))
+                "; SET search_path TO " + schema + ", admin, pg_catalog; SET admin.user_schema TO '" + schema.Replace("'", "''") + "'", m_pg))
                 cmd.ExecuteNonQuery();
         }
 

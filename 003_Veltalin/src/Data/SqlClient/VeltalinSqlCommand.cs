@@ -405,10 +405,9 @@ namespace Veltalin.Data.SqlClient
         }
 
         /// <summary>
-        /// An insert, update or delete runs and gives a reader without rows that tells its
-        /// RecordsAffected. Another statement without a result set runs (and is committed outside
-        /// a transaction) but gives no reader: the call ends with the error JDBC_ERR_NORESULT
-        /// (26033), which callers take as success.
+        /// A statement without a result set (an insert, update or delete, a create, alter or drop)
+        /// runs, is committed outside a transaction, and gives a reader without rows that tells
+        /// its RecordsAffected.
         /// </summary>
         public new VeltalinSqlDataReader ExecuteReader(CommandBehavior behavior)
         {
@@ -418,9 +417,10 @@ namespace Veltalin.Data.SqlClient
                 BindParameters();
                 m_recordsAffected = -1;
                 FcStatementType type = m_statement.GetStatementType();
-                if (type == FcStatementType.SQL_INSERT || type == FcStatementType.SQL_UPDATE || type == FcStatementType.SQL_DELETE)
+                if (type != FcStatementType.SQL_SELECT && m_statement.NColumns == 0)
                 {
                     m_recordsAffected = m_statement.ExecuteNonQuery();
+                    ReadOutputParameters();
                     CommitImplicit();
                     return new VeltalinSqlDataReader(this, m_connection, null, behavior);
                 }
