@@ -127,6 +127,7 @@ namespace veltalinISAMExplorer
 					CurrentConnection.ServerName = values.ServerName;
 					CurrentConnection.MachineName = values.MachineName;
 					CurrentConnection.IsamPort = values.IsamPort;
+					CurrentConnection.UseIsamPort = !string.IsNullOrEmpty(values.IsamPort);
 					CurrentConnection.UserName = values.UserName;
 					CurrentConnection.UserPassword = new StringBuilder(values.UserPassword);
 					showDialog = false;

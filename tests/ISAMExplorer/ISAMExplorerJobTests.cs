@@ -143,6 +143,23 @@ namespace Tests.ISAMExplorer
             }
         }
 
+        [Fact]
+        public void PluginLogsOnToTheHostsServerName()
+        {
+            using (Form1 form = new Form1())
+            {
+                // The preferred server uses its port; the host gives a server name and no port.
+                form.BeforeConnection += delegate
+                {
+                    return new ConnectValues { CommonConnect = true, ServerName = "VELTALIN", MachineName = "127.0.0.1", IsamPort = "", UserName = "admin", UserPassword = "ADMIN" };
+                };
+                form.SetIsPlugin();
+                form.Show();
+                Assert.True((bool)Call(form, "AutoLogin", false));
+                Assert.Equal("VELTALIN@127.0.0.1", form.ConnectionString);
+            }
+        }
+
         /// <summary>
         /// Opens the External Table dialog, fills it and clicks OK; then selects the table.
         /// </summary>
