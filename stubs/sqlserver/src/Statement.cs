@@ -107,11 +107,12 @@ namespace Veltalin.SqlServer
             @"^explain\s+plan\s+into\s+(\S+)\s+(?:set\s+statement_id\s*=\s*'((?:[^']|'')*)'\s+)?for\s+(.*)$",
             RegexOptions.IgnoreCase | RegexOptions.Singleline);
         private static readonly Regex CreateUser = new Regex(
-            @"^create\s+user\s+(""(?:[^""]|"""")*""|\w+)\s+identified\s+by\s+'((?:[^']|'')*)'$",
+            @"^create\s+user\s+(" + NamePart + @")\s+identified\s+by\s+'((?:[^']|'')*)'$",
             RegexOptions.IgnoreCase);
         private static readonly Regex Identity = new Regex(
             @"\Gidentity\s*\(\s*([-+]?\d+)\s*,\s*([-+]?\d+)\s*\)", RegexOptions.IgnoreCase);
-        private const string Ident = @"(?:""(?:[^""]|"""")*""|\w+)(?:\s*\.\s*(?:""(?:[^""]|"""")*""|\w+))?";
+        private const string NamePart = @"(?:""(?:[^""]|"""")*""|\w+)";   // one part of [owner.]name, quoted or not
+        private const string Ident = NamePart + @"(?:\s*\.\s*" + NamePart + ")?";
         private static readonly Regex Modify = new Regex(
             @"^alter\s+table\s+(" + Ident + @")\s+modify\s+(" + Ident + @")\s+(.*?)(\s+not\s+null)?(?:\s+default\s+(.*?))?\s*$",
             RegexOptions.IgnoreCase | RegexOptions.Singleline);
@@ -122,9 +123,9 @@ namespace Veltalin.SqlServer
         private static readonly Regex DropTrigger = new Regex(
             @"^drop\s+trigger\s+(" + Ident + @")$", RegexOptions.IgnoreCase);
         private static readonly Regex SetSchema = new Regex(
-            @"^set\s+schema\s+(""(?:[^""]|"""")*""|\w+)$", RegexOptions.IgnoreCase);
+            @"^set\s+schema\s+(" + NamePart + ")$", RegexOptions.IgnoreCase);
         private static readonly Regex IndexOwner = new Regex(
-            @"^(create\s+(?:unique\s+)?index\s+)(?:""(?:[^""]|"""")*""|\w+)\s*\.\s*", RegexOptions.IgnoreCase);
+            @"^(create\s+(?:unique\s+)?index\s+)" + NamePart + @"\s*\.\s*", RegexOptions.IgnoreCase);
         private static readonly Regex Money = new Regex(
             @"\Gmoney(?:\s*\(\s*(\d+)\s*(?:,\s*(\d+)\s*)?\))?", RegexOptions.IgnoreCase);
         private static readonly Regex BinaryLength = new Regex(
@@ -135,7 +136,7 @@ namespace Veltalin.SqlServer
             { "sysdate", "current_date" }, { "systime", "localtime" }, { "systimestamp", "localtimestamp" }
         };
         private static readonly Regex InsertInto = new Regex(
-            @"^insert\s+into\s+((?:""(?:[^""]|"""")*""|\w+)(?:\s*\.\s*(?:""(?:[^""]|"""")*""|\w+))?)",
+            @"^insert\s+into\s+(" + Ident + ")",
             RegexOptions.IgnoreCase);
 
         /// <summary>
