@@ -6,13 +6,13 @@
 
 CREATE SCHEMA IF NOT EXISTS admin
 ;;
--- Tables and views: T table, V view, S system table (the catalog itself: admin's sys views); Y/N
--- whether the table has a primary key, foreign key, check and unique constraint; id in the order
--- of their making. A synonym (a view marked as one) is no table.
+-- Tables and views: T table, V view, S system table (the catalog itself: admin's sys views and
+-- tables); Y/N whether the table has a primary key, foreign key, check and unique constraint; id in
+-- the order of their making. A synonym (a view marked as one) is no table.
 DROP VIEW IF EXISTS admin.systables CASCADE;
 CREATE VIEW admin.systables AS
 SELECT n.nspname::varchar AS owner, c.relname::varchar AS tbl,
-       CASE WHEN n.nspname = 'admin' AND c.relkind = 'v' AND c.relname LIKE 'sys%' THEN 'S' WHEN c.relkind = 'v' THEN 'V' ELSE 'T' END::char(1) AS tbltype,
+       CASE WHEN n.nspname = 'admin' AND c.relname LIKE 'sys%' THEN 'S' WHEN c.relkind = 'v' THEN 'V' ELSE 'T' END::char(1) AS tbltype,
        CASE WHEN EXISTS (SELECT 1 FROM pg_constraint k WHERE k.conrelid = c.oid AND k.contype = 'p') THEN 'Y' ELSE 'N' END::char(1) AS has_pcnstrs,
        CASE WHEN EXISTS (SELECT 1 FROM pg_constraint k WHERE k.conrelid = c.oid AND k.contype = 'f') THEN 'Y' ELSE 'N' END::char(1) AS has_fcnstrs,
        CASE WHEN EXISTS (SELECT 1 FROM pg_constraint k WHERE k.conrelid = c.oid AND k.contype = 'c') THEN 'Y' ELSE 'N' END::char(1) AS has_ccnstrs,
@@ -462,8 +462,12 @@ CREATE FUNCTION admin.last_rowid()
 RETURNS varchar
 LANGUAGE sql STABLE AS $$ SELECT current_setting('veltalin.last_rowid', true)::varchar $$
 ;;
--- CREATE USER u IDENTIFIED BY 'p': a role of the cluster, with its password, and the user's
--- schema in this database.
+-- The users made by CREATE USER in this database, with the password each logs on with (a system
+-- table, kept across starts).
+CREATE TABLE IF NOT EXISTS admin.sysusers (name varchar PRIMARY KEY, password varchar NOT NULL)
+;;
+-- CREATE USER u IDENTIFIED BY 'p': a role of the cluster, with its password, the user's schema
+-- and its log-on in this database.
 DROP FUNCTION IF EXISTS admin.fc_create_user(varchar, varchar) CASCADE;
 CREATE FUNCTION admin.fc_create_user(name varchar, password varchar)
 RETURNS void
@@ -475,6 +479,7 @@ BEGIN
     EXECUTE format('CREATE ROLE %I LOGIN PASSWORD %L', u, password);
   END IF;
   EXECUTE format('CREATE SCHEMA %I', u);
+  INSERT INTO admin.sysusers VALUES (u, password) ON CONFLICT ON CONSTRAINT sysusers_pkey DO UPDATE SET password = excluded.password;
 END
 $$
 ;;

@@ -238,11 +238,25 @@ namespace Tests.SqlClient
         }
 
         [Fact]
-        public void WrongPasswordIsRefused()
+        public void UserMadeByCreateUserLogsOnAndAWrongPasswordIsRefused()
         {
-            VeltalinSqlConnection conn = new VeltalinSqlConnection(m_server.ConnectionString(password: "wrong"));
-            Assert.ThrowsAny<Exception>(() => conn.Open());
-            Assert.Equal(ConnectionState.Closed, conn.State);
+            string user = "u" + Guid.NewGuid().ToString("N").Substring(0, 12);
+            using (VeltalinSqlConnection conn = Open())
+                Run(conn, "create user " + user + " identified by 'Pw1'");
+            using (VeltalinSqlConnection conn = new VeltalinSqlConnection(m_server.ConnectionString("Pw1", user)))
+            {
+                conn.Open();
+                using (VeltalinSqlCommand cmd = new VeltalinSqlCommand("select current_schema", conn))
+                    Assert.Equal(user, cmd.ExecuteScalar());
+            }
+            foreach (string connectionString in new[] { m_server.ConnectionString("wrong"), m_server.ConnectionString("pw1", user),
+                m_server.ConnectionString("Pw1", "nosuchuser") })
+            {
+                VeltalinSqlConnection conn = new VeltalinSqlConnection(connectionString);
+                VeltalinSqlException e = Assert.Throws<VeltalinSqlException>(() => conn.Open());
+                Assert.Equal(-17451, e.ErrorNumber);
+                Assert.Equal(ConnectionState.Closed, conn.State);
+            }
         }
     
         [Fact]

@@ -61,9 +61,9 @@ namespace Tests.SqlClient
             }
         }
 
-        public string ConnectionString(string password = "ADMIN")
+        public string ConnectionString(string password = "ADMIN", string user = "admin")
         {
-            return "Data Source=127.0.0.1;Port Number=" + Port + ";Initial Catalog=veltalin;User ID=admin;Password=" +
+            return "Data Source=127.0.0.1;Port Number=" + Port + ";Initial Catalog=veltalin;User ID=" + user + ";Password=" +
                 password + ";Pooling=False";
         }
 

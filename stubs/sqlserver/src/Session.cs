@@ -245,7 +245,8 @@ namespace Veltalin.SqlServer
 
         /// <summary>
         /// RemAttach: first the salted challenge, then the check of the client's hash against the
-        /// user and password of the settings.
+        /// password of the user: the user and password of the settings, or a user made by CREATE
+        /// USER in the database (admin.sysusers).
         /// </summary>
         private int Attach(FcStream input, byte[] body, FcStream reply)
         {
@@ -261,16 +262,13 @@ namespace Veltalin.SqlServer
                 reply.Write(m_challenge, 0, m_challenge.Length);
                 return 0;
             }
-            byte[] expected = LoginHash(m_challenge, Program.Settings["Password"]);
+            byte[] challenge = m_challenge;
             m_challenge = null;
-            bool ok = body.Length >= 64 && string.Equals(m_user, Program.Settings["User"], StringComparison.OrdinalIgnoreCase);
-            for (int i = 0; ok && i < 64; i++)
-                ok = body[i] == expected[i];
+            bool ok = false;
             SqlCA ca = new SqlCA();
-            if (!ok)
+            ca.Run(() => ok = OpenDatabase(challenge, body));
+            if (ca.Code >= 0 && !ok)
                 ca.Fail((int)FcError.VELTALIN_LPWD_ERR, FcSqlException.GetErrorMessage((int)FcError.VELTALIN_LPWD_ERR));
-            else
-                ca.Run(OpenDatabase);
             ca.Write(reply);
             reply.Write(ca.Code);
             return 0;
@@ -298,10 +296,11 @@ namespace Veltalin.SqlServer
 
         /// <summary>
         /// Each server database is the PostgreSQL database of its name, its catalog set up on the
-        /// first attach. The user's schema holds its tables; the catalog (admin) is found after
+        /// first attach. A user whose hash does not match its password is refused (false) before
+        /// anything is made. The user's schema holds its tables; the catalog (admin) is found after
         /// it, before PostgreSQL's own.
         /// </summary>
-        private void OpenDatabase()
+        private bool OpenDatabase(byte[] challenge, byte[] hash)
         {
             NpgsqlConnectionStringBuilder builder = new NpgsqlConnectionStringBuilder(Program.Settings["PostgreSQL"]);
             if (!string.IsNullOrEmpty(m_database))
@@ -309,10 +308,28 @@ namespace Veltalin.SqlServer
             m_pg = new NpgsqlConnection(builder.ConnectionString);
             m_pg.Open();
             Program.SetUp(m_pg);
+            string password = Program.Settings["Password"];
+            if (!string.Equals(m_user, Program.Settings["User"], StringComparison.OrdinalIgnoreCase))
+                using (NpgsqlCommand cmd = new NpgsqlCommand("SELECT password FROM admin.sysusers WHERE name = @name", m_pg))
+                {
+                    cmd.Parameters.AddWithValue("name", m_user.ToLowerInvariant());
+                    password = cmd.ExecuteScalar() as string;
+                }
+            bool ok = password != null && hash.Length >= 64;
+            byte[] expected = ok ? LoginHash(challenge, password) : null;
+            for (int i = 0; ok && i < 64; i++)
+                ok = hash[i] == expected[i];
+            if (!ok)
+            {
+                m_pg.Dispose();
+                m_pg = null;
+                return false;
+            }
             string schema = "\"" + m_user.ToLowerInvariant().Replace("\"", "\"\"") + "\"";
             using (NpgsqlCommand cmd = new NpgsqlCommand("CREATE SCHEMA IF NOT EXISTS " + schema +
                 "; SET search_path TO " + schema + ", admin, pg_catalog; SET admin.user_schema TO '" + schema.Replace("'", "''") + "'", m_pg))
                 cmd.ExecuteNonQuery();
+            return true;
         }
 
         private void EndTransaction(bool commit)
