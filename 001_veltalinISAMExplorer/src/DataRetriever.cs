@@ -260,6 +260,8 @@ namespace veltalinISAMExplorer
                                 col.DataType = typeof(DateTime);
                                 break;
                             case CtBool:
+                                col.DataType = typeof(string);
+                                break;
                             case CtChar:
                             case CtCharU:
                             case CtBigInt:
@@ -461,12 +463,12 @@ namespace veltalinISAMExplorer
                             if (err == FieldNullError
                                 || err == NoConvertError)
                             {
-                                row[col.ColumnName] = "";
+                                row[col.ColumnName] = DBNull.Value;
                             }
                             else if (err > FieldErrorRangeStart
                                 && err < FieldErrorRangeEnd)
                             {
-                                row[col.ColumnName] = we.GetErrorMsg();
+                                row[col.ColumnName] = col.DataType == typeof(string) ? (object)we.GetErrorMsg() : DBNull.Value;
                             }
                             else
                             {
@@ -475,9 +477,11 @@ namespace veltalinISAMExplorer
                         }
                         catch (Exception)
                         {
-                            // Any non-database failure while filling a cell puts 0 in that cell,
-                            // so one bad value does not stop the page.
-                            row[col.ColumnName] = 0;
+                            // Any non-database failure while filling a cell puts 0 in that cell
+                            // (or leaves byte-array and date cells empty), so one bad value does
+                            // not stop the page.
+                            row[col.ColumnName] = (col.DataType == typeof(byte[]) || col.DataType == typeof(DateTime))
+                                ? (object)DBNull.Value : 0;
                         }
                         cellNum++;
                     }
