@@ -205,8 +205,10 @@ namespace veltalinISAMExplorer
 					{
 						if (defaultServer != null)
 						{
+							ACEServer previousServer = currentServer;
 							serversCB.Text = defaultServer.FriendlyName;
-							SetCurrentServer(defaultServer);
+							if (currentServer == previousServer)
+								SetCurrentServer(defaultServer);
 						}
 					}								
 				}
@@ -333,8 +335,7 @@ namespace veltalinISAMExplorer
 		{
 			if(CurrentConnection.IsActive())
 			{
-				// Without a rebuild the grid is still cleared, and rows are only added inside the
-				// rebuild branch, so the grid stays empty.
+				// Without a rebuild the tree nodes are kept; the grid is always cleared and refilled.
 				if(nodeRebuild)
 					node.Nodes.Clear();
 				// Formatting for Grid
@@ -362,11 +363,11 @@ namespace veltalinISAMExplorer
 								dbTreeNode.SelectedImageIndex=(int)Item.DATABASE;
 								dbTreeNode.Text=dbName.ToString();
 								node.Nodes.Add(dbTreeNode);
+							}
 
                                 strings[0] = dbName.ToString();
                                 strings[1] = path.ToString();
                                 sessionDataGridView.Rows.Add(strings);
-							}
 						}
 						while(CurrentConnection.NextDatabase(dbName, path));
 					}
