@@ -390,11 +390,14 @@ namespace veltalinISAMExplorer
 		private void ExportIsam_Click(object sender, EventArgs e)
 		{
 			// If no output directory was chosen yet, the picker is shown first. When it is
-			// cancelled, dumpOutDir stays empty and the files go to paths starting with a
-			// backslash.
+			// cancelled, dumpOutDir stays empty and nothing is exported.
 			if (dumpOutDir.Length == 0)
 			{
 				selectOutputDirectoryToolStripMenuItem_Click(sender, e);
+			}
+			if (dumpOutDir.Length == 0)
+			{
+				return;
 			}
 			DumpStructure();
 		}
@@ -542,7 +545,7 @@ namespace veltalinISAMExplorer
 				DataGridViewCell cell = recordsDataGridView[e.ColumnIndex, e.RowIndex];
 				// A checkbox edit is pushed into the cell value right away on mouse up instead of
 				// waiting for the cell to lose focus.
-				if (cell is DataGridViewCheckBoxCell && (string)cell.Value != cell.EditedFormattedValue.ToString())
+				if (cell is DataGridViewCheckBoxCell && cell.Value?.ToString() != cell.EditedFormattedValue.ToString())
 				{
 					cell.Value = cell.EditedFormattedValue;
 				}
