@@ -2651,6 +2651,7 @@ namespace veltalinSecurityAdmin
 						{
 							SaveAutoLogin();
 						}
+						logged = true;
 						DisplayUsers();
 						tabControl1.Enabled = true;
 						usersMenu.Enabled = true;
@@ -3278,7 +3279,7 @@ namespace veltalinSecurityAdmin
 				DataGrid dg = ( DataGrid )sender;
 				if (dg.CurrentRowIndex >= 0 && dg.CurrentRowIndex < FileTable.Rows.Count)
 				{
-					DataRow row = FileTable.Rows[dg.CurrentRowIndex];
+					DataRow row = ((DataRowView)((CurrencyManager)BindingContext[dg.DataSource,dg.DataMember]).List[dg.CurrentRowIndex]).Row;
 					fileName.Text = (string)row["fil_name"];
 					FillCombos();
 					fileGroup.Text = (string)row["fil_group"];

@@ -417,10 +417,12 @@ namespace TorraTra.Dtree
 		{
 			if (Data == null || !m_AllowEdit) return;
 			ArrayList rows = new ArrayList();
-			for (int i = 0; i < Data.Rows.Count; i++)
-				if (IsSelected(i)) rows.Add(Data.Rows[i]);
-			if (rows.Count == 0 && CurrentRowIndex >= 0 && CurrentRowIndex < Data.Rows.Count)
-				rows.Add(Data.Rows[CurrentRowIndex]);
+			// Selected and current rows are positions in the view, which a sorted grid reorders.
+			DataView view = (DataView)((CurrencyManager)BindingContext[DataSource]).List;
+			for (int i = 0; i < view.Count; i++)
+				if (IsSelected(i)) rows.Add(view[i].Row);
+			if (rows.Count == 0 && CurrentRowIndex >= 0 && CurrentRowIndex < view.Count)
+				rows.Add(view[CurrentRowIndex].Row);
 			try
 			{
 				DataColumn off = OffsetColumn();
