@@ -105,7 +105,7 @@ namespace Veltalin.Data.SqlClient.Schema
 					{
 						whereClause.Append( " AND " );
 					}
-					whereClause.AppendFormat( CultureInfo.CurrentCulture, "idxname = :p{0}", paramCount++ );
+					whereClause.AppendFormat( CultureInfo.CurrentCulture, "idx.idxname = :p{0}", paramCount++ );
 
 
 				}
@@ -134,7 +134,7 @@ namespace Veltalin.Data.SqlClient.Schema
 			foreach ( DataRow row in schema.Rows )
 			{
 				// IS_UNIQUE
-				if ( row[ "IS_UNIQUE" ] == DBNull.Value || Convert.ToInt32( row[ "IS_UNIQUE" ], CultureInfo.InvariantCulture ) == 0 )
+				if ( row[ "UNIQUE_KEY" ] == DBNull.Value || Convert.ToInt32( row[ "UNIQUE_KEY" ], CultureInfo.InvariantCulture ) == 0 )
 				{
 					row[ "IS_UNIQUE" ] = false;
 				}
