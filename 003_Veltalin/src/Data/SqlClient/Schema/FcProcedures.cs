@@ -92,6 +92,14 @@ namespace Veltalin.Data.SqlClient.Schema
 					// value is not bound as a parameter afterwards.
 					restrictions[1] = null;
 				}
+
+				// Process the procedure name restriction
+				if ( restrictions.Length >= 3 && restrictions[ 2 ] != null )
+				{
+					string procName = restrictions[ 2 ].Replace( "'", "''" );
+					whereClause.Append( " AND t.proc_name = '" + procName + "' " );
+					restrictions[ 2 ] = null;
+				}
 			}
 
 			if ( whereClause.Length > 0 )
