@@ -212,7 +212,7 @@ namespace Veltalin.SqlClient
             }
 
 
-            string statementUP = Statement.ToUpper();
+            string statementUP = Statement.ToUpperInvariant();
 
             // Escape braces become spaces so "{call p}" is classified like "call p".
             statementUP = statementUP.Replace('{', ' ').Replace('}', ' ').Trim();

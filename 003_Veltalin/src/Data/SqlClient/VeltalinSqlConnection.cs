@@ -78,7 +78,7 @@ namespace Veltalin.Data.SqlClient
 		{
 			get
 			{
-				return m_connectionOptions.UserID.ToLower();
+				return m_connectionOptions.UserID.ToLowerInvariant();
 			}
 		}
 
@@ -244,7 +244,7 @@ namespace Veltalin.Data.SqlClient
 						// Prefix rules: "basic" gives "ssl:"; "peerauthentication" gives
 						// "ssl{CN}:", with DataSource used when SslCertCN is empty; any other
 						// non-empty value gives "ssl{}:"; an empty value gives no prefix.
-						switch (m_connectionOptions.Ssl.ToLower())
+						switch (m_connectionOptions.Ssl.ToLowerInvariant())
 						{
 							case "basic":
 								dataSource = "ssl:";

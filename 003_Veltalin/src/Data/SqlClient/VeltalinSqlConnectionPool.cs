@@ -179,7 +179,7 @@ namespace Veltalin.Data.SqlClient
 		private FcPooledConnection Create()
 		{
 			string dataSource = string.Empty;
-			switch (m_options.Ssl.ToLower())
+			switch (m_options.Ssl.ToLowerInvariant())
 			{
 				case "basic":
 					dataSource = "ssl:";

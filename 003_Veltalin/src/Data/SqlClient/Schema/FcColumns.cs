@@ -104,7 +104,7 @@ namespace Veltalin.Data.SqlClient.Schema
 
                 String typeName = row["FIELD_TYPE"].ToString();
                 VeltalinSqlDbType colType = TypeHelper.GetDbDataType(typeName, scale);
-                row["COLUMN_DATA_TYPE"] = TypeHelper.GetDataTypeName(colType).ToLower(CultureInfo.CurrentCulture);
+                row["COLUMN_DATA_TYPE"] = TypeHelper.GetDataTypeName(colType).ToLower(CultureInfo.InvariantCulture);
                 // Binary types report Int32.MaxValue as their size. Character types take
                 // CHARACTER_MAX_LENGTH, and every other type gets CHARACTER_OCTET_LENGTH 0.
                 if (colType == VeltalinSqlDbType.Binary || colType == VeltalinSqlDbType.VarBinary)

@@ -181,7 +181,7 @@ namespace Veltalin.Data.SqlClient.Schema
 				// the same type string can map to different types depending on scale.
 				VeltalinSqlDbType dbDataType = TypeHelper.GetDbDataType( fieldType, scale );
 
-				row[ "PARAMETER_DATA_TYPE" ] = TypeHelper.GetDataTypeName( dbDataType ).ToLower(CultureInfo.CurrentCulture);
+				row[ "PARAMETER_DATA_TYPE" ] = TypeHelper.GetDataTypeName( dbDataType ).ToLower(CultureInfo.InvariantCulture);
 
 				// if data type is character, size should be CHARACTER_MAX_LENGTH
 				// if data type is numeric, calculate precison from size

@@ -146,7 +146,7 @@ namespace Veltalin.Data.SqlClient.Schema
 			// The collection is matched case-insensitively here, but the XML lookup above is
 			// exact. The names must therefore match the resource in case before this point is
 			// reached.
-			switch ( collectionName.ToLower(CultureInfo.CurrentCulture) )
+			switch ( collectionName.ToLower(CultureInfo.InvariantCulture) )
 			{
 				case "columns":
 					schema = new FcColumns();

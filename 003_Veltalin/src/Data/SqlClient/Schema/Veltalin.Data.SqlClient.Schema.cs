@@ -233,7 +233,7 @@ namespace Veltalin.Data.SqlClient.Schema
                 // "numeric".
                 row["COLUMN_DATA_TYPE"] =
                     TypeHelper.GetDataTypeName(dataType).ToLower(
-                    CultureInfo.CurrentUICulture);
+                    CultureInfo.InvariantCulture);
 
                 // Only character columns keep a size; CHARACTER_MAX_LENGTH is read here before the
                 // column is removed further down.
