@@ -79,6 +79,14 @@ namespace Veltalin.Data.SqlClient.Schema
 					restrictions[1] = null;
 				}
 
+				// Process the synonym name restriction
+				if ( restrictions.Length >= 3 && restrictions[ 2 ] != null )
+				{
+					string synonymName = restrictions[ 2 ].Replace( "'", "''" );
+					whereClause.Insert( 0, "(" ).Append( ") and t.sname = '" + synonymName + "' " );
+					restrictions[2] = null;
+				}
+
 			}
 
 			if ( whereClause.Length > 0 )
