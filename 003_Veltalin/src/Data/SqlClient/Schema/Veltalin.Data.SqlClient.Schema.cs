@@ -198,7 +198,7 @@ namespace Veltalin.Data.SqlClient.Schema
                         CultureInfo.InvariantCulture);
                 }
 
-                if (row["IS_NULLABLE"] == DBNull.Value)
+                if (row["IS_NULLABLE"] != DBNull.Value)
                 {
                     if ((string)row["IS_NULLABLE"] == "Y")
                     {
