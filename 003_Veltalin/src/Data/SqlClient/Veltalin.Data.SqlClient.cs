@@ -81,7 +81,7 @@ namespace Veltalin.Data.SqlClient
       VeltalinSqlConnectionPool pool = null;
       lock (InternalSyncObject)
       {
-        int key = ConnectionString.GetHashCode();
+        string key = ConnectionString;
         if (ConnectionPools.ContainsKey(key))
           pool = (VeltalinSqlConnectionPool)ConnectionPools[key];
       }
@@ -100,13 +100,12 @@ namespace Veltalin.Data.SqlClient
         {
           lock (ConnectionPools.SyncRoot)
           {
-            // Pools are keyed by the string's hash code, not the string itself, so two different
-            // connection strings with equal hashes share one entry; a duplicate key also makes
+            // Pools are keyed by the connection string itself; a duplicate key makes
             // Hashtable.Add throw.
-            int key = ConnectionString.GetHashCode();
+            string key = ConnectionString;
             // One handler is created per pool and stored under the same key, so the pool and its
             // handler are always added and removed together.
-            EmptyPoolEventHandler handler = new EmptyPoolEventHandler(OnEmptyPool);
+            EmptyPoolEventHandler handler = delegate { OnEmptyPool(key, EventArgs.Empty); };
             // The handler is added before the pool; if the pool constructor throws, the handler
             // entry stays behind under this key.
             EventHandlers.Add(key, handler);
@@ -144,7 +143,7 @@ namespace Veltalin.Data.SqlClient
       lock (InternalSyncObject)
         lock (ConnectionPools.SyncRoot)
         {
-          int key = ConnectionString.GetHashCode();
+          string key = ConnectionString;
           if (ConnectionPools.ContainsKey(key))
           {
             VeltalinSqlConnectionPool pool = (VeltalinSqlConnectionPool)ConnectionPools[key];
@@ -155,7 +154,7 @@ namespace Veltalin.Data.SqlClient
         }
     }
     /// <summary>
-    /// Called through the handler given to a pool. The sender must be the boxed int hash key of
+    /// Called through the handler given to a pool. The sender must be the connection string key of
     /// that pool, otherwise the cast throws; an unknown key is ignored.
     /// </summary>
     private void OnEmptyPool(object sender, EventArgs e)
@@ -164,7 +163,7 @@ namespace Veltalin.Data.SqlClient
       // another thread holds the outer lock without entering it.
       lock (ConnectionPools.SyncRoot)
       {
-        int key = (int)sender;
+        string key = (string)sender;
         if (ConnectionPools.ContainsKey(key))
         {
           EmptyPoolEventHandler handler
@@ -407,8 +406,14 @@ namespace Veltalin.Data.SqlClient
     [ComponentModel.Browsable(false)]
     public IsolationLevel IsolationLevel
     {
-      // The direct cast needs an IsolationLevel value; a parsed string would make it throw.
-      get { return (IsolationLevel)GetProperty("Isolation Level"); }
+      // A parsed string is converted by name; any other stored value is cast directly.
+      get
+      {
+        object val = GetProperty("Isolation Level");
+        if (val is string)
+          return (IsolationLevel)Enum.Parse(typeof(IsolationLevel), (string)val, true);
+        return (IsolationLevel)val;
+      }
       set { this["Isolation Level"] = value; }
     }
     #endregion
