@@ -298,22 +298,30 @@ namespace Veltalin.Data.SqlClient
 			{
 				lock (this)
 				{
-					if (m_connection != null)
+					try
 					{
-						// Pooled links go back to the pool instead of being closed, and the pool
-						// decides whether to keep them.
-						if (m_connection is FcPooledConnection)
+						if (m_connection != null)
 						{
-							m_pool.Release((FcPooledConnection) m_connection);
-						}
-						else
-						{
-							m_connection.Close();
+							// Pooled links go back to the pool instead of being closed, and the pool
+							// decides whether to keep them.
+							if (m_connection is FcPooledConnection)
+							{
+								m_pool.Release((FcPooledConnection) m_connection);
+							}
+							else
+							{
+								m_connection.Close();
+							}
 						}
 					}
-					m_activeTransaction = null;
-					m_pool = null;
-					OnStateChange(m_state,ConnectionState.Closed);
+					finally
+					{
+						// Closed even when Release throws: the pool has taken the link back, so a
+						// second Close must not release it again.
+						m_activeTransaction = null;
+						m_pool = null;
+						OnStateChange(m_state,ConnectionState.Closed);
+					}
 				}
 			}
 		}

@@ -64,6 +64,8 @@ namespace Veltalin.Data.SqlClient
 
 		public void Release(FcPooledConnection connection)
 		{
+			try
+			{
 			if (connection.TransactionActive)
 			{
 				connection.Rollback();
@@ -97,10 +99,29 @@ namespace Veltalin.Data.SqlClient
 				// semaphore slot is returned.
 				connection = null;
 			}
+			}
+			catch
+			{
+				try
+				{
+					if (connection != null)
+					{
+						connection.Close();
+					}
+				}
+				catch (Exception)
+				{
+				}
+				connection = null;
+				throw;
+			}
+			finally
+			{
                         
 			lock (m_syncObject)
 			{
 				MoveConnection(connection, Move.ToFree);
+			}
 			}
 		}
 
