@@ -28,6 +28,7 @@ namespace Veltalin.Data.SqlClient
         CommandBehavior m_commandBehavior = CommandBehavior.Default;
         int m_position;
         string m_userName;
+        int m_recordsAffected = -1;
 
         #region constructors
 
@@ -63,12 +64,11 @@ namespace Veltalin.Data.SqlClient
         #endregion
 
         /// <summary>
-        /// The finalizer calls Close, so a reader that was never closed still closes its cursor and
-        /// commits, on the finalizer thread.
+        /// The finalizer does not call Close, so a reader must be closed explicitly to close its
+        /// cursor and commit.
         /// </summary>
         ~VeltalinSqlDataReader() {
-		  // close the DataReader.
-		  Close();
+		  // managed members may already be finalized, so Close is not called here.
 
 		  // call md::IDisposable::Dispose to free managed and unmanaged resources.
 		  Dispose(false);
@@ -94,8 +94,10 @@ namespace Veltalin.Data.SqlClient
         {
             get 
             {
-                // Throws NullReferenceException after Close, because Close sets m_command to null.
-                return m_command.RecordsAffected;
+                // After Close, the count saved before m_command was dropped is returned.
+                if(m_command != null)
+                    return m_command.RecordsAffected;
+                return m_recordsAffected;
             }
         }
 
@@ -103,9 +105,8 @@ namespace Veltalin.Data.SqlClient
 	    { 
 		    get
 		    {
-                // Unlike FieldCount, this does not check for null metadata and throws when there
-                // is no result set.
-                return m_metaData.GetColumnCount();
+                // Same as FieldCount, so it reports 0 when there is no result set.
+                return FieldCount;
             }
 	    }
         public override void Close()
@@ -128,6 +129,7 @@ namespace Veltalin.Data.SqlClient
                     // afterwards so that later calls skip both steps.
                     m_command.CloseCursor();
                     m_command.CommitImplicit(); 
+                    m_recordsAffected = m_command.RecordsAffected;
                     m_command = null;
                 }
 
@@ -754,9 +756,9 @@ namespace Veltalin.Data.SqlClient
 				return length1;
 			}
 
-			// The native call already receives the offset and length, and the returned array is
-			// then indexed from fieldoffset again.
-			byte[] theBytes = m_resultset.GetBytes(i, (int)fieldoffset, length);
+			// The whole field is fetched, and the returned array is then indexed from
+			// fieldoffset.
+			byte[] theBytes = m_resultset.GetBytes(i);
 
 			if (length > theBytes.Length - fieldoffset)
 			{
@@ -852,7 +854,7 @@ namespace Veltalin.Data.SqlClient
                 return length1;
             }
             
-            byte[] bytes = m_resultset.GetBytes(i, (int)fieldoffset, length);
+            byte[] bytes = m_resultset.GetBytes(i);
             // Bytes are decoded with the provider's default charset before the char offsets are
             // applied, so offsets count chars, not bytes.
             char[] thedata = FcCharset.DefaultCharset.GetChars(bytes);
