@@ -49,7 +49,7 @@ namespace Veltalin.Data.SqlClient
             // Value is set through the property so null is stored as DBNull before the type is
             // inferred.
             Value = value;
-            InferType(value);
+            InferType(m_Value);
         }
 
         public VeltalinSqlParameter(String parameterName, object value)
@@ -63,7 +63,7 @@ namespace Veltalin.Data.SqlClient
             // Assign before inferring: a null value becomes DBNull, and InferType then picks
             // VarChar for it rather than throwing on null.
             Value = value;
-            InferType(value);
+            InferType(m_Value);
         }
 
         public VeltalinSqlParameter(String parameterName, VeltalinSqlDbType type, String sourceColumn)
