@@ -698,7 +698,7 @@ namespace Veltalin.Data.SqlClient
                     if (isFixedLength)
                     {
                         type = TypeUsage.CreateBinaryTypeUsage(
-                                StoreTypeNameToStorePrimitiveType["binary"], true, maxLength);
+                                StoreTypeNameToStorePrimitiveType["binary"], true, (isMaxLength ? binaryMaxSize : maxLength));
                     }
                     else
                     {
@@ -733,7 +733,7 @@ namespace Veltalin.Data.SqlClient
                         if (isFixedLength)
                         {
                             return TypeUsage.CreateStringTypeUsage(
-                                    StoreTypeNameToStorePrimitiveType["nchar"], true, true, maxLength);
+                                    StoreTypeNameToStorePrimitiveType["nchar"], true, true, (isMaxLength ? nvarcharMaxSize : maxLength));
                         }
                         else
                         {
@@ -754,7 +754,7 @@ namespace Veltalin.Data.SqlClient
                         if (isFixedLength)
                         {
                             return TypeUsage.CreateStringTypeUsage(
-                                    StoreTypeNameToStorePrimitiveType["char"], false, true, maxLength);
+                                    StoreTypeNameToStorePrimitiveType["char"], false, true, (isMaxLength ? varcharMaxSize : maxLength));
                         }
                         else
                         {
@@ -790,7 +790,7 @@ namespace Veltalin.Data.SqlClient
                         dateTimePreserveSeconds = true; // default
                     }
                     return TypeUsage.CreateDefaultTypeUsage(dateTimePreserveSeconds ?
-                            StoreTypeNameToStorePrimitiveType["date"] : StoreTypeNameToStorePrimitiveType["date"]);
+                            StoreTypeNameToStorePrimitiveType["timestamp"] : StoreTypeNameToStorePrimitiveType["date"]);
 
                 default:
                     throw new NotSupportedException(string.Format(
