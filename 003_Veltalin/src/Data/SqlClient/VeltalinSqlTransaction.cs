@@ -118,9 +118,9 @@ namespace Veltalin.Data.SqlClient
             {
                 if (m_disposed == false)
                 {
-                    // Disposing without a commit rolls back. After a commit, the cleared
-                    // ActiveTransaction turns this into a no-op.
-                    if (disposing)
+                    // Disposing without a commit rolls back. After a commit, or once a newer
+                    // transaction is active, this is a no-op.
+                    if (disposing && m_connection != null && m_connection.ActiveTransaction == this)
                         Rollback();
                     m_disposed = true;
                 }
