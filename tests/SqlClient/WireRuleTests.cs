@@ -189,6 +189,11 @@ namespace Tests.SqlClient
             Attach(net, longPw + "xyz", new FcSqlCA());
             Assert.Equal(Sha512(Sha512(salt1, Encoding.UTF8.GetBytes(longPw)), salt2), SubArray(net.Answer, 0, 64));
 
+            // A password with multi-byte characters hashes its whole UTF-8 encoding.
+            net = new ChallengeNetwork { Challenge = challenge };
+            Attach(net, "p\u00e4ss", new FcSqlCA());
+            Assert.Equal(Sha512(Sha512(salt1, Encoding.UTF8.GetBytes("p\u00e4ss")), salt2), SubArray(net.Answer, 0, 64));
+
             // MD5 flag: the password's MD5 takes its place in the first layer.
             challenge[1] = 16;
             net = new ChallengeNetwork { Challenge = challenge };

@@ -114,10 +114,10 @@ namespace Veltalin.SqlClient.Common
                                 // The password is cut to at most 63 characters, e.g. a
                                 // 70-character password hashes only its first 63.
                                 if (plen >= buflen) plen = buflen - 1;
-                                // plen counts characters but is used as a byte count, so with
-                                // multi-byte UTF-8 characters only the first plen bytes of the
-                                // encoding are hashed.
-                                sha512.TransformFinalBlock(Encoding.UTF8.GetBytes(InPasswd.Substring(0, plen)), 0, plen);
+                                // plen counts characters; the whole UTF-8 encoding of the cut
+                                // password is hashed.
+                                byte[] pbytes = Encoding.UTF8.GetBytes(InPasswd.Substring(0, plen));
+                                sha512.TransformFinalBlock(pbytes, 0, pbytes.Length);
                                 lsm = sha512.Hash;
                             }
                             else if ((buf[1] & 16) == 16)   // 16 = LOGIN_SALT_FCRYPT_MD5
