@@ -141,6 +141,7 @@ namespace Veltalin.SqlClient.Common
 		public override void Close()
 		{
 			System.Runtime.InteropServices.Marshal.FreeHGlobal(buffer);
+			buffer = IntPtr.Zero;
 			currentBufferLength = 0;
 
 			// close connection
