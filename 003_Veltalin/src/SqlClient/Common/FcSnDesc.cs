@@ -40,7 +40,7 @@ namespace Veltalin.SqlClient.Common
         /// <summary>	Closes this. </summary>
         public void Close()
         {
-            if (m_DA != null)
+            if (m_DA != null && m_cltSvr != null)
             {
                 if (m_cltSvr.HostType == FcHostType.SN_SERVER)
                 {
