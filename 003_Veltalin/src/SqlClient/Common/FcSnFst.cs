@@ -57,7 +57,7 @@ namespace Veltalin.SqlClient.Common
         /// <summary>	Closes this. </summary>
         public void Close()
         {
-            if (m_DA != null)
+            if (m_DA != null && m_cltSvr != null)
             {
                 if (m_cltSvr.HostType == FcHostType.SN_SERVER)
                 {
@@ -226,7 +226,7 @@ namespace Veltalin.SqlClient.Common
                                 if (actualBinSize > maxBinSize)
                                 {
                                     byte[] maxData = new byte[maxBinSize];
-                                    m_DA.GetValue(i, j).GetBytes().CopyTo(maxData, 0);
+                                    System.Array.Copy(m_DA.GetValue(i, j).GetBytes(), maxData, maxBinSize);
                                     m_DA.SetValue(i, j, maxData);
                                 }
                             }  
