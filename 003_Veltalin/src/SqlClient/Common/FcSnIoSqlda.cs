@@ -59,7 +59,7 @@ namespace Veltalin.SqlClient.Common
         {
             if (m_DA != null)
             {
-                if (m_cltSvr.HostType == FcHostType.SN_SERVER)
+                if (m_cltSvr != null && m_cltSvr.HostType == FcHostType.SN_SERVER)
                 {
                     m_DA.Close();
                     m_DA = null;
