@@ -81,7 +81,7 @@ namespace Veltalin.SqlClient.Common
 					throw new FcSqlNetworkException(FcError.DSN_RECV_ERR);
 				}
 				Byte[] buf = new Byte[bufLength];
-				inSt.ReadBytes(buf.Length);	// Extra length that client did not use.
+				buf = inSt.ReadBytes(buf.Length);	// Extra length that client did not use.
 				m_putData.Buffer = buf;
 				m_putData.Handle = inSt.ReadString();
 			}
