@@ -124,6 +124,8 @@ namespace Veltalin.SqlClient.Common
 			m_sqlCode	= Sqlcode;
 			m_sqlErrm	= Sqlerrm;
 			m_sqlErrd	= Sqlerrd;
+			m_estimatedCost = new FcCostInfo();
+			m_actualCost	= new FcCostInfo();
 		}
 
 		~FcSqlCA()
@@ -200,6 +202,7 @@ namespace Veltalin.SqlClient.Common
 			}
 			catch(Exception)
 			{
+				throw;
 			}
 		}
 
