@@ -119,6 +119,10 @@ namespace Veltalin.SqlClient.Common
         protected FcSqlException(SerializationInfo info, StreamingContext context)
             : base(info, context)
         {
+            m_error = (FcError)info.GetValue("Error", typeof(FcError));
+            m_errorPosition = info.GetInt32("ErrorPosition");
+            m_reason = info.GetString("Reason");
+            m_SqlState = info.GetString("SqlState");
         }
 
         /// <summary>
