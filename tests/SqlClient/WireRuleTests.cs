@@ -67,6 +67,7 @@ namespace Tests.SqlClient
             Assert.Equal("0.0007", NumericRoundTrip("0.0007", out wire));
             Assert.Equal("-5", NumericRoundTrip("-5", out wire));
             Assert.Equal("98765432109876543210.5", NumericRoundTrip("98765432109876543210.5", out wire));
+            Assert.Equal("0.0015", NumericRoundTrip("1.5E-3", out wire));
         }
 
         [Fact]

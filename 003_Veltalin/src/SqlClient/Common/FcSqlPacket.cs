@@ -196,7 +196,7 @@ namespace Veltalin.SqlClient.Common
             while (pos < bytes)
             {
                 int read = isSt.Read(buffer, pos, bytes - pos);
-                if (read < 0)
+                if (read <= 0)
                 {
                     throw new IOException("EOF while reading bytes");
                 }
@@ -261,8 +261,8 @@ namespace Veltalin.SqlClient.Common
             for (int i = 0; i < len; ++i)
             {
                 int v = charArray[i];
-                outSt.Write((v >> 8) & 0xFF);
-                outSt.Write((v >> 0) & 0xFF);
+                outSt.WriteByte((byte)((v >> 8) & 0xFF));
+                outSt.WriteByte((byte)((v >> 0) & 0xFF));
             }
         }
 
@@ -281,8 +281,7 @@ namespace Veltalin.SqlClient.Common
         public static string FcReadUTF(FcStream inSt, int utflen)
         {
             // Read into a buffer thereby eliminate eof on a stream read...
-            byte[] bytes = new byte[utflen];
-            inSt.Read(bytes, 0, utflen);
+            byte[] bytes = ReadBytes(inSt, utflen);
 
             string decodedString = System.Text.Encoding.UTF8.GetString(bytes);
             return decodedString;
@@ -399,7 +398,7 @@ namespace Veltalin.SqlClient.Common
 
                     /* adjust scale */
                     scale += exp;
-                    if ((scale % 2) > 0)
+                    if ((scale % 2) != 0)
                     {
                         char[] changeStr = str.ToCharArray();
                         /* % 2 instead of MOD2 */
