@@ -485,7 +485,7 @@ namespace Veltalin.SqlClient.Common
                         return 0;
                     default:
                         return
-                            Convert.ToSingle(m_data, CultureInfo.InstalledUICulture);
+                            Convert.ToSingle(m_data, CultureInfo.InvariantCulture);
                 }
             }
             catch (FormatException)
@@ -516,7 +516,7 @@ namespace Veltalin.SqlClient.Common
                         return 0;
                     default:
                         return
-                            Convert.ToDouble(m_data, CultureInfo.InstalledUICulture);
+                            Convert.ToDouble(m_data, CultureInfo.InvariantCulture);
                 }
             }
             catch (FormatException)
@@ -591,6 +591,8 @@ namespace Veltalin.SqlClient.Common
                     {
                         try
                         {
+                            if (m_data is string)
+                                return TimeSpan.Parse((string)m_data, CultureInfo.InvariantCulture);
                             return (TimeSpan)m_data;
                         }
                         catch (System.Exception) { }
@@ -1033,7 +1035,7 @@ namespace Veltalin.SqlClient.Common
             if (m_data is Decimal)
             {
                 Decimal dec = (Decimal)(m_data);
-                return dec.ToString();
+                return dec.ToString(CultureInfo.InvariantCulture);
             }
             // A scale of -1 is passed, in contrast to the overload below, which passes the
             // caller's scale.
@@ -1045,7 +1047,7 @@ namespace Veltalin.SqlClient.Common
             if (m_data is Decimal)
             {
                 Decimal dec = (Decimal)(m_data);
-                return dec.ToString();
+                return dec.ToString(CultureInfo.InvariantCulture);
             }
             return FcSqlPacket.ConvNumToString((sbyte[])m_data, m_length, scale);
         }
