@@ -878,6 +878,9 @@ namespace Veltalin.SqlClient.Common
 				case FcSqlType.VarChar: 
 					return "varchar";
 				
+				case FcSqlType.NVarChar: 
+					return "nvarchar";
+				
 				case FcSqlType.LVarChar: 
 					return "lvarchar";
 				
