@@ -249,8 +249,8 @@ namespace Veltalin.SqlClient
             }
             if (m_paramDA.WasNull(parameterIndex, 0))
             {
-                // A null output value is returned as the boxed integer 0, not as null.
-                return 0;
+                // A null output value is returned as null.
+                return null;
             }
             return m_paramDA.GetObject(parameterIndex, 0);
         }
