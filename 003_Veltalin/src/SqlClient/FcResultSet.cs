@@ -445,12 +445,11 @@ namespace Veltalin.SqlClient
 				// '?'.
 				String val = GetString(columnIndex);
 				byte[] b = System.Text.Encoding.ASCII.GetBytes(val);
-				// Only length is clamped: a 3-byte value asked for 10 bytes gives 3. pos is not
-				// adjusted, so pos plus the clamped length must still fit the value, or Array.Copy
-				// throws.
-				if (length > b.Length)
+				// length is clamped to the bytes left after pos: a 3-byte value asked for 10 bytes
+				// from 0 gives 3.
+				if (length > b.Length - pos)
 				{
-					length = b.Length;
+					length = b.Length - pos;
 				}
 				byte[] res = new byte[length];
 				Array.Copy(b,pos,res,0,length);
@@ -460,9 +459,9 @@ namespace Veltalin.SqlClient
 					type == FcSqlType.VarBinary)
 			{
 				byte[] b = this.GetBytes(columnIndex);
-				if (length > b.Length)
+				if (length > b.Length - pos)
 				{
-					length = b.Length;
+					length = b.Length - pos;
 				}
 				byte[] res = new byte[length];
 				Array.Copy(b,pos,res,0,length);
@@ -537,6 +536,7 @@ namespace Veltalin.SqlClient
             int position = data.Position;
 
             int bytesRead = position - cnt;
+            int start = pos;
             // Keeps requesting from the advanced offset while that difference stays positive and
             // the last call returned data.
             while (bytesRead > 0 && cnt > 0)
@@ -549,13 +549,13 @@ namespace Veltalin.SqlClient
                 int count  = cnt;
                 
                 /* if len to read exceeds the remaining length, return only the remaining length of data */
-                if (pos + count > length)
+                if (pos - start + count > length)
                 {
-                    count = length - pos;
+                    count = length - (pos - start);
                     bytesRead = -1; /* break the while loop */
                 }
-                // Each chunk is copied from the start of longData to offset pos in the result.
-                Array.Copy(longData, 0, b, pos, count);
+                // Each chunk is copied from the start of longData to offset pos - start in the result.
+                Array.Copy(longData, 0, b, pos - start, count);
             }
             return b;
         }
@@ -710,11 +710,15 @@ namespace Veltalin.SqlClient
         }
 
         /// <summary>
-        /// Long types count as null only when GetLength reports a negative length. Other types use
-        /// the data area's null flag.
+        /// Long types count as null when the data area's null flag is set or GetLength reports a
+        /// negative length. Other types use the data area's null flag.
         /// </summary>
         public bool IsColumnNull(int columnIndex)
         {
+            if (m_resultDA.WasNull(columnIndex, m_currentRowIndex))
+            {
+                return true;
+            }
             FcSqlType type = m_resultDA.GetHostType(columnIndex);
             if (type == FcSqlType.LVarChar || type == FcSqlType.Clob)
             {
@@ -746,10 +750,7 @@ namespace Veltalin.SqlClient
 		public void SetMaxRows(int maxRows)
 		{
 			m_maxrows_to_be_fetched = maxRows;
-			if(m_maxrows_to_be_fetched != 0)
-			{
-				m_is_MaxRows_are_zero = false;
-			}	
+			m_is_MaxRows_are_zero = (m_maxrows_to_be_fetched == 0);
 		}
 		
 		public void SetMaxFieldSize(int maxFieldSize)
@@ -965,6 +966,7 @@ namespace Veltalin.SqlClient
                 try
                 {
                     this.GetData(data);
+                    position = data.Position;
                 }
                 catch (FcSqlException e)
                 {
@@ -972,8 +974,11 @@ namespace Veltalin.SqlClient
                     {
                         position = 0;
                     }
+                    else
+                    {
+                        throw;
+                    }
                 }
-                position = data.Position;
                 return position;
 			}
 			else if (hosttype == FcSqlType.Char ||
