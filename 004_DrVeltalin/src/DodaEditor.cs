@@ -98,7 +98,7 @@ namespace DrVeltalin
 				CTTypes.Rows.Add(new object[] { 33, "CT_SMALLINT (33)", 2});
 				CTTypes.Rows.Add(new object[] { 41, "CT_USMALLINT (41)", 2});
 				CTTypes.Rows.Add(new object[] { 51, "CT_INTEGER (51)", 4});
-				CTTypes.Rows.Add(new object[] { 51, "CT_UINTEGER (51)", 4});
+				CTTypes.Rows.Add(new object[] { 59, "CT_UINTEGER (59)", 4});
 				CTTypes.Rows.Add(new object[] { 91, "CT_FLOAT (91)", 4});
 				CTTypes.Rows.Add(new object[] { 103, "CT_DOUBLE (103)", 8});
 				CTTypes.Rows.Add(new object[] { 124, "CT_TIMESTAMP (124)", 8});
@@ -328,6 +328,10 @@ namespace DrVeltalin
 					flenUD.Enabled = false;
 				}
 			}
+			else
+			{
+				origType = ftypeCB.Text;
+			}
 
 			initializing = false;
 
@@ -377,7 +381,14 @@ namespace DrVeltalin
 			{
 				fieldTypes -= 2;
 			}
+			string curType = ftypeCB.Text;
+			object curValue = ftypeCB.SelectedValue;
+			initializing = true;
 			BuildTypesTable();
+			ftypeCB.Text = curType;
+			initializing = false;
+			// A name the new list lacks leaves the box empty; the type shown before stays the one written.
+			if (ftypeCB.Text != curType && curValue != null) newTypeValue = Convert.ToInt32(curValue);
 		}
 
 		private void veltalinCheckBox_CheckedChanged(object sender, System.EventArgs e)
@@ -391,7 +402,14 @@ namespace DrVeltalin
 			{
 				fieldTypes -= 1;
 			}
+			string curType = ftypeCB.Text;
+			object curValue = ftypeCB.SelectedValue;
+			initializing = true;
 			BuildTypesTable();
+			ftypeCB.Text = curType;
+			initializing = false;
+			// A name the new list lacks leaves the box empty; the type shown before stays the one written.
+			if (ftypeCB.Text != curType && curValue != null) newTypeValue = Convert.ToInt32(curValue);
 		}
 
 		private void ftype_SelectedIndexChanged(object sender, System.EventArgs e)
