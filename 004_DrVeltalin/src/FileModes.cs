@@ -43,6 +43,9 @@ namespace DrVeltalin
 		public DialogResult ShowDialog()
 		{
 			NONEradioButton.Checked = true;
+			CHECKLOCKcheckBox.Checked = false;
+			CHECKREADcheckBox.Checked = false;
+			WRITETHRUcheckBox.Checked = false;
 			if ((mode & FILE_MODE.PREIMG) == FILE_MODE.PREIMG)
 			{
 				PREIMGButton.Checked = true;
