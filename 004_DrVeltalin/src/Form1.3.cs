@@ -967,6 +967,8 @@ namespace DrVeltalin
         {
             if (tabControl1.SelectedTab == dataIFILTabPage)
             {
+                if (ifilSelectedMember == 0)
+                    return;
                 IIDX_STRUCT iidx = globalIfil.ix[ifilSelectedMember - 1];
                 // A new segment starts as 0,0,0. With no row selected it is added at the end.
                 ISEG_STRUCT seg = new ISEG_STRUCT(0, 0, 0);
@@ -1008,6 +1010,8 @@ namespace DrVeltalin
         {
             if (tabControl1.SelectedTab == dataIFILTabPage)
             {
+                if (ifilSelectedMember == 0)
+                    return;
                 IIDX_STRUCT iidx = globalIfil.ix[ifilSelectedMember - 1];
                 ISEG_STRUCT seg = new ISEG_STRUCT(0, 0, 0);
 
