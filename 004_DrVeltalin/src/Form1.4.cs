@@ -169,6 +169,7 @@ namespace DrVeltalin
                 gotoRecordOffset = 0;
             }
             catch (VeltalinException cEx) { ShowException(cEx); }
+            catch (Exception ex) when (ex is FormatException || ex is OverflowException) { SystemSounds.Beep.Play(); }
         }
         #endregion bindingNavigatorPositionItem_Validated
         #region bindingNavigatorAddNewItem_Click
@@ -229,7 +230,13 @@ namespace DrVeltalin
                             errorCode = veltalinFile.DeleteRecord();
                         }
                         // Only the delete result is checked. A failure throws before the commit.
-                        if (errorCode != 0) throw new VeltalinException("Delete Error", errorCode);
+                        if (errorCode != 0)
+                        {
+                            veltalinFile.Commit(TRAN_END_MODE.KEEP);
+                            if (openWithResource) veltalinFile.CloseFileWithResource();
+                            else veltalinFile.CloseFile();
+                            throw new VeltalinException("Delete Error", errorCode);
+                        }
                         veltalinFile.Commit(TRAN_END_MODE.KEEP);
                     }
 
