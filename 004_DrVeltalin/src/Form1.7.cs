@@ -430,8 +430,8 @@ namespace DrVeltalin
 
                 #region open and get infos about veltalinFile
                 bool res = false;
-                // The loop repeats after each reported exception and only leaves once
-                // AllocateVeltalinFile returns without throwing.
+                // If AllocateVeltalinFile throws, the exception is reported and the previous node
+                // is selected again.
                 while (!res)
                 {
                     try
@@ -442,6 +442,10 @@ namespace DrVeltalin
                     catch (VeltalinException cte)
                     {
                         ShowException(cte);
+                        currentTreeNode = oldTreeNode;
+                        directoryTree.SelectedNode = currentTreeNode;
+                        selecting = false;
+                        return;
                     }
                 }
                 try
