@@ -102,16 +102,21 @@ namespace DrVeltalin {
             int isoRet = new int();
             int nextdel = h.delstk1;
             int delCount = 0;
+            System.Collections.Generic.HashSet<int> visitedDel = new System.Collections.Generic.HashSet<int>();
 
             if (!file.IsIndex) {
                 WriteRow("\nExamining delete stack...", Color.Green);
                 if (nextdel == 0)
                     WriteRow("Delete stack is empty", Color.Blue);
 
-                // Follows the chain until a zero link. It also stops early on a read error or an
-                // entry that is not marked deleted. The count covers only the entries walked
-                // before stopping.
+                // Follows the chain until a zero link. It also stops early on a read error, an
+                // entry that is not marked deleted, or a link already visited. The count covers
+                // only the entries walked before stopping.
                 while (nextdel != 0) {
+                    if (!visitedDel.Add(nextdel)) {
+                        WriteRow("Delete stack loops back to record at " + nextdel.ToString("X"), Color.Red);
+                        break;
+                    }
                     // Reads 5 bytes at the offset held in nextdel: one marker byte and a four-byte
                     // link. The offset comes from the header or from the previous link.
                     int ret = mVeltalin.ICtIo(0, (short)file.FileNumber, nextdel, buffer, 5, ref isoRet);
