@@ -175,9 +175,10 @@ namespace DrVeltalin
                 if (i + amount > leafValues[0].Length)
                     amount = leafValues[0].Length - i;
                 // The offset column is the row index times bytes per row. On the final, shorter
-                // row amount has been reduced, so its offset is computed from that reduced amount.
+                // row amount has been reduced, so its offset is computed from the characters
+                // already shown.
                 frm.indexKeyDataGridView.Rows.Add(new string[]{ (j + 1).ToString(),
-                         (j * (amount/3)).ToString(),
+                         (i / 3).ToString(),
                           leafValues[0].Substring(i, amount)});
                 // leafValues[1] is sliced with the same indexes as leafValues[0], so it must be at
                 // least as long.
