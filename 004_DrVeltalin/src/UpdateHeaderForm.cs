@@ -531,6 +531,31 @@ namespace DrVeltalin
 			case "tflmod":
 				valueOld = header.tflmod.ToString();
 				break;	
+			case "extsiz":
+				valueOld = header.extsiz.ToString();
+				break;
+			case "lxtsiz":
+				valueOld = header.lxtsiz.ToString();
+				break;
+			case "numrec1":
+				valueOld = header.numrec1.ToString();
+				valueOld2 = header.numrec2.ToString();
+				break;
+			case "phyrec1":
+				valueOld = header.phyrec1.ToString();
+				valueOld2 = header.phyrec2.ToString();
+				break;
+			case "delstk1":
+				valueOld = header.delstk1.ToString();
+				valueOld2 = header.delstk2.ToString();
+				break;
+			case "xflmod":
+				valueOld = header.xflmod.ToString();
+				break;
+			case "mxfilz1":
+				valueOld = header.mxfilz1.ToString();
+				valueOld2 = header.mxfilz2.ToString();
+				break;
 			}
 			
 			//write values in TextBox
