@@ -915,7 +915,7 @@ namespace TorraTra.Dtree.Design
         private void Down_Click(object sender, System.EventArgs e)
         {
             dtEditItem ei;
-            if (selectedItem < listView1.Items.Count - 1)
+            if ((selectedItem >= 0) && (selectedItem < listView1.Items.Count - 1))
             {
                 moving = true;
                 ei = (dtEditItem)Edits[selectedItem];
@@ -965,6 +965,7 @@ namespace TorraTra.Dtree.Design
 				if (tableCB.Text == "(none)")
 				{
 					Edits[listView1.SelectedItems[0].Index].Record = null;
+					Edits[listView1.SelectedItems[0].Index].Subfile = null;
 				}
 				else
 				{
@@ -1020,6 +1021,7 @@ namespace TorraTra.Dtree.Design
 
 		private void indexCB_SelectedIndexChanged(object sender, System.EventArgs e)
 		{
+			if (listView1.SelectedItems.Count == 0) return;
 			string idxname = indexCB.Text;
 			// "(none)" is stored as an empty index name.
 			if (idxname == "(none)") idxname = "";
@@ -1028,6 +1030,7 @@ namespace TorraTra.Dtree.Design
 
 		private void scanCB_SelectedIndexChanged(object sender, System.EventArgs e)
 		{
+			if (listView1.SelectedItems.Count == 0) return;
 			if (scanCB.Text == "(none)")
 				Edits[listView1.SelectedItems[0].Index].Scan = null;
 			else
@@ -1050,6 +1053,7 @@ namespace TorraTra.Dtree.Design
 
 		private void mapCB_SelectedIndexChanged(object sender, System.EventArgs e)
 		{
+			if (listView1.SelectedItems.Count == 0) return;
 			if (mapCB.Text == "(none)")
 				Edits[listView1.SelectedItems[0].Index].Maps = null;
 			else
