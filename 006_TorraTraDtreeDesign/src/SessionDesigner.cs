@@ -37,8 +37,8 @@ namespace TorraTra.Dtree.Design
 				// The sender is treated as the designer host and its root as a Form; each added
 				// session is told which form it belongs to.
 				IDesignerHost IHost = (IDesignerHost)sender;
-				Form form = (Form)IHost.RootComponent;
-				((dtSession)ce.Component).Form = form;
+				Form form = IHost.RootComponent as Form;
+				if (form != null) ((dtSession)ce.Component).Form = form;
 				((dtSession)ce.Component).Instance = (ce.Component).Site.Name;
 
 			}
@@ -163,6 +163,8 @@ namespace TorraTra.Dtree.Design
 			// bound to this session; ones with no session count as errors.
 			ComponentCollection componentCollection = this.Component.Site.Container.Components;
 
+			try {
+
 			foreach (object o in componentCollection)	{
 				
 				if (o is dtDatabase) {
@@ -216,7 +218,14 @@ namespace TorraTra.Dtree.Design
 
 			}
 
-			if (ses.IsActive()) ses.Logout();
+			}
+			catch(CTException ex) {
+				dtError.Show(ex);
+				return;
+			}
+			finally {
+				if (ses.IsActive()) ses.Logout();
+			}
 
 			string err="";
 			string s1;
