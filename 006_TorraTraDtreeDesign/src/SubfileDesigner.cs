@@ -278,10 +278,11 @@ namespace TorraTra.Dtree.Design
                     m_Table = (value != null) ? value : null;
                     dtSubfile sub = Control as dtSubfile;
                     sub.Table = m_Table;
-                    // While the form loads, a DataSource that already exists is kept and the flag
-                    // is cleared. In every other case the stub is rebuilt from the new table.
+                    // While the form loads, a DataSource that already exists is kept. In every
+                    // other case the stub is rebuilt from the new table. The flag is cleared
+                    // after the first change.
                     if (!initializing || (initializing && sub.DataSource == null)) sub.DataSource = CreateTable();
-                    else initializing = false;
+                    initializing = false;
                 }
             }
         }
