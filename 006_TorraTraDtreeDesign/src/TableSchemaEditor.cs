@@ -547,6 +547,8 @@ namespace TorraTra.Dtree.Design
             {
                 if (columnsDG.Rows[e.RowIndex].Cells[0].Value != null)
                     oldColumnName = (columnsDG.Rows[e.RowIndex].Cells[0].Value).ToString();
+                else
+                    oldColumnName = null;
 
                 columnsDG.Columns[2].ReadOnly = true;
                 columnsDG.Columns[3].ReadOnly = true;
@@ -726,6 +728,8 @@ namespace TorraTra.Dtree.Design
 
                 CalcIndexLength();
 			}
+			else
+				currentIndex = null;
 		}
 		/// <summary>
 		/// Handles calcing the row length of an index if coefficient columns are changed
@@ -739,14 +743,14 @@ namespace TorraTra.Dtree.Design
 		{
 			// Appends a placeholder so schema.Indexes stays aligned by position with the grid
 			// rows.
-			schema.Indexes.Add(new dtSchemaIndex());
+			currentIndex = new dtSchemaIndex();
+			schema.Indexes.Add(currentIndex);
 		}
 
 		private void indexDG_UserDeletingRow(object sender, DataGridViewRowCancelEventArgs e)
 		{
-			// Removes the index whose row was last entered, which is the row being deleted when
-			// the user selected it first.
-			schema.Indexes.Remove(currentIndex);
+			// Removes the index at the position of the row being deleted.
+			schema.Indexes.Remove(schema.Indexes[e.Row.Index]);
 		}
 		
 		private void indexDG_Leave(object sender, EventArgs e)
@@ -770,7 +774,7 @@ namespace TorraTra.Dtree.Design
 			foreach (DataGridViewRow segment in segmentDG.Rows)
 			{
 				if (segment.Cells[0].Value != null)
-					total += schema.Fields[segment.Cells[0].Value.ToString()].Length;
+					total += GridFieldLength(segment.Cells[0].Value.ToString());
 			}
 
 			// Add the row pointer size for an index allowing duplicates
@@ -785,6 +789,28 @@ namespace TorraTra.Dtree.Design
 			// Set the index row length
 			indexDG.CurrentRow.Cells[2].Value = total;
 		}
+
+		/// <summary>
+		/// Returns the length shown in the field grid for the named field, or 0.
+		/// </summary>
+		private int GridFieldLength(string name)
+		{
+			foreach (DataGridViewRow row in columnsDG.Rows)
+			{
+				if (row.Cells[0].Value != null && row.Cells[0].Value.ToString() == name)
+				{
+					try
+					{
+						return Convert.ToInt32(row.Cells[2].Value);
+					}
+					catch
+					{
+						return 0;
+					}
+				}
+			}
+			return 0;
+		}
 		
 		/// <summary>
 		/// Updates the index segment in the schema object when leaving
@@ -793,6 +819,8 @@ namespace TorraTra.Dtree.Design
 		{
             // Segments are rebuilt from the grid when the segment panel loses focus, so the grid
             // row order becomes the key segment order.
+            if (currentIndex == null)
+                return;
             currentIndex.Segments.Clear();
             
             foreach (DataGridViewRow row in segmentDG.Rows)
@@ -848,7 +876,7 @@ namespace TorraTra.Dtree.Design
 				
 				if (Up)
 				{
-					if (rowIndex > 0)
+					if (rowIndex > 0 && !r.IsNewRow)
 					{
 						grid.Rows.RemoveAt(rowIndex);
 						grid.Rows.Insert(rowIndex - 1, r);
@@ -945,8 +973,8 @@ namespace TorraTra.Dtree.Design
 					index.Null = (bool)row.Cells[3].FormattedValue;
 					index.Dup  = (bool)row.Cells[4].FormattedValue;
 					// The grid shows segments of one index only, so segments come from the working
-					// schema, matched by index name.
-					tempIndex = schema.Indexes[index.Name];
+					// schema, matched by the row's position.
+					tempIndex = (row.Index < schema.Indexes.Count) ? schema.Indexes[row.Index] : null;
 					if (tempIndex != null)
 					{						
 						foreach (dtSchemaSegment segment in tempIndex.Segments)
@@ -1006,7 +1034,7 @@ namespace TorraTra.Dtree.Design
         /// <summary>
         /// Writes the grids into table.Schema first, so the table definition is updated even when
         /// the user declines recreation or creation fails. The physical table is then built from
-        /// the working schema.
+        /// table.Schema.
         /// </summary>
         private void createButton_Click(object sender, System.EventArgs e)
         {
@@ -1075,9 +1103,9 @@ namespace TorraTra.Dtree.Design
                     }
 
                     CTField cols;
-                    // Fields, indexes and segments come from the working schema, not table.Schema.
-                    // Segment order follows each index's Segments list.
-                    foreach (dtSchemaField sofield in schema.Fields)
+                    // Fields, indexes and segments come from table.Schema, as just written from the
+                    // grids. Segment order follows each index's Segments list.
+                    foreach (dtSchemaField sofield in table.Schema.Fields)
                     {
                         cols = tb.AddField(sofield.Name, sofield.Type, sofield.Length);
                         cols.SetPrecision(sofield.Prec);
@@ -1086,11 +1114,11 @@ namespace TorraTra.Dtree.Design
                     }
 
                     SEG_MODE mode;
-                    foreach (dtSchemaIndex sofield in schema.Indexes)
+                    foreach (dtSchemaIndex sofield in table.Schema.Indexes)
                     {
                         tb.AddIndex(sofield.Name, sofield.Type, sofield.Dup, sofield.Null);
 
-                        foreach (dtSchemaSegment segment in schema.Indexes[sofield.Name].Segments)
+                        foreach (dtSchemaSegment segment in sofield.Segments)
                         {
                             mode = segment.Mode;
                             if(segment.Desc)
