@@ -887,10 +887,13 @@ namespace TorraTra.VeltalinDb
 			ctdb.StopDatabaseEngine();
 		} // End of StopDatabaseEngine
 		
+		private ctdb.SqlCallBack m_SqlCallBack;
+
 		public virtual void SetSqlCallBack( ctdb.SqlCallBack Method )
 		{ // Start of SetSqlCallBack
-			// No error is checked here. The delegate is passed to native code, so the caller must
-			// keep a reference to it for as long as the engine may call it back.
+			// No error is checked here. The delegate is passed to native code, so the session keeps
+			// a reference to it for as long as the engine may call it back.
+			m_SqlCallBack = Method;
 			ctdb.SetSqlCallBack( m_handle, Method );
 		} // End of SetSqlCallBack
 

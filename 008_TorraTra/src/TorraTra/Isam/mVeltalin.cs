@@ -12,6 +12,11 @@ namespace TorraTra.Isam
 		/// </summary>
 		private static Encoding iso = Encoding.GetEncoding("iso-8859-1");
 
+		/// <summary>
+		/// Holds the registered rebuild callback so it stays alive while native code may call it.
+		/// </summary>
+		private static RebuildCallBack rebuildCallBack;
+
 		#region Properties
 		/// <summary>
 		/// The native getter returns a short; it widens to int here without changing its value.
@@ -465,6 +470,7 @@ namespace TorraTra.Isam
 		/// <param name="step">rebuild step</param>
 		public static short SetCallbackOnRebuild(RebuildCallBack funcptr, ushort step)
 		{
+			rebuildCallBack = funcptr;
 			return SETCBRBL(funcptr, step);
 		}
 		/// <summary>
