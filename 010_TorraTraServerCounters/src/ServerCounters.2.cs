@@ -515,16 +515,16 @@ namespace TorraTra.ServerCounters
                 // * "Thu May 8 14:01:57 2008"
 
                 string ticks = ctmon.DateFromTicks(result.ulogtim).Trim();
-                uinfo.LogonTime = DateTime.ParseExact(ticks, "ddd MMM dd HH:mm:ss yyyy", provider);
+                uinfo.LogonTime = DateTime.ParseExact(ticks, "ddd MMM d HH:mm:ss yyyy", provider, DateTimeStyles.AllowWhiteSpaces);
 
                 ticks = ctmon.DateFromTicks(result.ucurtim).Trim();
-                uinfo.CurrentTime = DateTime.ParseExact(ticks, "ddd MMM dd HH:mm:ss yyyy", provider);
+                uinfo.CurrentTime = DateTime.ParseExact(ticks, "ddd MMM d HH:mm:ss yyyy", provider, DateTimeStyles.AllowWhiteSpaces);
 
                 ticks = ctmon.DateFromTicks(result.urqstim).Trim();
-                uinfo.TimeOfLastRequest = DateTime.ParseExact(ticks, "ddd MMM dd HH:mm:ss yyyy", provider);
+                uinfo.TimeOfLastRequest = DateTime.ParseExact(ticks, "ddd MMM d HH:mm:ss yyyy", provider, DateTimeStyles.AllowWhiteSpaces);
 
                 ticks = ctmon.DateFromTicks(result.utrntim).Trim();
-                uinfo.TimeOfLastTranBeg = DateTime.ParseExact(ticks, "ddd MMM dd HH:mm:ss yyyy", provider);
+                uinfo.TimeOfLastTranBeg = DateTime.ParseExact(ticks, "ddd MMM d HH:mm:ss yyyy", provider, DateTimeStyles.AllowWhiteSpaces);
 
                 uinfo.NumberOfOpenFiles = result.unbrfil;
                 uinfo.LastFunctionNumber = result.urqstfn;
