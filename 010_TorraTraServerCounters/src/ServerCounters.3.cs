@@ -1007,8 +1007,8 @@ namespace TorraTra.ServerCounters
 								}
 
 								// If max is 1 or less, dividing never brings the value under max,
-								// and this loop does not end while the value stays above max.
-								while (m_ScaledValue > m_maxValue)
+								// so no scaling is done in that case.
+								while ((m_maxValue > 1) && (m_ScaledValue > m_maxValue))
 								{
 									m_Multiplier++;
 									m_ScaledValue /= m_maxValue;
@@ -1094,7 +1094,8 @@ namespace TorraTra.ServerCounters
 									m_ScaledValuePerSecond = m_ScaledValuePerSecondEx;
 								}
 
-								while (m_ScaledValuePerSecond > m_maxValuePerSecond)
+								while ((m_maxValuePerSecond > 1) &&
+									(m_ScaledValuePerSecond > m_maxValuePerSecond))
 								{
 									m_MultiplierPerSecond++;
 									m_ScaledValuePerSecond /= m_maxValuePerSecond;

@@ -87,6 +87,22 @@ namespace Tests.ServerCounters
         }
 
         [Fact]
+        public unsafe void MultiplyAutoscaleWithACeilingOfOneEnds()
+        {
+            global::TorraTra.ServerCounters.ServerCounters counters =
+                new global::TorraTra.ServerCounters.ServerCounters(global::TorraTra.ServerCounters.ServerCounters.COUNTERS_TYPE.SYSTEM_SNAPSHOT);
+            Counter c = counters.Counters["sct_dbrqs"];
+            c.Divisor = 1;
+            c.MaxValue = 1;
+            c.AutoScaleMode = global::TorraTra.ServerCounters.ServerCounters.AUTOSCALE_MODE.MULTIPLY;
+            IntPtr s = Marshal.AllocHGlobal(Marshal.SizeOf(typeof(GSMS)));
+            Marshal.StructureToPtr(new GSMS { sct_dbrqs = 5 }, s, false);
+            bool done = System.Threading.Tasks.Task.Run(() => { c.SetValue((byte*)s, false, 1, 1000); }).Wait(5000);
+            Assert.True(done);
+            Assert.Equal(5, c.Value);
+        }
+
+        [Fact]
         public unsafe void ValuesOfTheOtherByteOrderAreReversed()
         {
             global::TorraTra.ServerCounters.ServerCounters counters =
