@@ -197,9 +197,9 @@ namespace ZennoNo
                             {
                                 tcnt++;
                                 // Text mode skips page*4 tools, so page 2 skips tools 1 to 8 and
-                                // shows 9 to 12. Icon mode always skips the first 8, whatever the
-                                // page. Only files whose Icons object was created are counted.
-                                if ((textMode && tcnt < ((page * 4) + 1)) || (!textMode && tcnt < 9))
+                                // shows 9 to 12. Icon mode skips page*8 tools. Only files whose
+                                // Icons object was created are counted.
+                                if ((textMode && tcnt < ((page * 4) + 1)) || (!textMode && tcnt < ((page * 8) + 1)))
                                 {
                                     continue;
                                 }
@@ -404,14 +404,20 @@ namespace ZennoNo
             LoadPlugins(flowLayoutPanel1);
         }
 
+        [ThreadStatic]
+        private static bool resolving;
+
         private System.Reflection.Assembly CurrentDomain_AssemblyResolve(object sender, ResolveEventArgs args)
         {
+            if (resolving) return null;
+            resolving = true;
             try
             {
                 Assembly assemblyToBeReturned = System.Reflection.Assembly.Load(args.Name);
                 if (assemblyToBeReturned != null) return assemblyToBeReturned;
             }
             catch { }
+            finally { resolving = false; }
 
             // Fallback: take the simple name before the first comma and load that .dll from beside
             // this control's own assembly. For example, "Foo, Culture=neutral" becomes
