@@ -567,8 +567,8 @@ namespace TorraTra.VeltalinDb
         public
         static bool operator== (CTTime left, CTTime right)
         {
-            // This compares the values, not the references; a null operand throws
-            // NullReferenceException when m_time is read.
+            // This compares the values, not the references; a null operand compares equal only to null.
+            if ((object)left == null || (object)right == null) return (object)left == (object)right;
             return left.m_time == right.m_time;
         }
 
@@ -609,6 +609,7 @@ namespace TorraTra.VeltalinDb
         public
         static bool operator!= (CTTime left, CTTime right)
         {
+            if ((object)left == null || (object)right == null) return (object)left != (object)right;
             // This is defined through == so that the two operators cannot disagree.
             return ! (left.m_time == right.m_time);
         }

@@ -508,11 +508,11 @@ namespace TorraTra.VeltalinDb
         }
 
         /// <summary>
-        /// Reads both sides' fields directly, so a null operand throws NullReferenceException
-        /// instead of comparing as null.
+        /// Reads both sides' fields directly; a null operand compares equal only to null.
         /// </summary>
         public static bool operator ==(CTDateTime left, CTDateTime right)
         {
+            if ((object)left == null || (object)right == null) return (object)left == (object)right;
             return (left.m_datetime == right.m_datetime);
         }
 
@@ -527,6 +527,7 @@ namespace TorraTra.VeltalinDb
 
         public static bool operator !=(CTDateTime left, CTDateTime right)
         {
+            if ((object)left == null || (object)right == null) return (object)left != (object)right;
             return !(left.m_datetime == right.m_datetime);
         }
 

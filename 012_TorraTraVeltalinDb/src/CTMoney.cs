@@ -379,6 +379,8 @@ namespace TorraTra.VeltalinDb
         */
 		public static bool operator==(CTMoney left, CTMoney right)
 		{
+			if ((object)left == null || (object)right == null)
+				return (object)left == (object)right;
 			if (ctdb.MoneyCmp(left.m_money, right.m_money) != 0)
 			{
 				return false;
@@ -392,6 +394,8 @@ namespace TorraTra.VeltalinDb
         */
 		public static bool operator !=(CTMoney left, CTMoney right)
 		{
+			if ((object)left == null || (object)right == null)
+				return (object)left != (object)right;
 			if (ctdb.MoneyCmp(left.m_money, right.m_money) == 0)
 			{
 				return false;

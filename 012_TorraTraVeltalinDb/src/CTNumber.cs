@@ -539,6 +539,7 @@ namespace TorraTra.VeltalinDb
         */
         public static bool operator==(CTNumber left, CTNumber right)
         {
+	        if ((object)left == null || (object)right == null) return (object)left == (object)right;
 	        if (ctdb.NumberCmp(left.m_number, right.m_number) != 0)
 	        {
 		        return false;
@@ -552,6 +553,7 @@ namespace TorraTra.VeltalinDb
         */
         public static bool operator !=(CTNumber left, CTNumber right)
         {
+	        if ((object)left == null || (object)right == null) return (object)left != (object)right;
 	        if (ctdb.NumberCmp(left.m_number, right.m_number) == 0)
 	        {
 		        return false;

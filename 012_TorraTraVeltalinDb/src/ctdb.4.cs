@@ -587,14 +587,15 @@ private
     }
 
     /// <summary>
-    /// Compares the two values directly, so a null operand throws NullReferenceException instead of
-    /// returning false.
+    /// Compares the two values directly; a null operand compares equal only to null.
     /// </summary>
     public static bool operator ==(CTBigint left, CTBigint right) {
+        if ((object)left == null || (object)right == null) return (object)left == (object)right;
         return left.m_bigint == right.m_bigint;
     }
 
     public static bool operator !=(CTBigint left, CTBigint right) {
+        if ((object)left == null || (object)right == null) return (object)left != (object)right;
         return ((left.m_bigint == right.m_bigint) == false);
     }
 } //class CTBigint
@@ -697,6 +698,7 @@ private
 
     /* Equal to */
     public static bool operator ==(CTBlob left, CTBlob right) {
+        if ((object)left == null || (object)right == null) return (object)left == (object)right;
         if (ctdb.BlobCmp(left.m_blob, right.m_blob) != 0) {
             return false;
         }
@@ -706,6 +708,7 @@ private
 
     /* Not equal to */
     public static bool operator !=(CTBlob left, CTBlob right) {
+        if ((object)left == null || (object)right == null) return (object)left != (object)right;
         if (ctdb.BlobCmp(left.m_blob, right.m_blob) == 0) {
             return false;
         }
@@ -1100,6 +1103,7 @@ private
     }
 
     public static bool operator ==(CTCurrency left, CTCurrency right) {
+        if ((object)left == null || (object)right == null) return (object)left == (object)right;
         CTDBRET ret = ctdb.CurrencyCmp(left.m_currency, right.m_currency);
         if (ret != CTDBRET.OK) {
             return false;
@@ -1109,6 +1113,7 @@ private
     }
 
     public static bool operator !=(CTCurrency left, CTCurrency right) {
+        if ((object)left == null || (object)right == null) return (object)left != (object)right;
         CTDBRET ret = ctdb.CurrencyCmp(left.m_currency, right.m_currency);
         if (ret == CTDBRET.OK) {
             return false;
@@ -1329,6 +1334,7 @@ private
 
     /* Equal to */
     public static bool operator ==(CTDate left, CTDate right) {
+        if ((object)left == null || (object)right == null) return (object)left == (object)right;
         if (left.m_date == right.m_date) {
             return true;
         }
@@ -1347,6 +1353,7 @@ private
 
     /* Not equal to */
     public static bool operator !=(CTDate left, CTDate right) {
+        if ((object)left == null || (object)right == null) return (object)left != (object)right;
         if (left.m_date == right.m_date) {
             return false;
         }
