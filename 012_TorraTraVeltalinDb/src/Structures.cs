@@ -273,7 +273,7 @@ public enum SYS_FILTER
 /// <param name="tag">user tag</param>
 /// <returns></returns>
 [System.Runtime.InteropServices.UnmanagedFunctionPointer(System.Runtime.InteropServices.CallingConvention.Cdecl)]
-public delegate CTDBRET SqlImportGetInput(string Message, string Buffer, int MaxCount, nint tag);
+public delegate CTDBRET SqlImportGetInput(string Message, System.Text.StringBuilder Buffer, int MaxCount, nint tag);
 /// <summary>
 /// This attribute belongs to SqlImportPrintCallBack below, since attributes bind to the next
 /// declaration whatever the doc comment order. A delegate handed to native code must stay
