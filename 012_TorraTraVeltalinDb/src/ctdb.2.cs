@@ -732,7 +732,7 @@ namespace TorraTra.VeltalinDb
        [DllImport("veltalinDB.dll", CallingConvention=CallingConvention.Cdecl, CharSet=CharSet.Ansi)]
 #endif
        private static extern CTDBRET
-                ctdbDateTimeSetDate(double DateTime, uint Date);
+                ctdbDateTimeSetDate(ref double DateTime, uint Date);
 
 #if X64
        [DllImport("veltalinDB.dll", CallingConvention=CallingConvention.Cdecl, CharSet=CharSet.Ansi)]
@@ -740,7 +740,7 @@ namespace TorraTra.VeltalinDb
        [DllImport("veltalinDB.dll", CallingConvention=CallingConvention.Cdecl, CharSet=CharSet.Ansi)]
 #endif
        private static extern CTDBRET
-                ctdbDateTimeSetTime(double DateTime, uint Time); 
+                ctdbDateTimeSetTime(ref double DateTime, uint Time); 
 
 #if X64
        [DllImport("veltalinDB.dll", CallingConvention = CallingConvention.Cdecl, CharSet = CharSet.Ansi)]
@@ -1832,14 +1832,14 @@ namespace TorraTra.VeltalinDb
            return ctdbDateTimeGetTime(DateTime, out Time);
        }
 
-       public static CTDBRET DateTimeSetDate(double DateTime, uint Date)
+       public static CTDBRET DateTimeSetDate(ref double DateTime, uint Date)
        {
-           return ctdbDateTimeSetDate(DateTime, Date);
+           return ctdbDateTimeSetDate(ref DateTime, Date);
        }
 
-       public static CTDBRET DateTimeSetTime(double DateTime, uint Time)
+       public static CTDBRET DateTimeSetTime(ref double DateTime, uint Time)
        {
-           return ctdbDateTimeSetTime(DateTime, Time);
+           return ctdbDateTimeSetTime(ref DateTime, Time);
        }
 
        public static CTDBRET DateTimePack(out double DateTime, int Year, int Month, int Day, int Hour, int Minute, int Second)

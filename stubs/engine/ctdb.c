@@ -186,8 +186,8 @@ int32_t ctdbDateTimePackMsec(double *DateTime, int32_t Year, int32_t Month, int3
 	if (DateTime) *DateTime = 0;
 	return OK;
 }
-int32_t ctdbDateTimeSetDate(double DateTime, uint32_t Date) { return OK; }
-int32_t ctdbDateTimeSetTime(double DateTime, uint32_t Time) { return OK; }
+int32_t ctdbDateTimeSetDate(double *DateTime, uint32_t Date) { return OK; }
+int32_t ctdbDateTimeSetTime(double *DateTime, uint32_t Time) { return OK; }
 int32_t ctdbDateTimeToString(double DateTime, int32_t DateType, int32_t TimeType, char *Buffer,
 	int32_t BufferSize)
 {
