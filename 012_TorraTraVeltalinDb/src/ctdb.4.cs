@@ -818,7 +818,7 @@ private
     }
 
     public CTCurrency(CTBigint value) {
-        SetCurrency(value.m_bigint);
+        SetCurrency(value);
     }
 
     public static explicit operator CTCurrency(int value) {
