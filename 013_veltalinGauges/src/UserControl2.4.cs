@@ -232,9 +232,8 @@ namespace veltalinGauges
             this.gaugeContainer14.NumericIndicators["Number4"].Value = myCounters.Counters["sctrlgbyt"].ScaledValuePerSecond;
             this.gaugeContainer14.NumericIndicators["Number5"].Value = myCounters.Counters["sctlogfls"].ValuePerSecond;
             this.gaugeContainer14.NumericIndicators["Number6"].Value = myCounters.Counters["sctxlgops"].ValuePerSecond;
-            // This average is multiplied by the sctlogfls divisor, not by the sctwlgops divisor
-            // used for its own gauge.
-            this.gaugeContainer14.NumericIndicators["Average"].Value = ((Dundas.Gauges.WinControl.PointerBase)this.gaugeContainer14.LinearGauges["Gauge1"].Pointers["Average"]).Value * myCounters.Counters["sctlogfls"].DivisorPerSecond;
+            // This average is multiplied by the sctwlgops divisor used for its own gauge.
+            this.gaugeContainer14.NumericIndicators["Average"].Value = ((Dundas.Gauges.WinControl.PointerBase)this.gaugeContainer14.LinearGauges["Gauge1"].Pointers["Average"]).Value * myCounters.Counters["sctwlgops"].DivisorPerSecond;
             // The byte averages are shown scaled, without a divisor, matching the byte readouts.
             this.gaugeContainer14.NumericIndicators["Average2"].Value = ((Dundas.Gauges.WinControl.PointerBase)this.gaugeContainer14.LinearGauges["Gauge2"].Pointers["Average"]).Value;
             this.gaugeContainer14.NumericIndicators["Average3"].Value = ((Dundas.Gauges.WinControl.PointerBase)this.gaugeContainer14.LinearGauges["Gauge3"].Pointers["Average"]).Value * myCounters.Counters["sctrlgops"].DivisorPerSecond;
