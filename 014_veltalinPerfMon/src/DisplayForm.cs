@@ -639,7 +639,8 @@ namespace veltalinPerfMon
 				}
 			}
 			//after deletes the chart or the tabpage we must clear the tree view.
-			foreach (TreeNode node in CountersTree.Nodes)
+			foreach (TreeNode typeNode in CountersTree.Nodes)
+			foreach (TreeNode node in typeNode.Nodes)
 			{
 				if (node.Text == CategoryName)
 				{
@@ -1561,6 +1562,8 @@ namespace veltalinPerfMon
 				XMLSerializer tempSerializer = new XMLSerializer();
 				// A separate serializer keeps the playback stream at its position. The header is
 				// read first, then each sample set until null.
+				try
+				{
 				CounterTypes nodes = (CounterTypes)tempSerializer.Load(typeof(CounterTypes), this.recordFileName);
 				SamplesSet sample = (SamplesSet)tempSerializer.LoadObject(typeof(SamplesSet));
 				//reads the file xml and puts the counter values on arrays.
@@ -1581,6 +1584,13 @@ namespace veltalinPerfMon
 					sample = (SamplesSet)tempSerializer.LoadObject(typeof(SamplesSet));
 				}
 				tempSerializer.Close();
+				}
+				catch
+				{
+					MessageBox.Show("Invalid file format", "Error");
+					tempSerializer.Close();
+					return;
+				}
 				//execute a grid
 				ValuesGrid grid = new ValuesGrid();
 				grid.ShowDialog(currentChart.Name, DTimes, DValues, DPSValues);

@@ -143,6 +143,10 @@ namespace Tests.PerfMon
                 locks.Nodes[0].Checked = false;
                 Assert.Equal(charts.Count - 1, Charts(form, page).Count);
                 Assert.DoesNotContain(Charts(form, page), c => c.Name == (string)locks.Nodes[0].Tag);
+                // Closing a chart from its menu unchecks its counter in the tree.
+                Call(form, "chart_MouseDown", charts[1], new MouseEventArgs(MouseButtons.Left, 1, 5, 5, 0));
+                Call(form, "closeToolStripMenuItem_Click", form, EventArgs.Empty);
+                Assert.False(locks.Nodes[1].Checked);
                 locks.Checked = false;
                 Assert.Empty(tabs.TabPages);
             }
