@@ -407,7 +407,8 @@ namespace veltalinSqlExplorer
                             fix1 += "DEFAULT ";
                             if (needsQuotes)
                                 fix1 += "'";
-                            fix1 += row.Cells[(int)COLUMN.DEFAULT].Value.ToString();
+                            fix1 += needsQuotes ? row.Cells[(int)COLUMN.DEFAULT].Value.ToString().Replace("'", "''") :
+                                row.Cells[(int)COLUMN.DEFAULT].Value.ToString();
                             if (needsQuotes)
                                 fix1 += "'";
                         }

@@ -1007,7 +1007,7 @@ namespace veltalinSqlExplorer
 						{
 							sql += "'";
 						}
-						sql += dflt;
+						sql += quotes ? dflt.Replace("'", "''") : dflt;
 						if (quotes)
 						{
 							sql += "'";
