@@ -30,8 +30,8 @@ public class CalendarCell : DataGridViewTextBoxCell
 
     /// <summary>
     /// A Value that cannot be read, or is DBNull, leaves the editing control as the base call set
-    /// it. A null or empty value starts at the current time; any other is parsed as a string under
-    /// the current culture.
+    /// it. A DateTime is used as it is; a null or empty value starts at the current time; any other
+    /// is parsed as a string under the current culture.
     /// </summary>
     public override void InitializeEditingControl(int rowIndex,
         object initialFormattedValue, DataGridViewCellStyle dataGridViewCellStyle)
@@ -56,7 +56,9 @@ public class CalendarCell : DataGridViewTextBoxCell
         if (obj != System.DBNull.Value)
         {
 
-            if ((Value == null) || (((string)Value).Length == 0))
+            if (obj is DateTime)
+                ctl.Value = (DateTime)obj;
+            else if ((Value == null) || (((string)Value).Length == 0))
                 ctl.Value = (DateTime)DefaultNewRowValue;
             else
                 ctl.Value = DateTime.Parse((string)Value);
