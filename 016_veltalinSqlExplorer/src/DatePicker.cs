@@ -74,6 +74,11 @@ public class DatePicker : DateTimePicker
 			}
 			else
 			{
+				if (!realDate)
+				{
+					Format = oldFormat;
+					CustomFormat = null;
+				}
 				realDate = true;
 				base.Value = System.Convert.ToDateTime(value);
 			}
