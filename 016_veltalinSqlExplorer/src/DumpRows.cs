@@ -202,10 +202,12 @@ namespace veltalinSqlExplorer
                     break;
                 case OBJECT.VIEW:
                     this.objects.Add(objectName);
+                    DumpObjects();
                     break;
                 case OBJECT.VIEWS:
                     q = "select tbl from admin.systables where owner = '" + owner + "' and (tbltype = 'V' or tbltype = 'C') order by id";
                     SetObjectsArray(q);
+                    DumpObjects();
                     break;
             }
             Cursor.Current = Cursors.Default;
@@ -339,9 +341,13 @@ namespace veltalinSqlExplorer
                         writer.WriteEnd();
                     }
             
-                    writer.Close();
+                    if (useObjectNameCB.Checked || oneFileCB.Checked)
+                        writer.Close();
                 }
             }
+
+            if (writer != null && writer.isValid)
+                writer.Close();
 
             if (format == FORMAT.XML)
             {
