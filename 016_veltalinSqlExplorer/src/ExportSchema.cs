@@ -780,7 +780,7 @@ namespace veltalinSqlExplorer
 				}
 
 				// These values are inserted unquoted into the query text.
-				strComm = "select proc_text from admin.sysproctext where proc_type = '" + procType + "' and id = " + owner + " and rssId = " + name + "order by seq";
+				strComm = "select proc_text from admin.sysproctext where proc_type = '" + procType + "' and id = " + owner + " and rssId = " + name + " order by seq";
 				reader = null;
 				command.CommandText = strComm;
 
@@ -806,10 +806,11 @@ namespace veltalinSqlExplorer
 						sw.WriteLine(reader.GetString(0));
 					}
 					sw.WriteLine("BEGIN");
+					sql = "";
 					// second row onwards
 					while (reader.Read())
 					{
-						sql = reader.GetString(0);
+						sql += reader.GetString(0);
 					}
 					sw.WriteLine(sql);
 					sw.WriteLine("END");
