@@ -301,6 +301,10 @@ namespace veltalinSqlExplorer
                                     {
                                         dropStmt = "drop public synonym ";
                                     }
+                                    else if (currentObject == OBJECT.SYNONYMS)
+                                    {
+                                        dropStmt = "drop synonym ";
+                                    }
 
                                     String statement = "";
                                     if (currentObject == OBJECT.PLAN_TABLE)
@@ -329,11 +333,11 @@ namespace veltalinSqlExplorer
                                         if (e1.ErrorNumber != -20115)
                                         {
                                             ShowException(e1);
+                                            node.Checked = false;
                                         }
                                     }
-                                    // The node is unchecked whether or not its drop succeeded, so
-                                    // a failing object is not retried on the same pass.
-                                    node.Checked = false;
+                                    // A node whose drop failed with -20115 stays checked, so it is
+                                    // retried on the next pass.
                                 }
                             }
                         }
@@ -723,8 +727,8 @@ namespace veltalinSqlExplorer
             }
             foreach (TableSchema tableSchema in views)
             {
-                // Views are dropped by name alone, without an owner prefix.
-                String dropView = "drop view \"" + EscapeSqlIdentifier(tableSchema.TableName) + "\"";
+                // Views are dropped by owner-qualified name.
+                String dropView = "drop view \"" + EscapeSqlIdentifier(tableSchema.TableOwner) + "\".\"" + EscapeSqlIdentifier(tableSchema.TableName) + "\"";
                 cmd2.CommandText = dropView;
                 try
                 {
