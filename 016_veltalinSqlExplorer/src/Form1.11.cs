@@ -873,9 +873,9 @@ public partial class Form1 : Form, IPlugin {
                 if (!str.StartsWith("--"))
                 {
                     str = str.Trim();
-                    // Trimmed lines are joined with no separator, so a statement split across
-                    // lines loses the whitespace at each line break.
-                    jz = jz + str;
+                    // Trimmed lines are joined with a single space, so a statement split across
+                    // lines keeps its tokens apart at each line break.
+                    jz = (jz.Length > 0 ? jz + " " : "") + str;
                     // A statement ends only on a line ending in ";". Text after the last semicolon
                     // is never executed.
                     if (str.EndsWith(";"))
