@@ -282,7 +282,7 @@ namespace veltalinSqlExplorer {
                      return;
                   }
                }
-               if(readInfo!=null) {
+               if(queryId.Length>0 && readInfo!=null) {
                   plan = PTree.BuildTree(conn,readInfo,planGraphPage);
                }
             } finally {
