@@ -739,11 +739,12 @@ namespace veltalinSqlExplorer {
             timer2.Stop();
             if (suspendAutoSize == false)
             {
-                // loading is set around the resize and then cleared, which also clears it if a
-                // fetch was running.
+                // loading is set around the resize and then restored to its earlier value, so a
+                // running fetch keeps it set.
+                bool wasLoading = loading;
                 loading = true;
                 dataGridView1.AutoResizeColumns(DataGridViewAutoSizeColumnsMode.DisplayedCells);
-                loading = false;
+                loading = wasLoading;
             }
         }
 
