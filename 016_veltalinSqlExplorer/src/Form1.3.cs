@@ -276,7 +276,11 @@ namespace veltalinSqlExplorer
                 if (time_mode == TIME_MODE.FREE)
                 {
                     DateTime val;
-                    DateTime.TryParse(e.FormattedValue.ToString(), out val);
+                    if (e.FormattedValue.ToString() != "" && !DateTime.TryParse(e.FormattedValue.ToString(), out val))
+                    {
+                        e.Cancel = true;
+                        dataGridView1.Rows[e.RowIndex].ErrorText = "Invalid Value";
+                    }
                 }
             }
 
@@ -423,6 +427,10 @@ namespace veltalinSqlExplorer
                                     {
                                         commandString += " = '" + strVal.Replace("'", "''") + "'";
                                     }
+                                    else
+                                    {
+                                        commandString += " = '" + strVal.Replace("'", "''") + "'";
+                                    }
                                 }
                                 else if (dataGridView1.Columns[i].Tag is int)
                                 {
@@ -450,9 +458,7 @@ namespace veltalinSqlExplorer
                                 }
                             }
                         }
-                        // The flag is cleared even if the statement later fails. A retry then
-                        // leaves out this column unless the cell is edited again.
-                        cell.Tag = null;
+                        // The flag is cleared only after the statement succeeds.
                     }
                 }
                 // The row is located by rowid, which is taken from the "RowId" cell checked above.
@@ -584,6 +590,13 @@ namespace veltalinSqlExplorer
                 try
                 {
                     cmd.ExecuteNonQuery();
+                    foreach (DataGridViewCell flagged in row.Cells)
+                    {
+                        if (flagged.Tag is bool)
+                        {
+                            flagged.Tag = null;
+                        }
+                    }
                 }
                 catch (VeltalinSqlException ex)
                 {
@@ -599,9 +612,9 @@ namespace veltalinSqlExplorer
                     }
                     row.ErrorText = "Error : " + ex.ErrorNumber + " = " + ex.ErrorMessage + "\nStatement = " + commandString + indicator;
                 }
-                // last_rowid() runs even when the INSERT failed. Any error from it is ignored, so
+                // last_rowid() runs only when the INSERT succeeded. Any error from it is ignored, so
                 // cell 0 can keep its old value.
-                if (getLastRowId)
+                if (getLastRowId && !errorOccurred)
                 {
                     cmd.CommandText = "select last_rowid()";
                     try
