@@ -442,10 +442,12 @@ namespace veltalinSqlExplorer
                         theConn.Close();
                         MessageBoxEx mbx = new MessageBoxEx(resultFlag, "Connection Error");
                         mbx.Show();
+                        res = false;
                     }
                     else if (resultFlag == -133)
                     {
                         MessageBox.Show("Invalid Certificate", "Connection Error");
+                        res = false;
                     }
                     else
                     {
