@@ -831,6 +831,7 @@ namespace veltalinSqlExplorer
                 else
                 {
                     ln = scriptTB.GetFirstCharIndexFromLine(activeLine);
+                    if (ln < 0) ln = scriptTB.TextLength;
                     scriptTB.Select(ln, 0);
                     scriptTB.ScrollToCaret();
                     scriptsLeftPanel.Invalidate();
