@@ -343,9 +343,8 @@ namespace veltalinSqlExplorer
                     activeLine = FindActiveLine(currIndex);
 
                     // activeLine is an index into ScriptStatements here. The walk moves up while
-                    // the previous row is a Statement without a closing ";". Note that dr starts
-                    // at row activeLine - 1 but is then re-read at activeLine after each step, so
-                    // the first test and the later ones look at different rows.
+                    // the previous row is a Statement without a closing ";". dr is always the
+                    // row just above activeLine.
                     if (activeLine > 0) // look for the beginning of the statement
                     {
                         DataRow dr = (DataRow)(ScriptStatements.Rows[activeLine - 1]);
@@ -355,7 +354,7 @@ namespace veltalinSqlExplorer
                             !((string)dr["Statement"]).Trim().EndsWith(";"))
                         {
                             activeLine--;
-                            dr = (DataRow)(ScriptStatements.Rows[activeLine]);
+                            dr = (DataRow)(ScriptStatements.Rows[Math.Max(activeLine - 1, 0)]);
                         }
                     }
                 }
@@ -577,17 +576,18 @@ namespace veltalinSqlExplorer
                 activeLine = FindActiveLine(scriptTBCursor);
 
                 // Backup to first row in the statement
-                if (activeLine > 0)
+                if (ScriptStatements.Rows.Count > 0)
                 {
-                    DataRow dr = (DataRow)(ScriptStatements.Rows[activeLine]);
+                    DataRow dr = (DataRow)(ScriptStatements.Rows[Math.Max(activeLine - 1, 0)]);
 
                     while (activeLine > 0 &&
                         (String)dr["Type"] == "Statement" &&
                         !((string)dr["Statement"]).Trim().EndsWith(";"))
                     {
                         activeLine--;
-                        dr = (DataRow)(ScriptStatements.Rows[activeLine]);
+                        dr = (DataRow)(ScriptStatements.Rows[Math.Max(activeLine - 1, 0)]);
                     }
+                    dr = (DataRow)(ScriptStatements.Rows[activeLine]);
 
                     // A row counts as having a breakpoint only when BreakP is not DBNull.
                     if (dr["BreakP"] == System.DBNull.Value)
@@ -1129,21 +1129,22 @@ namespace veltalinSqlExplorer
                 activeLine = FindActiveLine(cpos);
 
                 // Backup to first row in the statement
-                if (activeLine > 0)
+                if (ScriptStatements.Rows.Count > 0)
                 {
-                    DataRow dr = (DataRow)(ScriptStatements.Rows[activeLine]);
+                    DataRow dr = (DataRow)(ScriptStatements.Rows[Math.Max(activeLine - 1, 0)]);
 
                     while (activeLine > 0 &&
                         (String)dr["Type"] == "Statement" &&
                         !((string)dr["Statement"]).Trim().EndsWith(";"))
                     {
                         activeLine--;
-                        dr = (DataRow)(ScriptStatements.Rows[activeLine]);
+                        dr = (DataRow)(ScriptStatements.Rows[Math.Max(activeLine - 1, 0)]);
                     }
+                    dr = (DataRow)(ScriptStatements.Rows[activeLine]);
 
                     // Whether to set or clear comes from the menu label written in
                     // scriptTBContextMenu_Opening, so this relies on that handler having run
-                    // first. A caret in row 0 skips this block entirely.
+                    // first. With no parsed rows this block is skipped.
                     if (setBreakpointMI.Text.StartsWith("Clear"))
                     {
                         dr["BreakP"] = System.DBNull.Value;
