@@ -70,6 +70,7 @@ namespace veltalinSqlExplorer
 				if(!autoCommit) {
 					result = MessageBox.Show("Warning : All operations will be automatically committed.\n\nIf you have pending operations please Commit or Rollback them before proceding.\n\nDo you want to proceed ?", "Import / Convert", MessageBoxButtons.YesNo, MessageBoxIcon.Warning);
 					if(result == DialogResult.No) {
+						if( myWriter != null) myWriter.Close();
 						SetControls(true);
 						return;
 					}
@@ -268,7 +269,7 @@ namespace veltalinSqlExplorer
 															// Declining here returns at once and skips LABEL1,
 															// so the controls stay disabled and any script file
 															// stays open.
-															if (this.ShowSqlException(ex) == DialogResult.No) return;
+															if (this.ShowSqlException(ex) == DialogResult.No) goto LABEL1;
 														}
 													}
 
@@ -524,7 +525,7 @@ namespace veltalinSqlExplorer
 															viewSchemas.Add(viewSchema);
 														}
 														catch (SqlException ex) {
-															if (this.ShowSqlException(ex) == DialogResult.No) return;
+															if (this.ShowSqlException(ex) == DialogResult.No) goto LABEL1;
 														}
 													}
 													SqlConversionHandlerMethod(HandlerType.PBARSTEP, 0, "");
@@ -599,7 +600,7 @@ namespace veltalinSqlExplorer
 															synonymSchemas.Add(synonymSchema);
 														}
 														catch (SqlException ex) {
-															if (this.ShowSqlException(ex) == DialogResult.No) return;
+															if (this.ShowSqlException(ex) == DialogResult.No) goto LABEL1;
 														}
 													}
 													SqlConversionHandlerMethod(HandlerType.PBARSTEP, 0, "");
