@@ -224,6 +224,12 @@ namespace veltalinSqlExplorer
       ts.Columns = new List<ColumnSchema>();
       
       DbCommand cmd = conn.CreateCommand();
+      // HACK
+      PropertyInfo longInf = cmd.GetType().GetProperty("InitialLONGFetchSize");
+      if(longInf != null)
+      {
+        longInf.SetValue(cmd, -1, null);
+      }
       cmd.CommandText = "SELECT COLUMN_NAME, DATA_DEFAULT, NULLABLE, DATA_TYPE, DATA_LENGTH, DATA_PRECISION, DATA_SCALE FROM ALL_TAB_COLUMNS " + 
       "WHERE TABLE_NAME = :tableName AND OWNER = :owner ORDER BY COLUMN_ID";
       cmd.CommandType = CommandType.Text;
@@ -399,6 +405,7 @@ namespace veltalinSqlExplorer
       "WHERE CONS.OWNER = :owner " +
       "AND COLS.TABLE_NAME = :tableName " +
       "AND COLS.CONSTRAINT_NAME = CONS.CONSTRAINT_NAME " +
+      " AND COLS_P.POSITION = COLS.POSITION " +
       " AND CONS.R_CONSTRAINT_NAME IS NOT NULL " +
       " ORDER BY COLS.POSITION";
       cmd.CommandType = CommandType.Text;
@@ -459,14 +466,14 @@ namespace veltalinSqlExplorer
         while(reader.Read())
         {
           CheckConstraint cc = new CheckConstraint();
-          string col = (string)reader["CONSTRAINT_NAME"];
-          cc.ConstraintName = col;
-          col = (string)reader["COLUMN_NAME"];
+          string col = (string)reader["COLUMN_NAME"];
           cc.ColumnName = col;
+          col = (string)reader["CONSTRAINT_NAME"];
+          cc.ConstraintName = col;
           col = (string)reader["SEARCH_CONDITION"];
           // An outer pair of parentheses is stripped, so "(QTY > 0)" becomes "QTY > 0". Bracketed
           // names then become double-quoted ones, so "[QTY] > 0" becomes "\"QTY\" > 0".
-          if (col.StartsWith( "(" ))
+          if (IsWrappedInParens( col ))
           {
             col = col.Substring( 1 );
             col = col.Substring( 0, col.Length - 1 );
@@ -561,16 +568,16 @@ namespace veltalinSqlExplorer
           
           String txt = (string)reader["TEXT"];
           int index = txt.IndexOf(" AS ");
-          if(index > 0)
+          if(index > 0 && txt.TrimStart().StartsWith("CREATE", StringComparison.OrdinalIgnoreCase))
           {
-            txt = txt.Substring(index + 2);
+            txt = txt.Substring(index + 4);
           }
-          if(txt.EndsWith(")"))
-            txt = txt.Remove(txt.Length - 1);
+          if(IsWrappedInParens(txt))
+            txt = txt.Substring(1, txt.Length - 2);
           ts.ViewDefinition = txt;
           
           String readOnly = (string)reader["READ_ONLY"];
-          ts.IsUpdatable = readOnly.Equals("N") ? false: true;
+          ts.IsUpdatable = readOnly.Equals("N") ? true: false;
         }
       }
       return ts;
@@ -925,6 +932,26 @@ namespace veltalinSqlExplorer
         return GetNormalizedName(newSB.ToString() + "_", names);
       else
         return newSB.ToString();
+    }
+
+    private static bool IsWrappedInParens (string s)
+    {
+      if (s.Length < 2 || s[0] != '(' || s[s.Length - 1] != ')')
+        return false;
+      int depth = 0;
+      bool inQuote = false;
+      for (int i = 0; i < s.Length; i++)
+      {
+        if (s[i] == '\'')
+          inQuote = !inQuote;
+        else if (!inQuote && s[i] == '(')
+          depth++;
+        else if (!inQuote && s[i] == ')')
+          depth--;
+        if (!inQuote && depth == 0 && i < s.Length - 1)
+          return false;
+      }
+      return depth == 0;
     }
 
     private static string BuildSqlServerTableQuery (TableSchema ts, string currentDb)
