@@ -90,7 +90,7 @@ namespace veltalinSqlExplorer
       {
         return new Point( x, y );
       }
-      Font font = new Font("Tahoma", 14);
+      Font font = new Font("Tahoma", 8.25f);
       int w = 0;
       int fontHeight = (int)font.GetHeight();
         
