@@ -165,7 +165,7 @@ namespace veltalinSqlExplorer
                 // args is circular, so the walk stops when it comes back to the first argument.
                 do
                 {
-                    string[] exprs = node.getSuppNode(node, onePerLine);
+                    string[] exprs = node.getSuppNode(node, true);
                     for (int i = 0; i < exprs.Length; i++)
                     {
                         // A separator goes before every expression except the very first. Example:
