@@ -1320,6 +1320,11 @@ namespace veltalinSqlExplorer
                     // empty token and shift the positions.
                     if (tokens.Length > 2 && tokens[2] == "on")
                     {
+                        if (outFile != null)
+                        {
+                            outFile.Close();
+                            outFile = null;
+                        }
                         outFile = new StreamWriter(tokens[1]);
                     }
                     else if (tokens.Length > 1)
@@ -1337,6 +1342,11 @@ namespace veltalinSqlExplorer
                         }
                         else
                         {
+                            if (outFile != null)
+                            {
+                                outFile.Close();
+                                outFile = null;
+                            }
                             outFile = new StreamWriter(tokens[1]);
                         }
                     }
@@ -1445,10 +1455,13 @@ namespace veltalinSqlExplorer
                             {
                                 try
                                 {
-                                    // Unlike RunStep, a missing transaction is not checked here
-                                    // before the call.
-                                    form.conn.Transaction.SetIsolationLevel(il);
-                                    il = form.conn.Transaction.IsolationLevel;
+                                    // As in RunStep, the isolation level is applied only when
+                                    // a transaction exists.
+                                    if (form.conn.Transaction != null)
+                                    {
+                                        form.conn.Transaction.SetIsolationLevel(il);
+                                        il = form.conn.Transaction.IsolationLevel;
+                                    }
                                 }
                                 catch (VeltalinSqlException ex)
                                 {
@@ -1791,10 +1804,14 @@ namespace veltalinSqlExplorer
                         string[] tokens = noSemi.Split();
                         try
                         {
-                            // Opening a new writer replaces outFile without closing any writer
-                            // already open.
+                            // Opening a new writer first closes any writer already open.
                             if (tokens.Length > 2 && tokens[2] == "on")
                             {
+                                if (outFile != null)
+                                {
+                                    outFile.Close();
+                                    outFile = null;
+                                }
                                 outFile = new StreamWriter(tokens[1]);
                             }
                             else if (tokens.Length > 1)
@@ -1812,6 +1829,11 @@ namespace veltalinSqlExplorer
                                 }
                                 else
                                 {
+                                    if (outFile != null)
+                                    {
+                                        outFile.Close();
+                                        outFile = null;
+                                    }
                                     outFile = new StreamWriter(tokens[1]);
                                 }
                             }
