@@ -242,6 +242,7 @@ namespace veltalinSqlExplorer
                 catch { }
             }
 
+            m_connectString = "";
             if (m_ServerPort.Length > 0)
                 m_connectString = "Port=" + m_ServerPort + ";";
 
@@ -299,7 +300,9 @@ namespace veltalinSqlExplorer
                 }
 
                 // Probes for identity support by querying admin.sysidentity. This runs whatever
-                // ret is. Any failure closes the connection and leaves SupportIdentity as it was.
+                // ret is. Any failure clears SupportIdentity, and closes the connection only when
+                // the connect itself failed.
+                m_SupportIdentity = false;
                 try
                 {
                     VeltalinSqlCommand comm = new VeltalinSqlCommand("select count(*) from admin.sysidentity", m_sqlConn);
@@ -309,7 +312,8 @@ namespace veltalinSqlExplorer
                 }
                 catch
                 {
-                    m_sqlConn.Close();
+                    if (ret != 0)
+                        m_sqlConn.Close();
                 }
             }
             catch (VeltalinSqlException ex)
