@@ -17,7 +17,7 @@ namespace veltalinSqlExplorer
 
         /// <summary>
         /// Loads the controls from an existing option string, shows the form modally and returns
-        /// the string set by Ok or Cancel. Each keyword is detected as a substring anywhere in the
+        /// the string set by Ok, or the original one otherwise. Each keyword is detected as a substring anywhere in the
         /// input.
         /// </summary>
         public String ShowDialog(String oldstorage, bool isTable)
@@ -43,7 +43,7 @@ namespace veltalinSqlExplorer
                 if (start > -1)
                 {
                     // Skips the five characters of "ENCR=".
-                    encrVal = oldStorage.Substring(start + 5);
+                    encrVal = oldStorage.Substring(start + 5).Split(';')[0];
                     if (encrVal.Contains("BLF"))
                     {
                         // "BLF" is followed by its byte count, so "BLF16" gives 16. If the count
@@ -76,6 +76,7 @@ namespace veltalinSqlExplorer
 
             }
             
+            storage = oldStorage;
             this.ShowDialog();
             return storage;
         }
@@ -116,6 +117,7 @@ namespace veltalinSqlExplorer
         /// </summary>
         private void button1_Click(object sender, EventArgs e)
         {
+            storage = "";
             if (rowIdRB.Checked)
             {
                 storage = "ROWID_FLD";
