@@ -141,12 +141,16 @@ namespace veltalinSqlExplorer
         private void zoomOutBT_Click(object sender, EventArgs e)
         {
             // The zoom is also kept in ZoomFactor, which ShowDialog applies in View mode.
-            this.ZoomFactor = this.textBox.ZoomFactor = this.textBox.ZoomFactor - 0.2f;
+            float zoom = this.textBox.ZoomFactor - 0.2f;
+            if (zoom > 1f / 64)
+                this.ZoomFactor = this.textBox.ZoomFactor = zoom;
         }
 
         private void zoomInBT_Click(object sender, EventArgs e)
         {
-            this.ZoomFactor = this.textBox.ZoomFactor = this.textBox.ZoomFactor + 0.2f;
+            float zoom = this.textBox.ZoomFactor + 0.2f;
+            if (zoom < 64f)
+                this.ZoomFactor = this.textBox.ZoomFactor = zoom;
         }
     }
 }
