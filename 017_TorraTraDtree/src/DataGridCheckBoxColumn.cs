@@ -165,7 +165,7 @@ namespace TorraTra.Dtree
 					newValue = Convert.DBNull;
 				}
 				// Writes only when the value differs from the one captured in Edit.
-				if (_oldValue != (string)newValue)
+				if (_oldValue != newValue as string)
 					SetColumnValueAtRow (dataSource, rowNum, newValue);
 			}
 			catch 
