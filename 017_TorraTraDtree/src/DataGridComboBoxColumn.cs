@@ -316,7 +316,7 @@ namespace TorraTra.Dtree
 				}
 				// Only a changed text is written back; an unchanged text is handled as an abort so
 				// the row is not marked dirty.
-				if ( _oldValue != (string)newValue ) {
+				if ( _oldValue != _comboBox.Text ) {
 					SetColumnValueAtRow( dataSource, rowNum, newValue );
 				} else Abort( rowNum );
 			}
