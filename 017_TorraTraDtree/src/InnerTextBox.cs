@@ -945,10 +945,10 @@ namespace TorraTra.Dtree
 						if(origPos<input.Length)
 						{
 							output=input.Substring(0,origPos);
-							// When the selection reaches the end, shortening origLen keeps the
-							// next Substring in range. With text "abc", caret 1 and length 2, the
-							// result is "a".
-							if(origPos + origLen == input.Length) origLen--;
+							// A selection is shortened by one so the next Substring removes exactly
+							// the selection; with no selection one character goes. With text "abc",
+							// caret 1 and length 2, the result is "a".
+							if(origLen > 0) origLen--;
 							output+=input.Substring(origPos+1+origLen);
 							this.Text=FormatString(output);
 							this.SelectionStart=origPos;
@@ -1115,6 +1115,7 @@ namespace TorraTra.Dtree
 								if(nfi.NumberGroupSeparator.Length>0 && this.Text.StartsWith(nfi.NumberGroupSeparator))
 									this.Text=this.Text.Remove(0,1);
 							}
+							if(this.Text=="-" || this.Text=="+") this.Text="";
 							int len= (this.Text).Length;
 							if(len>0)
 							{
@@ -1145,6 +1146,7 @@ namespace TorraTra.Dtree
 							this.Text=this.Text.Remove(origPos+1,1);
 						if(origPos <this.Text.Length)
 							this.Text=this.Text.Remove(origPos,1);
+						if(this.Text=="-" || this.Text=="+") this.Text="";
 						int len= (this.Text).Length;
 						if(len>0)
 						{
@@ -1253,10 +1255,23 @@ namespace TorraTra.Dtree
 					// Keeps a leading sign to the left of the insertion point.
 					if(origPos==0 && (this.Text.StartsWith("-") || this.Text.StartsWith("+")))origPos++;
 					output=this.Text.Substring(0,origPos);
-					if(key!='+' && key!='-')output+=key;
+					if(key == '.' || key == ',')output+=nfi.NumberDecimalSeparator;
+					else if(key!='+' && key!='-')output+=key;
 					if(origPos+origLen!=this.MaxLength)output+=this.Text.Substring(origPos+origLen);
 					int oldlen=output.Length;
-					double newMoneyval = double.Parse(output, numberStyle, nfi);
+					double newMoneyval;
+					if(!double.TryParse(output, numberStyle, nfi, out newMoneyval))
+					{
+						// Text without digits (empty, a sign or a separator) counts as zero; a digit after a
+						// trailing sign ("5-7") is refused.
+						if(output.IndexOfAny("0123456789".ToCharArray())!=-1)
+						{
+							dtError.Beep();
+							e.Handled=true;
+							return;
+						}
+						newMoneyval = 0;
+					}
 					if(key == '+' && newMoneyval <= 0) newMoneyval = -newMoneyval;
 					if(key == '-' && newMoneyval >= 0) newMoneyval = -newMoneyval;
 					this.Text=newMoneyval.ToString("n",nfi);

@@ -79,6 +79,40 @@ namespace Tests.Dtree
             Assert.Equal("0", tb.Text);
         }
 
+        static TextBox Press(dtTextBox tb, params char[] keys)
+        {
+            TextBox inner = (TextBox)typeof(dtTextBox).GetField("m_TextBox", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(tb);
+            foreach (char key in keys)
+                typeof(InnerTextBox).GetMethod("OnKeyPress", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(inner, new object[] { new KeyPressEventArgs(key) });
+            return inner;
+        }
+
+        [Fact]
+        public void DeleteTakesTheSelectionAndEitherDecimalKeyStartsTheDecimals()
+        {
+            dtTextBox tb = TextBox(a => { });
+            tb.SetValue("abcd");
+            Press(tb).Select(1, 1);
+            Press(tb, (char)127);
+            Assert.Equal("acd", tb.Text);
+
+            dtTextBox number = TextBox(a => { a.FieldType = dtTextBox.DT_FLDTYPE.NUMERIC; a.DecPos = 2; });
+            Press(number, ',', '5');
+            Assert.Equal("0.50", number.Text);
+        }
+
+        [Fact]
+        public void ASignWithoutDigitsIsZeroAndADigitAfterATrailingSignIsRefused()
+        {
+            dtTextBox left = TextBox(a => a.FieldType = dtTextBox.DT_FLDTYPE.NUMERIC);
+            Press(left, '5', '-', (char)8);
+            Assert.Equal("", left.Text);
+
+            dtTextBox right = TextBox(a => { a.FieldType = dtTextBox.DT_FLDTYPE.NUMERIC; a.NumMode = (int)InnerTextBox.DT_NUM_MODE.RIGHTSIGN; });
+            Press(right, '5', '-', '7');
+            Assert.Equal("5-", right.Text);
+        }
+
         static string Check(dtEditItem item, dtTextBox tb)
         {
             return (string)typeof(dtEditItem).GetMethod("Check", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(item, new object[] { tb });
