@@ -151,8 +151,9 @@ using System.Text;
 				else if (child is dtSubfile)
 				{
 					dtSubfile xChild = (dtSubfile)child;
-					// Only the first table style is walked. A grid with no table styles would
-					// throw here.
+					// Only the first table style is walked. A grid with no table styles has no
+					// columns to bind.
+					if (xChild.TableStyles.Count > 0)
 					foreach(Object ogcs in xChild.TableStyles[0].GridColumnStyles)
 					{
 						if (ogcs is DataGridTxtBoxColumn)

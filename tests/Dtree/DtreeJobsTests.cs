@@ -59,5 +59,27 @@ namespace Tests.Dtree
                 .Invoke(buttons, new object[] { first, EventArgs.Empty });
             Assert.True(next.Enabled);
         }
+
+        [Fact]
+        public void LoadBindsTheControlsPastASubfileWithoutColumns()
+        {
+            Form form = new Form();
+            dtSession session = new dtSession();
+            session.Form = form;
+            ((ISupportInitialize)session).BeginInit();
+            ((ISupportInitialize)session).EndInit();
+            form.Controls.Add(new dtSubfile());
+            dtTextBox tb = new dtTextBox();
+            form.Controls.Add(tb);
+            try
+            {
+                form.Show();
+                Assert.Same(session, typeof(dtTextBox).GetField("m_Session", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).GetValue(tb));
+            }
+            finally
+            {
+                form.Dispose();
+            }
+        }
     }
 }
