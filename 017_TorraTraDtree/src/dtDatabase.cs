@@ -177,7 +177,7 @@ namespace TorraTra.Dtree
 
 		/// <summary>Flag to say whether to show System Tables in the Explorer</summary>
 		[Category ("_DT-Behavior"), Description ("Show System Tables. \n(Valid for SQL server only.)"), DefaultValue (false)]
-		public bool ShowSystemTables { get { return m_showSystemTables; } set {m_showSystemTables = value; GetTables();} }
+		public bool ShowSystemTables { get { return m_showSystemTables; } set {m_showSystemTables = value; if (!initializing) GetTables();} }
 
 		#endregion
 
@@ -298,7 +298,7 @@ namespace TorraTra.Dtree
 		{
 			bool originalLoginState = true;
 
-			if (m_curSite != null && m_curSite.DesignMode)
+			if (m_curSite != null && m_curSite.DesignMode && m_Session != null)
 			{
 				tableNames.Clear();
 				try
