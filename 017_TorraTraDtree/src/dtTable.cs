@@ -443,6 +443,7 @@ namespace TorraTra.Dtree
 					{
 						Abort();
 						SetKeepLock(bckp_kMode);
+						startTrans = false;
 					}
 					dtError.Show(e,"Create Table");
 				}
@@ -685,8 +686,11 @@ namespace TorraTra.Dtree
 							{
 								ctdb.FreeTable(GetHandle());
 								SetHandle(ctdb.AllocTable(m_Session.GetHandle()));
-								m_Session.Logon();
-								sessionConnected = true;
+								if (!m_Session.IsActive())
+								{
+									m_Session.Logon();
+									sessionConnected = true;
+								}
 							}
 							
 							if (!Open()) return false;

@@ -61,6 +61,20 @@ namespace Tests.Dtree
         }
 
         [Fact]
+        public void ReadingASchemaLeavesTheCallersSessionLoggedOn()
+        {
+            dtSession session = new dtSession();
+            session.ServerName = "local";
+            Assert.True(session.Logon());
+            dtTable table = new dtTable();
+            table.Session = session;
+            table.TableName = "customers";
+            Assert.True(table.GetSchema());
+            Assert.True(session.IsActive());
+            session.Logout();
+        }
+
+        [Fact]
         public void LoadBindsTheControlsPastASubfileWithoutColumns()
         {
             Form form = new Form();
