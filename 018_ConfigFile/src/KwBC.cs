@@ -398,8 +398,11 @@ namespace ConfigFile
 						tmp += obj.ToString() + ",";
 					}
 					// Removes the trailing comma. An empty list gives an empty string, so
-					// Remove(-1) throws.
-					node.AppendChild(xml.CreateTextNode(tmp.Remove(tmp.Length - 1)));
+					// the element is left empty.
+					if (tmp.Length > 0) 
+					{
+						node.AppendChild(xml.CreateTextNode(tmp.Remove(tmp.Length - 1)));
+					}
 				}
 				mainNode.AppendChild(node);
 				
@@ -446,7 +449,10 @@ namespace ConfigFile
 					{
 						tmp += obj.ToString() + ",";
 					}
-					node.AppendChild(xml.CreateTextNode(tmp.Remove(tmp.Length - 1)));
+					if (tmp.Length > 0)
+					{
+						node.AppendChild(xml.CreateTextNode(tmp.Remove(tmp.Length - 1)));
+					}
 				}
 				
 				mainNode.AppendChild(node);

@@ -42,6 +42,23 @@ namespace Tests.ConfigFile
         }
 
         [Fact]
+        public void AKeywordWithEmptyValueAndPlatformListsIsSavedAndReadBack()
+        {
+            string xml = Path.Combine(System.AppDomain.CurrentDomain.BaseDirectory, "ctscfg.xml");
+            AdvancedEdit edit = new AdvancedEdit();
+            edit.ParseXml(xml);
+            EditKeyword keyword = (EditKeyword)edit.searchKey("DAT_MEMORY");
+            keyword.Values = new System.Collections.ArrayList();
+            keyword.Platforms = new System.Collections.ArrayList();
+            string path = Path.GetTempFileName();
+            edit.WriteNewXml(path);
+
+            AdvancedEdit again = new AdvancedEdit();
+            again.ParseXml(path);
+            Assert.Null(again.searchKey("DAT_MEMORY").Values);
+        }
+
+        [Fact]
         public void UnknownKeywordAndBadSizeSuffixThrow()
         {
             Assert.Throws<System.Exception>(() => Load("NO_SUCH_KEYWORD 1\n", out _));
