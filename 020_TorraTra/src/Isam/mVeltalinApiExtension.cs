@@ -91,8 +91,8 @@ namespace TorraTra.Isam
 
 		public static unsafe short GetEqualVarRecord(short keyno, KEYBUF *target, RECBUF *recptr, ref int plen)
 		{
-			int plen1;
-			// Same local-copy pattern. The original value of plen is not passed in; only the
+			int plen1 = plen;
+			// Same local-copy pattern. The caller's plen is passed in, and the
 			// native result is returned.
 			short res = EQLVREC(keyno, target, recptr, &plen1);
 			plen = plen1;
@@ -101,7 +101,7 @@ namespace TorraTra.Isam
 
 		public static unsafe short GetEqualOrGreaterVarRecord(short keyno, KEYBUF *target, RECBUF *recptr, ref int plen)
 		{
-			int plen1;
+			int plen1 = plen;
 			short res = GTEVREC(keyno, target, recptr, &plen1);
 			plen = plen1;
 			return res;
@@ -109,7 +109,7 @@ namespace TorraTra.Isam
 
 		public static unsafe short GetEqualOrLessVarRecord(short keyno, KEYBUF *target, RECBUF *recptr, ref int plen)
 		{
-			int plen1;
+			int plen1 = plen;
 			short res = LTEVREC(keyno, target, recptr, &plen1);
 			plen = plen1;
 			return res;
@@ -251,7 +251,7 @@ namespace TorraTra.Isam
 
 		public static unsafe short GetFirstRecordOffsetSetVarLen(short keyno, KEYBUF *target, RECBUF *recptr, short siglen, ref int plen)
 		{
-			int plen1;
+			int plen1 = plen;
 			short res = FRSVSET(keyno, target, recptr, siglen, &plen1);
 			plen = plen1;
 			return res;
@@ -264,7 +264,7 @@ namespace TorraTra.Isam
 
 		public static unsafe short GetFirstVariableRecord(short filno, RECBUF *recptr, ref int plen)
 		{
-			int plen1;
+			int plen1 = plen;
 			short res = FRSVREC(filno, recptr, &plen1);
 			plen = plen1;
 			return res;
@@ -277,7 +277,7 @@ namespace TorraTra.Isam
 
 		public static unsafe short GetLastRecordOffsetSetVar(short keyno, sbyte *target, sbyte *recptr, short siglen, ref int plen)
 		{
-			int plen1;
+			int plen1 = plen;
 			short res = LSTVSET(keyno, target, recptr, siglen, &plen1);
 			plen = plen1;
 			return res;
@@ -290,7 +290,7 @@ namespace TorraTra.Isam
 
 		public static unsafe short GetLastVariableRecord(short filno, RECBUF *recptr, ref int plen)
 		{
-			int plen1;
+			int plen1 = plen;
 			short res = LSTVREC(filno, recptr, &plen1);
 			plen = plen1;
 			return res;
@@ -303,7 +303,7 @@ namespace TorraTra.Isam
 
 		public static unsafe short GetNextRecordOffsetSetVar(short keyno, sbyte *recptr, ref int plen)
 		{
-			int plen1;
+			int plen1 = plen;
 			short res = NXTVSET(keyno, recptr, &plen1);
 			plen = plen1;
 			return res;
@@ -316,7 +316,7 @@ namespace TorraTra.Isam
 
 		public static unsafe short GetNextVariableRecord(short filno, RECBUF *recptr, ref int plen)
 		{
-			int plen1;
+			int plen1 = plen;
 			short res = NXTVREC(filno, recptr, &plen1);
 			plen = plen1;
 			return res;
@@ -540,6 +540,8 @@ namespace TorraTra.Isam
 		{
 			// A null idxval is passed, and the key is read from the returned pointer.
 			void *val1 = GETCURK(keyno, null, plen);
+			if (val1 == null)
+				return default(KEYBUF);
 			// Copies the key out by value, so the caller keeps no native pointer.
 			KEYBUF val2 = *((KEYBUF *)val1);
 			return val2;
