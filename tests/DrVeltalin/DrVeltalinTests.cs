@@ -237,6 +237,11 @@ namespace Tests.DrVeltalin
                 Assert.Equal((short)0, edited.ix[0].seg[1].soffset);
                 Assert.Equal(2, iseg.Rows.Count);
                 Assert.True(((Button)Get(form, "updateIfilButton")).Enabled);
+                // On the IFIL itself there is no index to take a segment.
+                Call(form, "RefreshIfilPane", 0);
+                Call(form, "insertBeforeSelectedToolStripMenuItem_Click", null, EventArgs.Empty);
+                Call(form, "insertAfterSelectedToolStripMenuItem_Click", null, EventArgs.Empty);
+                Assert.Equal(2, ((IFIL_STRUCT)Get(form, "globalIfil")).ix[0].seg.Count);
                 // The change isn't saved when the window goes.
                 ((Button)Get(form, "updateIfilButton")).Enabled = false;
             }
@@ -309,6 +314,14 @@ namespace Tests.DrVeltalin
 
                 Call(form, "viewAsToolStripMenuItem_Click", Get(form, "viewAsStandardToolStripMenuItem"), EventArgs.Empty);
                 Assert.Equal("ABCDEFGHIJKLMNOPQRS\n", grid.Rows[0].Cells[2].Value);
+
+                // A position that is no record number is let go.
+                ToolStripItem position = (ToolStripItem)Get(form, "bindingNavigatorPositionItem");
+                foreach (string text in new[] { "x", "99999999999" })
+                {
+                    position.Text = text;
+                    Call(form, "bindingNavigatorPositionItem_Validated", position, EventArgs.Empty);
+                }
             }
             finally
             {
@@ -386,6 +399,42 @@ namespace Tests.DrVeltalin
             Assert.Equal((short)1, iseg.soffset);
             Assert.Equal((short)20, iseg.slength);
             Assert.Equal(SEG_MODE.SCHSEG_, iseg.segmode);
+        }
+
+        [Fact]
+        public void DodaEditorWritesTheTypePickedAndKeepsTheOneShown()
+        {
+            DATOBJ_STRUCT field = new DATOBJ_STRUCT("u", FIELD_TYPE.INT2, 2);
+            Answer<DodaEditor>(delegate(DodaEditor ed)
+            {
+                ((CheckBox)ed.Controls.Find("sqlCheckBox", true)[0]).Checked = true;
+                ((ComboBox)ed.Controls.Find("ftypeCB", true)[0]).Text = "CT_UINTEGER (59)";
+                ed.AcceptButton.PerformClick();
+            });
+            Assert.Equal(DialogResult.OK, new DodaEditor().ShowDialog(ref field));
+            Assert.Equal(FIELD_TYPE.INT4U, field.ftype);
+            Assert.Equal(4, field.flen);
+
+            // A type the list lacks stays as it is.
+            field = new DATOBJ_STRUCT("ts", FIELD_TYPE.TIMESMS, 8);
+            Answer<DodaEditor>(delegate(DodaEditor ed) { ed.AcceptButton.PerformClick(); });
+            Assert.Equal(DialogResult.Cancel, new DodaEditor().ShowDialog(ref field));
+            Assert.Equal(FIELD_TYPE.TIMESMS, field.ftype);
+
+            // Showing more or fewer types changes no field's type.
+            foreach (string box in new[] { "sqlCheckBox", "veltalinCheckBox" })
+            {
+                field = new DATOBJ_STRUCT("id", FIELD_TYPE.INT4, 4);
+                Answer<DodaEditor>(delegate(DodaEditor ed)
+                {
+                    CheckBox check = (CheckBox)ed.Controls.Find(box, true)[0];
+                    check.Checked = !check.Checked;
+                    ed.AcceptButton.PerformClick();
+                });
+                new DodaEditor().ShowDialog(ref field);
+                Assert.Equal(FIELD_TYPE.INT4, field.ftype);
+                Assert.Equal(4, field.flen);
+            }
         }
 
         [Fact]

@@ -144,6 +144,33 @@ namespace Tests.ISAMExplorer
         }
 
         [Fact]
+        public void RemovingTheConnectedServerInTheManagerConnectsToTheDefault()
+        {
+            using (Form1 form = new Form1())
+            {
+                form.Show();
+                Assert.True((bool)Call(form, "AutoLogin", false));
+                EventHandler idle = null;
+                idle = delegate
+                {
+                    Form f = Application.OpenForms["ServerManager"];
+                    if (f == null || !f.Visible)
+                        return;
+                    Application.Idle -= idle;
+                    ((ListBox)f.Controls.Find("serversLB", true)[0]).SelectedIndex = 1;
+                    ((Button)f.Controls.Find("removeButton", true)[0]).PerformClick();
+                    ((Button)f.Controls.Find("okButton", true)[0]).PerformClick();
+                };
+                Application.Idle += idle;
+                Get<ToolStripMenuItem>(form, "serversManagerToolStripMenuItem").PerformClick();
+                Application.Idle -= idle;
+                Connection conn = Get<Connection>(form, "CurrentConnection");
+                Assert.Equal("FIRSTS@127.0.0.1", conn.DbEngine);
+                Assert.True(conn.IsActive());
+            }
+        }
+
+        [Fact]
         public void PluginLogsOnToTheHostsServerName()
         {
             using (Form1 form = new Form1())
@@ -268,6 +295,42 @@ namespace Tests.ISAMExplorer
                 Assert.Contains("#include \"orders.h\"" + Environment.NewLine + "#include \"custmast.h\"", files);
                 Assert.Contains("(IFIL *)&ORDERS_IFIL," + Environment.NewLine + "(IFIL *)&CUSTMAST_IFIL\n};", files);
                 Assert.Contains("(DATOBJ *)&ORDERS_DODA," + Environment.NewLine + "(DATOBJ *)&CUSTMAST_DODA\n};", files);
+            }
+        }
+
+        [Fact]
+        public void CancellingTheFolderPickerExportsNothing()
+        {
+            using (Form1 form = new Form1())
+            {
+                TreeView tree = Get<TreeView>(form, "treeView1");
+                TreeNode db = tree.Nodes.Add("session").Nodes.Add("db1");
+                db.ImageIndex = 1;
+                Call(form, "SetCurrentDb", "db1");
+                TreeNode t = db.Nodes.Add("custmast");
+                t.ImageIndex = 2;
+                Get<ToolStripMenuItem>(form, "enableToolStripMenuItem").PerformClick();
+                t.Checked = true;
+                string picker = null;
+                EventHandler idle = delegate
+                {
+                    foreach (Form f in Application.OpenForms)
+                    {
+                        if (f.GetType().Name == "DialogForm" && f.Visible)
+                        {
+                            picker = f.Text;
+                            f.Close();
+                            break;
+                        }
+                    }
+                };
+                Application.Idle += idle;
+                string captions = CloseMessages(() => Get<ToolStripMenuItem>(form, "exportIsamToolStripMenuItem").PerformClick());
+                Application.Idle -= idle;
+                Assert.NotNull(picker);
+                Assert.Equal("", captions);
+                Assert.False(File.Exists("\\custmast.h"));
+                Assert.False(File.Exists("\\files.h"));
             }
         }
 

@@ -316,6 +316,12 @@ namespace Tests.SecurityAdmin
                 Assert.Equal("ctdbdict.fsd", files.Rows[0]["fil_name"]);
                 Assert.StartsWith("Error :101", files.Rows[0].GetColumnError(0));
                 Assert.False(fileName.Enabled);
+                // A click on the sorted grid loads the file of the row shown.
+                files.DefaultView.Sort = "fil_name DESC";
+                DataGrid grid = (DataGrid)Get(form, "FilesdataGrid");
+                grid.CurrentRowIndex = 0;
+                Call(form, "FilesdataGrid_Click", grid, EventArgs.Empty);
+                Assert.Equal("ctdbdict.fsd!ctdbdict.dat", fileName.Text);
             }
             form.Dispose();
         }
