@@ -1,5 +1,8 @@
 using System;
 using System.Data;
+using System.Globalization;
+using System.Linq;
+using System.Threading;
 using Veltalin.Data.SqlClient;
 using Xunit;
 
@@ -81,7 +84,11 @@ namespace Tests.SqlClient
                     ins.Parameters.Add(new VeltalinSqlParameter("bin", new byte[] { 1, 2, 250 }));
                     Assert.Equal(1, ins.ExecuteNonQuery());
                 }
-                Run(conn, "insert into " + t + " (i) values (5)");
+                using (VeltalinSqlCommand ins = new VeltalinSqlCommand("insert into " + t + " (i, v) values (5, ?)", conn))
+                {
+                    ins.Parameters.Add(new VeltalinSqlParameter("v", null));
+                    ins.ExecuteNonQuery();
+                }
 
                 using (VeltalinSqlCommand cmd = new VeltalinSqlCommand("select * from " + t + " where i < :lim order by i", conn))
                 {
@@ -103,6 +110,7 @@ namespace Tests.SqlClient
                         Assert.True(r.Read());
                         Assert.Equal(5, r.GetInt32(0));
                         Assert.True(r.IsDBNull(1));
+                        Assert.True(r.IsDBNull(5));
                         Assert.True(r.IsDBNull(10));
                         Assert.False(r.Read());
                     }
@@ -171,18 +179,25 @@ namespace Tests.SqlClient
                     VeltalinSqlDataReader r = cmd.ExecuteReader();
                     Assert.Equal(2, r.RecordsAffected);
                     r.Close();
+                    Assert.Equal(2, r.RecordsAffected);
+                    Assert.Equal(0, r.VisibleFieldCount);
                 }
 
                 VeltalinSqlTransaction tx = conn.BeginTransaction();
                 Run(conn, "delete from " + t + " where k = 1");
                 tx.Rollback();
-                tx = conn.BeginTransaction();
+                VeltalinSqlTransaction first = conn.BeginTransaction();
                 Run(conn, "delete from " + t + " where k = 2");
+                first.Commit();
+                tx = conn.BeginTransaction();
+                Run(conn, "delete from " + t + " where k = 3");
+                // Disposing the committed transaction leaves the newer one alone.
+                first.Dispose();
                 tx.Commit();
 
                 using (VeltalinSqlConnection other = Open())
                 using (VeltalinSqlCommand cmd = new VeltalinSqlCommand("select count(*) from " + t, other))
-                    Assert.Equal(2, Convert.ToInt32(cmd.ExecuteScalar()));
+                    Assert.Equal(1, Convert.ToInt32(cmd.ExecuteScalar()));
             }
         }
 
@@ -191,19 +206,27 @@ namespace Tests.SqlClient
         {
             using (VeltalinSqlConnection conn = Open())
             {
-                string t = NewTable(conn, "data bytea");
+                string t = NewTable(conn, "data bytea, cut varbinary(40000)");
                 byte[] data = new byte[100000];
                 new Random(5).NextBytes(data);
-                using (VeltalinSqlCommand ins = new VeltalinSqlCommand("insert into " + t + " values (?)", conn))
+                using (VeltalinSqlCommand ins = new VeltalinSqlCommand("insert into " + t + " values (?, ?)", conn))
                 {
                     ins.Parameters.Add(new VeltalinSqlParameter("data", data));
+                    ins.Parameters.Add(new VeltalinSqlParameter("cut", data));
                     ins.ExecuteNonQuery();
                 }
-                using (VeltalinSqlCommand cmd = new VeltalinSqlCommand("select data from " + t, conn))
+                using (VeltalinSqlCommand cmd = new VeltalinSqlCommand("select data, cut from " + t, conn))
                 using (VeltalinSqlDataReader r = cmd.ExecuteReader())
                 {
                     Assert.True(r.Read());
                     Assert.Equal(data, (byte[])r.GetValue(0));
+                    byte[] chunks = new byte[data.Length];
+                    long off = 0, n;
+                    while ((n = r.GetBytes(0, off, chunks, (int)off, (int)Math.Min(4096, data.Length - off))) > 0)
+                        off += n;
+                    Assert.Equal(data, chunks);
+                    // A binary value over the field size comes back cut to it.
+                    Assert.Equal(data.Take(32752).ToArray(), (byte[])r.GetValue(1));
                 }
             }
         }
@@ -278,6 +301,37 @@ namespace Tests.SqlClient
                 Assert.Equal(parent, fkColumns.Rows[0]["REFERENCED_TABLE_NAME"]);
                 Assert.Equal("id", fkColumns.Rows[0]["REFERENCED_COLUMN_NAME"]);
                 Assert.Equal(1, conn.GetSchema("ForeignKeys", new string[] { null, null, child, null }).Rows.Count);
+
+                string owner = "u" + Guid.NewGuid().ToString("N").Substring(0, 12);
+                Run(conn, "create user " + owner + " identified by 'Pw1'");
+                Run(conn, "create table " + owner + ".p (id integer primary key)");
+                string other = NewTable(conn, "pid integer references " + owner + ".p (id)");
+                fkColumns = conn.GetSchema("ForeignKeyColumns", new string[] { null, null, other, null, null });
+                Assert.Equal(1, fkColumns.Rows.Count);
+                Assert.Equal(owner, fkColumns.Rows[0]["REFERENCED_TABLE_SCHEMA"]);
+                Assert.Equal("id", fkColumns.Rows[0]["REFERENCED_COLUMN_NAME"]);
+
+                string keyed = NewTable(conn, "code varchar(5) unique");
+                DataRow unique = conn.GetSchema("Indexes", new string[] { null, null, keyed, null }).Rows[0];
+                Assert.True(Convert.ToBoolean(unique["IS_UNIQUE"]));
+                Assert.Equal(1, conn.GetSchema("Indexes", new string[] { null, null, keyed, (string)unique["INDEX_NAME"] }).Rows.Count);
+
+                string synonym = "s" + keyed;
+                Run(conn, "create public synonym " + synonym + "1 for " + keyed);
+                Run(conn, "create public synonym " + synonym + "2 for " + keyed);
+                Assert.Equal(1, conn.GetSchema("Synonyms", new string[] { null, null, synonym + "1" }).Rows.Count);
+
+                CultureInfo culture = Thread.CurrentThread.CurrentCulture;
+                Thread.CurrentThread.CurrentCulture = new CultureInfo("tr-TR");
+                try
+                {
+                    Assert.Equal(1, conn.GetSchema("Indexes", new string[] { null, null, parent, null }).Rows.Count);
+                    Assert.Equal("integer", conn.GetSchema("Columns", new string[] { null, null, parent, null }).Rows[0]["COLUMN_DATA_TYPE"]);
+                }
+                finally
+                {
+                    Thread.CurrentThread.CurrentCulture = culture;
+                }
 
                 using (VeltalinSqlCommand cmd = new VeltalinSqlCommand("select * from admin." + parent, conn))
                 using (VeltalinSqlDataReader r = cmd.ExecuteReader())

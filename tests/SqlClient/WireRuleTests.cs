@@ -1,4 +1,5 @@
 using System;
+using System.Data;
 using System.Security.Cryptography;
 using System.Text;
 using Veltalin.Data.SqlClient;
@@ -100,6 +101,7 @@ namespace Tests.SqlClient
             Assert.Equal("joe", b["User ID"]);
             Assert.Equal("secret", b.Password);
             Assert.Equal(7000, b.Port);
+            Assert.Equal(IsolationLevel.Serializable, new VeltalinSqlConnectionStringBuilder("Isolation Level=Serializable").IsolationLevel);
         }
 
         /// <summary>

@@ -31,6 +31,8 @@ namespace Tests.SqlClientEntity
             EntitySchemas.EntitySchemas.Install();
             DbProviderServices services = (DbProviderServices)((IServiceProvider)VeltalinSqlClientFactory.Instance).GetService(typeof(DbProviderServices));
             DbProviderManifest manifest = services.GetProviderManifest("V11");
+            Assert.Equal("timestamp", manifest.GetStoreType(TypeUsage.CreateDefaultTypeUsage(PrimitiveType.GetEdmPrimitiveType(PrimitiveTypeKind.DateTime))).EdmType.Name);
+            Assert.Equal("char", manifest.GetStoreType(TypeUsage.CreateStringTypeUsage(PrimitiveType.GetEdmPrimitiveType(PrimitiveTypeKind.String), false, true)).EdmType.Name);
             // System.Data.Entity's own schema information model.
             EdmItemCollection edm = new EdmItemCollection(new XmlReader[] { XmlReader.Create(typeof(DbProviderServices).Assembly
                 .GetManifestResourceStream("System.Data.Resources.DbProviderServices.ConceptualSchemaDefinition.csdl")) });
