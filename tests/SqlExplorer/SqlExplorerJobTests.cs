@@ -139,6 +139,20 @@ namespace Tests.SqlExplorer
                 Assert.Contains("1 record(s) deleted", result.Text);
                 Assert.DoesNotContain("Error", result.Text);
                 Assert.Equal("update " + table + " set name = 'x' where id > 1;", form.scriptTB.Lines[1]);
+
+                // A spool to another file keeps the first one's rows (edit and read-only runs).
+                string first = Path.Combine(Path.GetTempPath(), table + "a.txt"), second = Path.Combine(Path.GetTempPath(), table + "b.txt");
+                string spools = "spool " + first + ";\nselect name from " + table + ";\nspool " + second + ";\nselect id from " + table + ";\nspool off;\n";
+                foreach (bool readOnly in new[] { false, true })
+                {
+                    Private.Get<ToolStripButton>(form, "roTSB").Checked = readOnly;
+                    form.scriptTB.Text = (readOnly ? "set transaction isolation level serializable;\n" : "") + spools;
+                    Private.Call(form, "runB_Click", null, EventArgs.Empty);
+                    Assert.Contains("2 record(s) selected", File.ReadAllText(first));
+                    File.Delete(first);
+                    File.Delete(second);
+                }
+                Assert.Contains("Transaction Isolation Level = Serializable", result.Text);
             }
         }
 

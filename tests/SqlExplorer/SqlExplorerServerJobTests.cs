@@ -139,7 +139,7 @@ namespace Tests.SqlExplorer
                 try
                 {
                     form.conn.CreateCommand("create table " + user + ".b (id integer, data lvarbinary, small tinyint, " +
-                        "name varchar(10) default 'none', at timestamp default systimestamp)").ExecuteNonQuery();
+                        "name varchar(10) default 'none', at timestamp default systimestamp, note varchar(10) default 'it''s')").ExecuteNonQuery();
                     form.conn.CreateCommand("create index " + user + ".bi on " + user + ".b (id)").ExecuteNonQuery();
                     form.conn.CreateCommand("create table " + user + ".a (id integer)").ExecuteNonQuery();
                     Assert.Equal("", Click(form, Folder(form, user, "Tables"), "&Export Schema (All Tables)", delegate(Form f)
@@ -153,6 +153,18 @@ namespace Tests.SqlExplorer
                     Assert.Contains("\"data\" lvarbinary", script);
                     Assert.Contains("\"small\" tinyint", script);
 
+                    // Dump Rows (All Tables) to one file holds every table's rows.
+                    form.conn.CreateCommand("insert into " + user + ".b (id) values (7)").ExecuteNonQuery();
+                    form.conn.CreateCommand("insert into " + user + ".a values (4321)").ExecuteNonQuery();
+                    Assert.Equal("", Click(form, Folder(form, user, "Tables"), "D&ump Rows (All Tables)", delegate(Form f)
+                    {
+                        f.Controls.Find("fileNameTB", true)[0].Text = file;
+                        f.AcceptButton.PerformClick();
+                    }));
+                    string rows = File.ReadAllText(file);
+                    Assert.Contains("# Rows dumped from table \"" + user + "\".\"b\"", rows);
+                    Assert.Contains("4321", rows.Substring(rows.IndexOf("\"" + user + "\".\"a\"")));
+
                     // Run back from the Script tab into another owner's tables, with their index
                     // and defaults.
                     form.conn.CreateCommand("create schema " + user + "o").ExecuteNonQuery();
@@ -161,7 +173,7 @@ namespace Tests.SqlExplorer
                     form.scriptTB.Text = script.Replace("\"" + user + "\"", "\"" + user + "o\"");
                     Private.Call(form, "runB_Click", null, EventArgs.Empty);
                     Assert.DoesNotContain("Error", result.Text);
-                    Assert.Equal("bi systimestamp none", form.conn.CreateCommand("select max(idxname) || ' ' || max(dflt_value) || ' ' || min(dflt_value) " +
+                    Assert.Equal("bi systimestamp it's", form.conn.CreateCommand("select max(idxname) || ' ' || max(dflt_value) || ' ' || min(dflt_value) " +
                         "from admin.sysindexes i, admin.syscolumns c where i.tblowner = '" + user + "o' and c.owner = i.tblowner and c.tbl = 'b'").ExecuteScalar());
                 }
                 finally
@@ -185,7 +197,7 @@ namespace Tests.SqlExplorer
                     DataGridView grid = (DataGridView)f.Controls.Find("alterTableDG", true)[0];
                     grid.Rows[1].Cells[4].Value = 40;
                     grid.Rows[1].Cells[10].Value = true;
-                    grid.Rows[1].Cells[6].Value = "none";
+                    grid.Rows[1].Cells[6].Value = "it's";
                     Private.Call(f, "columnsDG_CellContentClick", grid, new DataGridViewCellEventArgs(1, 1));
                     // With a synonym (a view) reading the table, a column whose type stays changes too.
                     form.conn.CreateCommand("create synonym " + table + "s for " + table).ExecuteNonQuery();
@@ -202,7 +214,7 @@ namespace Tests.SqlExplorer
                 reader.Close();
                 Assert.Equal("id 4 N;name 40 N;", columns);
                 form.conn.CreateCommand("insert into " + table + " (id) values (1)").ExecuteNonQuery();
-                Assert.Equal("none", form.conn.CreateCommand("select name from " + table + "s").ExecuteScalar());
+                Assert.Equal("it's", form.conn.CreateCommand("select name from " + table + "s").ExecuteScalar());
             }
         }
 
@@ -216,7 +228,7 @@ namespace Tests.SqlExplorer
                 string trigger = Name("g");
                 form.conn.CreateCommand("create table " + table + " (id integer)").ExecuteNonQuery();
                 form.conn.CreateCommand("insert into " + table + " values (4)").ExecuteNonQuery();
-                form.conn.CreateCommand("create trigger " + trigger + " before update on " + table +
+                form.conn.CreateCommand("create trigger " + trigger + " before insert on " + table +
                     " for each row execute function suppress_redundant_updates_trigger()").ExecuteNonQuery();
 
                 TreeNode synonyms = Folder(form, "admin", "Synonyms");
@@ -232,8 +244,26 @@ namespace Tests.SqlExplorer
                 form.conn.CreateCommand("create public synonym " + synonym + " for " + table).ExecuteNonQuery();
                 Assert.Equal("Drop Object;", Click(form, Child(Folder(form, "admin", "Synonyms"), synonym), "&Drop", null));
                 Assert.Null(Child(Folder(form, "admin", "Synonyms"), synonym));
+                // Checked, a public and then a private synonym are dropped together.
+                form.treeView1.CheckBoxes = true;
+                form.conn.CreateCommand("create public synonym " + synonym + " for " + table).ExecuteNonQuery();
+                form.conn.CreateCommand("create synonym " + synonym + "p for " + table).ExecuteNonQuery();
+                synonyms = Folder(form, "admin", "Synonyms");
+                Child(synonyms, synonym).Checked = Child(synonyms, synonym + "p").Checked = true;
+                Assert.Equal("Drop Object;", Click(form, synonyms, "&Drop (All Checked Synonyms)", null));
+                synonyms = Folder(form, "admin", "Synonyms");
+                Assert.Null(Child(synonyms, synonym) ?? Child(synonyms, synonym + "p"));
+                form.treeView1.CheckBoxes = false;
 
                 TreeNode triggers = Folder(form, "admin", "Triggers");
+                string file = Path.GetTempFileName();
+                Assert.Equal("", Click(form, Child(triggers, trigger), "&Export Trigger Schema", delegate(Form f)
+                {
+                    f.Controls.Find("fileNameTB", true)[0].Text = file;
+                    f.AcceptButton.PerformClick();
+                }));
+                Assert.Contains("BEGIN", File.ReadAllText(file));
+                File.Delete(file);
                 Assert.Equal("Drop Object;", Click(form, Child(triggers, trigger), "&Drop", null));
                 Assert.Null(Child(Folder(form, "admin", "Triggers"), trigger));
             }
@@ -298,9 +328,11 @@ namespace Tests.SqlExplorer
                 Private.Set(form, "defaultServer", "127.0.0.1");
                 Private.Set(form, "defaultServerPort", m_server.Port.ToString());
                 Private.Set(form, "defaultPassword", "wrong");
-                Action connect = () => typeof(Form1).GetMethod("Connect", BindingFlags.NonPublic | BindingFlags.Instance,
+                bool connected = true;
+                Action connect = () => connected = (bool)typeof(Form1).GetMethod("Connect", BindingFlags.NonPublic | BindingFlags.Instance,
                     null, new[] { typeof(bool) }, null).Invoke(form, new object[] { false });
                 Assert.Equal(new[] { "Error : 451\n\nInvalid password." }, Dialogs(form, connect));
+                Assert.False(connected);
                 Private.Set(form, "defaultPassword", "ADMIN");
                 Assert.StartsWith("You are connected to", Assert.Single(Dialogs(form, connect)));
                 Assert.Equal("veltalinSQL", form.conn.Database);
@@ -359,6 +391,13 @@ namespace Tests.SqlExplorer
                 cmd.Parameters.Add("r", rowid);
                 Assert.Equal("three", cmd.ExecuteScalar());
                 Assert.Equal(1, (int)form.conn.CreateCommand("select count(*) from " + table + " where name = 'deux' and day = '2024-01-03'").ExecuteScalar());
+                // A row whose insert failed (name too long) has no rowid: deleting it deletes nothing.
+                rows.AddNew();
+                Edit(grid, "name", 2, new string('n', 30));
+                grid.CurrentCell = grid["name", 0];
+                rows.Position = 2;
+                Assert.StartsWith("This record cannot currently be deleted", Assert.Single(Dialogs(form, () => Private.Call(form, "bindingNavigatorDeleteItem2_Click", null, EventArgs.Empty))));
+                Assert.Equal(3, (int)form.conn.CreateCommand("select count(*) from " + table).ExecuteScalar());
             }
         }
 
