@@ -3,6 +3,9 @@ using System.ComponentModel;
 using System.IO;
 using System.Windows.Forms;
 using TorraTra.Dtree;
+using TorraTra.Dtree.Design;
+using TorraTra.VeltalinDb;
+using static Tests.Private;
 using Xunit;
 
 namespace Tests.Dtree
@@ -93,6 +96,51 @@ namespace Tests.Dtree
             finally
             {
                 form.Dispose();
+            }
+        }
+
+        [Fact]
+        public void TheEditsEditorMovesNothingDownWhenTheRemovedRowLeftNoneSelected()
+        {
+            dtTextBox tb = new dtTextBox();
+            EditsEditorForm form = new EditsEditorForm(ref tb, new Container().Components);
+            try
+            {
+                form.Show();
+                Call(form, "addButton_Click", form, EventArgs.Empty);
+                Call(form, "addButton_Click", form, EventArgs.Empty);
+                Call(form, "removeButton_Click", form, EventArgs.Empty);
+                Call(form, "Down_Click", form, EventArgs.Empty);
+                Assert.Single(Get<ListView>(form, "listView1").Items);
+            }
+            finally
+            {
+                form.Dispose();
+            }
+        }
+
+        [Fact]
+        public void TheSchemaEditorSavesANewIndexWithItsSegments()
+        {
+            dtTable table = new dtTable();
+            table.TableName = "customers";
+            table.Schema.Fields.Add(new dtSchemaField("name", FIELD_TYPE.FSTRING, 32, 0, 0, false, false));
+            TableSchemaEditor editor = new TableSchemaEditor(table, false);
+            try
+            {
+                // Under Mono the index grid opens with an empty first row: the new index is typed there.
+                DataGridView indexes = Get<DataGridView>(editor, "indexDG");
+                indexes.Rows[0].SetValues("IDX1", "FIXED_INDEX", "0", false, false);
+                indexes.CurrentCell = indexes.Rows[0].Cells[0];
+                Call(editor, "indexDG_UserAddedRow", indexes, new DataGridViewRowEventArgs(indexes.Rows[0]));
+                Get<DataGridView>(editor, "segmentDG").Rows.Add("name", "SCHSEG_SEG", false);
+                Call(editor, "segmentDG_Leave", editor, EventArgs.Empty);
+                Call(editor, "OKButton_Click", editor, EventArgs.Empty);
+                Assert.Single(table.Schema.Indexes["IDX1"].Segments);
+            }
+            finally
+            {
+                editor.Dispose();
             }
         }
     }

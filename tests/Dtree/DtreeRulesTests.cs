@@ -1,6 +1,7 @@
 using System;
 using System.ComponentModel;
 using System.Globalization;
+using System.Linq;
 using System.Reflection;
 using System.Threading;
 using System.Windows.Forms;
@@ -237,9 +238,13 @@ namespace Tests.Dtree
             Assert.Equal(2.5m, dt.Rows[1]["DC_DT1_AMOUNT"]);
             Assert.Equal(DBNull.Value, dt.Rows[1]["DC_DT1_offset"]);
 
-            // Rows not written yet leave without touching the table.
+            // Rows not written yet leave without touching the table; the current row is the sorted view's.
+            dt.Rows[1]["DC_DT1_CODE"] = "Z9";
+            dt.DefaultView.Sort = "DC_DT1_CODE DESC";
+            sf.CurrentRowIndex = 0;
             sf.DeleteRows();
-            Assert.Equal(1, dt.Rows.Count);
+            Assert.Equal("X1", Assert.Single(dt.Rows.Cast<System.Data.DataRow>())["DC_DT1_CODE"]);
+            dt.DefaultView.Sort = "";
             sf.Clear();
             Assert.Equal(0, dt.Rows.Count);
             Assert.False(sf.Accumulators.ContainsKey("DC_DT1_AMOUNT") && (string)sf.Accumulators["DC_DT1_AMOUNT"] != "Total 0");

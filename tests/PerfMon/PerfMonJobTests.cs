@@ -395,6 +395,13 @@ namespace Tests.PerfMon
                     Call(form, "timer1_Tick", form, EventArgs.Empty);
                 Assert.Contains("Playback ended", said);
                 Assert.False((bool)Get(form, "playBack"));
+
+                // A file that is no recording is refused with a message.
+                File.WriteAllText(file, "<other/>");
+                said.Clear();
+                AnswerMessage(said);
+                Call(form, "viewPlaybackValuesToolStripMenuItem_Click", form, EventArgs.Empty);
+                Assert.Contains("Invalid file format", said);
             }
             finally
             {

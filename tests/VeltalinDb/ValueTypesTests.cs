@@ -26,6 +26,8 @@ namespace Tests.VeltalinDb
             Assert.True(start < end && end >= start && start == 730000.25 && start != end);
             Assert.Equal(0.5, (end - start).GetDateTime());
             Assert.True(start.Equals(new CTDateTime { m_datetime = 730000.25 }));
+            CTDate noDate = null;
+            Assert.True(noDate == null && first != null);
         }
 
         [Fact]
@@ -36,6 +38,14 @@ namespace Tests.VeltalinDb
             Assert.Equal(-3000000000L, (a / b).AsBigint());
             Assert.True(a < b && b > a && a != b && !(a == b));
             Assert.Equal(9000000000L, a.abs(a).AsBigint());
+        }
+
+        [Fact]
+        public void MoneyComparesWithNullWithoutThrowing()
+        {
+            CTMoney m = null;
+            Assert.True(m == null);
+            Assert.True(new CTMoney() != null);
         }
     }
 }

@@ -1,5 +1,6 @@
 using System.CodeDom.Compiler;
 using System.IO;
+using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
 using Microsoft.CSharp;
@@ -52,6 +53,17 @@ namespace mytool
                 Button tool = Assert.IsType<Button>(Assert.Single(panel.Controls));
                 Assert.Equal(options.OutputAssembly, tool.Tag);
                 Assert.NotNull(tool.Image);
+
+                // Icon mode pages by eight: with 18 tools the third page shows the last two.
+                for (int i = 2; i <= 18; i++)
+                {
+                    options.OutputAssembly = Path.Combine(dir, "tool-" + i + ".exe");
+                    Assert.Empty(new CSharpCodeProvider().CompileAssemblyFromSource(options, ToolSource.Replace("mytool", "tool" + i)).Errors);
+                }
+                control.SetOptions(dir, "ctreesql.exe", "false");
+                for (int i = 0; i < 2; i++)
+                    Private.Call(control, "btn_Click", panel.Controls.Cast<Control>().First(c => (string)c.Tag == "Next"), System.EventArgs.Empty);
+                Assert.Equal(2, panel.Controls.Cast<Control>().Count(c => ((string)c.Tag).EndsWith(".exe")));
             }
             finally
             {
