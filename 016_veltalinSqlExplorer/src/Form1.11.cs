@@ -860,25 +860,25 @@ public partial class Form1 : Form, IPlugin {
             // Echo is turned off for the whole run and restored afterwards from cs.
             echoCB.CheckState = CheckState.Unchecked;
             StreamReader sr = new StreamReader(dlg.FileName);
-            string jz = "", str;
+            string statement = "", line;
             int i = 1;
             scriptProgressBar.Style = ProgressBarStyle.Marquee;
             Application.DoEvents();
             // The loop checks scState before each line, so Stop (handled by the DoEvents pumping)
             // ends the run between lines.
-            while ((scState == SC_STATE.RUNNING) && ((str = sr.ReadLine()) != null))
+            while ((scState == SC_STATE.RUNNING) && ((line = sr.ReadLine()) != null))
             {
                 // Comment lines are skipped only if "--" is the very first character. Trimming
                 // comes after this check.
-                if (!str.StartsWith("--"))
+                if (!line.StartsWith("--"))
                 {
-                    str = str.Trim();
+                    line = line.Trim();
                     // Trimmed lines are joined with a single space, so a statement split across
                     // lines keeps its tokens apart at each line break.
-                    jz = (jz.Length > 0 ? jz + " " : "") + str;
+                    statement = (statement.Length > 0 ? statement + " " : "") + line;
                     // A statement ends only on a line ending in ";". Text after the last semicolon
                     // is never executed.
-                    if (str.EndsWith(";"))
+                    if (line.EndsWith(";"))
                     {
                         if (ss.scriptMode != RUN_MODE.SCREEN)
                         {
@@ -888,8 +888,8 @@ public partial class Form1 : Form, IPlugin {
                                 resultTB.AppendText("Executing statement # " + i + "\n");
                         }
                         Application.DoEvents();
-                        ss.RunSingleLine(jz);
-                        jz = "";
+                        ss.RunSingleLine(statement);
+                        statement = "";
                         i++;
                     }
                 }
