@@ -466,9 +466,7 @@ namespace veltalinSqlExplorer {
                                 case VeltalinSqlDbType.TinyInt:
                                     // Integers are read as decimal and shown with group separators
                                     // and no fraction, so 1234567 shows as "1,234,567".
-                                    decimal i00 = r.GetDecimal(i);
-                                    string i01 = i00.ToString("N0");
-                                    items[j] = i01;
+                                    items[j] = r.GetDecimal(i).ToString("N0");
                                     continue;
                                 case VeltalinSqlDbType.Numeric:
                                     string nFmt = "N2";
@@ -495,23 +493,17 @@ namespace veltalinSqlExplorer {
                                     } catch
                                     {
                                     }
-                                    decimal i02 = r.GetDecimal(i);
-                                    string i03 = i02.ToString(nFmt);
-                                    items[j] = i03;
+                                    items[j] = r.GetDecimal(i).ToString(nFmt);
                                     continue;
                                 case VeltalinSqlDbType.Real:
-                                    float n11 = r.GetFloat(i);
                                     // The # placeholders keep up to 29 fractional digits without
                                     // padding and add group separators, so 1234.5 shows as
                                     // "1,234.5" and 3 shows as "3".
-                                    string n12 = String.Format("{0:#,0.#############################}", n11);
-                                    items[j] = n12;
+                                    items[j] = String.Format("{0:#,0.#############################}", r.GetFloat(i));
                                     continue;
                                 case VeltalinSqlDbType.Double:
                                 case VeltalinSqlDbType.Money:
-                                    double n21 = r.GetDouble(i);
-                                    string n22 = String.Format("{0:#,0.#############################}", n21);
-                                    items[j] = n22;
+                                    items[j] = String.Format("{0:#,0.#############################}", r.GetDouble(i));
                                     continue;
                                 case VeltalinSqlDbType.Date:
                                 case VeltalinSqlDbType.Time:
