@@ -325,17 +325,17 @@ namespace veltalinSqlExplorer
                     else if ((row.Cells[(int)COLUMN.NAME].Value != null) &&
                         (row.Cells[(int)COLUMN.TYPE].Value != null))
                     {
-                        // Add and Modify both need a name and a type; fix1 becomes the column
-                        // definition that follows ADD or MODIFY.
-                        String fix1, defaultvalue;
-                        int fix;
+                        // Add and Modify both need a name and a type; columnDefinition becomes the
+                        // column definition that follows ADD or MODIFY.
+                        String columnDefinition, defaultvalue;
+                        int number;
 
-                        fix1 = "\"" + Convert.ToString(row.Cells[(int)COLUMN.NAME].Value).Replace("\"", "\"\"") + "\" ";
+                        columnDefinition = "\"" + Convert.ToString(row.Cells[(int)COLUMN.NAME].Value).Replace("\"", "\"\"") + "\" ";
                         // DOUBLE is sent as DOUBLE PRECISION.
                         if (row.Cells[(int)COLUMN.TYPE].Value.ToString() == "DOUBLE")
-                            fix1 += " DOUBLE PRECISION ";
+                            columnDefinition += " DOUBLE PRECISION ";
                         else
-                            fix1 += " " + row.Cells[(int)COLUMN.TYPE].Value + " ";
+                            columnDefinition += " " + row.Cells[(int)COLUMN.TYPE].Value + " ";
                         switch (row.Cells[(int)COLUMN.TYPE].Value.ToString())
                         {
                             case "CHAR":
@@ -353,18 +353,18 @@ namespace veltalinSqlExplorer
                                 if ((row.Cells[(int)COLUMN.SIZE].Value != null) &&
                                     (row.Cells[(int)COLUMN.SIZE].Value.ToString().Length > 0))
                                 {
-                                    fix = Convert.ToInt32(row.Cells[(int)COLUMN.SIZE].Value);
-                                    if (fix > 0)
+                                    number = Convert.ToInt32(row.Cells[(int)COLUMN.SIZE].Value);
+                                    if (number > 0)
                                     {
-                                        fix1 += " (" + fix;
+                                        columnDefinition += " (" + number;
                                         if (row.Cells[(int)COLUMN.SCALE].Value != null &&
                                             row.Cells[(int)COLUMN.SCALE].Value.ToString().Length > 0)
                                         {
-                                            fix = Convert.ToInt32(row.Cells[(int)COLUMN.SCALE].Value);
-                                            if (fix > 0)
-                                                fix1 += "," + fix;
+                                            number = Convert.ToInt32(row.Cells[(int)COLUMN.SCALE].Value);
+                                            if (number > 0)
+                                                columnDefinition += "," + number;
                                         }
-                                        fix1 += ") ";
+                                        columnDefinition += ") ";
                                     }
                                 }
                                 break;
@@ -373,9 +373,9 @@ namespace veltalinSqlExplorer
                                 if ((row.Cells[(int)COLUMN.SIZE].Value != null) &&
                                     (row.Cells[(int)COLUMN.SIZE].Value.ToString().Length > 0))
                                 {
-                                    fix = Convert.ToInt32(row.Cells[(int)COLUMN.SIZE].Value);
-                                    if (fix > 0)
-                                        fix1 += " (" + fix + ") ";
+                                    number = Convert.ToInt32(row.Cells[(int)COLUMN.SIZE].Value);
+                                    if (number > 0)
+                                        columnDefinition += " (" + number + ") ";
                                 }
                                 break;
                         }
@@ -384,7 +384,7 @@ namespace veltalinSqlExplorer
                         if ((row.Cells[(int)COLUMN.NULL].Value != null) &&
                             (((bool)(row.Cells[(int)COLUMN.NULL].FormattedValue))))
                         {
-                            fix1 += " NOT NULL ";
+                            columnDefinition += " NOT NULL ";
                         }
                         if ((row.Cells[(int)COLUMN.DEFAULT].Value != null) &&
                             (row.Cells[(int)COLUMN.DEFAULT].Value.ToString().Length > 0))
@@ -404,17 +404,17 @@ namespace veltalinSqlExplorer
                                     needsQuotes = false;
                                     break;
                             }
-                            fix1 += "DEFAULT ";
+                            columnDefinition += "DEFAULT ";
                             if (needsQuotes)
-                                fix1 += "'";
-                            fix1 += needsQuotes ? row.Cells[(int)COLUMN.DEFAULT].Value.ToString().Replace("'", "''") :
+                                columnDefinition += "'";
+                            columnDefinition += needsQuotes ? row.Cells[(int)COLUMN.DEFAULT].Value.ToString().Replace("'", "''") :
                                 row.Cells[(int)COLUMN.DEFAULT].Value.ToString();
                             if (needsQuotes)
-                                fix1 += "'";
+                                columnDefinition += "'";
                         }
                         if (row.Cells[e.ColumnIndex].Value.ToString() == "Add")
                         {
-                            cmd = "ALTER TABLE " + Utils.Quote(tableUser) + "." + Utils.Quote(table) + " ADD " + fix1;
+                            cmd = "ALTER TABLE " + Utils.Quote(tableUser) + "." + Utils.Quote(table) + " ADD " + columnDefinition;
                             if (ExecDirect(cmd))
                             {
                                 // On success the grid is cleared and reloaded so it shows the
@@ -426,7 +426,7 @@ namespace veltalinSqlExplorer
                         }
                         else if (row.Cells[e.ColumnIndex].Value.ToString() == "Modify")
                         {
-                            cmd = "ALTER TABLE " + Utils.Quote(tableUser) + "." + Utils.Quote(table) + " MODIFY " + fix1;
+                            cmd = "ALTER TABLE " + Utils.Quote(tableUser) + "." + Utils.Quote(table) + " MODIFY " + columnDefinition;
                             if (ExecDirect(cmd))
                             {
                                 alterTableDG.Rows.Clear();

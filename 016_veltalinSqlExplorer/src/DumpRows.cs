@@ -637,13 +637,13 @@ namespace veltalinSqlExplorer
                         // a"b becomes "a""b".
                         if (value.Value != null && value.Value != DBNull.Value && value.Value.ToString() != "(null)")
                         {
-                            string xx = value.FormattedValue.ToString();
-                            if (xx.Contains("\""))
+                            string quoted = value.FormattedValue.ToString();
+                            if (quoted.Contains("\""))
                             {
-                                xx = xx.Replace("\"", "\"\"");
+                                quoted = quoted.Replace("\"", "\"\"");
                             }
-                            xx = "\"" + xx + "\"";
-                            line += xx;
+                            quoted = "\"" + quoted + "\"";
+                            line += quoted;
                         }
                     }
                     else if (format == FORMAT.XML)

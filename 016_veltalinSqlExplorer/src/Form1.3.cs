@@ -52,7 +52,7 @@ namespace veltalinSqlExplorer
 
         IsolationLevel isoLevel = IsolationLevel.ReadCommitted;
 
-        internal RichTextBox dummy = new RichTextBox();
+        internal RichTextBox scriptCopy = new RichTextBox();
 
         internal SC_STATE scState = SC_STATE.STOPPED;
 

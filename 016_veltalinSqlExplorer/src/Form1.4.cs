@@ -296,10 +296,10 @@ namespace veltalinSqlExplorer
                     timer1.Interval = keepAlive * 60 * 1000;
                     timer1.Enabled = true;
                 }
-                if (IsPlugin && c != null)
+                if (IsPlugin && beforeConnection != null)
                 {
                     exitMI.Text = "&Close";
-                    connectValues = c(); // invoke callback
+                    connectValues = beforeConnection(); // invoke callback
                 }
                 if (connectValues != null && connectValues.CommonConnect)
                 {

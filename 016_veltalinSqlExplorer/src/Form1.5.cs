@@ -752,8 +752,8 @@ namespace veltalinSqlExplorer
 				{
 					parsing = true;
 					ss.ParseScript(ScriptStatements, scriptTB.Text.Replace("\n", "\r\n"), false);
-					dummy.Size = scriptTB.Size;
-					dummy.Lines = scriptTB.Lines;
+					scriptCopy.Size = scriptTB.Size;
+					scriptCopy.Lines = scriptTB.Lines;
 					activeLine = 0;
 					scriptProgressBar.Maximum = ScriptStatements.Rows.Count;
 	                scriptProgressBar.Value = 0;

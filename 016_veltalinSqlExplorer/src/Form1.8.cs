@@ -13,32 +13,32 @@ namespace veltalinSqlExplorer
    {
         public event BeforeConnected BeforeConnection
         {
-            // Lock-free subscribe: combine into a new delegate and publish it only if c still
-            // holds the snapshot taken; if another thread changed c meanwhile, retry with the
-            // newer value so no handler is lost.
+            // Lock-free subscribe: combine into a new delegate and publish it only if the field
+            // still holds the snapshot taken; if another thread changed it meanwhile, retry with
+            // the newer value so no handler is lost.
             add
             {
-                BeforeConnected x = c;
-                BeforeConnected y;
+                BeforeConnected current = beforeConnection;
+                BeforeConnected expected;
                 do
                 {
-                    y = x;
-                    BeforeConnected z = (BeforeConnected)Delegate.Combine(y, value);
-                    x = System.Threading.Interlocked.CompareExchange<BeforeConnected>(ref c, z, y);
-                } while ((object)x != (object)y);
+                    expected = current;
+                    BeforeConnected updated = (BeforeConnected)Delegate.Combine(expected, value);
+                    current = System.Threading.Interlocked.CompareExchange<BeforeConnected>(ref beforeConnection, updated, expected);
+                } while ((object)current != (object)expected);
             }
             // Same compare-and-swap retry as add, using Delegate.Remove; removing a handler not in
             // the list leaves the list unchanged.
             remove
             {
-                BeforeConnected x = c;
-                BeforeConnected y;
+                BeforeConnected current = beforeConnection;
+                BeforeConnected expected;
                 do
                 {
-                    y = x;
-                    BeforeConnected z = (BeforeConnected)Delegate.Remove(y, value);
-                    x = System.Threading.Interlocked.CompareExchange<BeforeConnected>(ref c, z, y);
-                } while ((object)x != (object)y);
+                    expected = current;
+                    BeforeConnected updated = (BeforeConnected)Delegate.Remove(expected, value);
+                    current = System.Threading.Interlocked.CompareExchange<BeforeConnected>(ref beforeConnection, updated, expected);
+                } while ((object)current != (object)expected);
             }
         }
 

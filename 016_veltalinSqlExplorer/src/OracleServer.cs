@@ -272,7 +272,7 @@ namespace veltalinSqlExplorer
           int scale = tmp == DBNull.Value? 0: Decimal.ToInt32((decimal)tmp);
           
           // try to cast the data type to a more friendler version (uniform across different data stores)
-          string p0="";
+          string columnType="";
           // VARCHAR2 and NVARCHAR2 both map by the target's Unicode flag, not by the source type.
           // Unlisted types pass through upper-cased, for example NUMBER or DATE, and SetDataTypes
           // must know their lower-case form or it throws.
@@ -281,39 +281,39 @@ namespace veltalinSqlExplorer
             case "VARCHAR2":
             case "NVARCHAR2":
               if (IsUnicodeServer)
-                p0="NVARCHAR";
+                columnType="NVARCHAR";
               else
-                p0="VARCHAR";
+                columnType="VARCHAR";
               break;
             case "BLOB":
             case "LONG RAW":
-              p0 = "LVARBINARY";
+              columnType = "LVARBINARY";
               break;
             case "RAW":
-              p0 = "VARBINARY";
+              columnType = "VARBINARY";
               break;
             case "CLOB":
             case "NCLOB":
             case "LONG":
-              p0 = "LVARCHAR";
+              columnType = "LVARCHAR";
               break;
             case "PLS_INTEGER":
             case "BINARY_INTEGER":
-              p0 = "INTEGER";
+              columnType = "INTEGER";
               break;
             case "INTERVAL":
-              p0 = "TIME";
+              columnType = "TIME";
               break;
             case "XMLTYPE":
-              p0 = "LVARCHAR";
+              columnType = "LVARCHAR";
               break;
             // Only the exact text TIMESTAMP(6) is matched. Other precisions pass through
             // unchanged.
             case "TIMESTAMP(6)":
-              p0 = "TIMESTAMP";
+              columnType = "TIMESTAMP";
               break;
             default:
-              p0 = colType.ToUpper();
+              columnType = colType.ToUpper();
               break;
           }          
 
@@ -323,7 +323,7 @@ namespace veltalinSqlExplorer
           
           ColumnSchema cs = new ColumnSchema();
           cs.ColumnName = colName;
-          cs.ColumnType = p0;
+          cs.ColumnType = columnType;
           cs.IsNullable = nullable;
           // Every column read here gets IsIdentity false with seed 1 and increment 1, so the copy
           // loops never skip a column from this source.

@@ -804,8 +804,8 @@ namespace veltalinSqlExplorer
                 i++;
             }
             Buffer.Append("\r\n\r\n");
-            string stuff2 = " ";
-            string suff = " ";
+            string signPrefix = " ";
+            string signSuffix = " ";
             foreach (DataRow Datarow in dt.Rows)
             {
                 i = 0;
@@ -815,8 +815,8 @@ namespace veltalinSqlExplorer
                 {
                     s = temp1;
                     string decimals = "";
-                    stuff2 = " ";
-                    suff = " ";
+                    signPrefix = " ";
+                    signSuffix = " ";
                     if (format[i] > 0)
                     {
                         temp.Length = 0;
@@ -862,16 +862,16 @@ namespace veltalinSqlExplorer
                                 number = Convert.ToDouble(temp1);
                                 if (number < 0)
                                 {
-                                    stuff2 = "-";
+                                    signPrefix = "-";
                                     if ((format[i] & (int)(mode.PR)) > 0)
                                     {
-                                        stuff2 = "<";
-                                        suff = ">";
+                                        signPrefix = "<";
+                                        signSuffix = ">";
                                     }
                                     if ((format[i] & (int)(mode.MI)) > 0)
                                     {
-                                        stuff2 = " ";
-                                        suff = "-";
+                                        signPrefix = " ";
+                                        signSuffix = "-";
                                     }
                                     // The leading '-' is removed so the sign can be drawn as "-",
                                     // "<...>" or a trailing "-"; if the parse fails, number stays
@@ -950,7 +950,7 @@ namespace veltalinSqlExplorer
                                 }
                                 // temp is built right to left: the suffix, then the decimals, then
                                 // the padding, sign, dollar and integer digits in front.
-                                temp.Insert(0, suff);
+                                temp.Insert(0, signSuffix);
                                 int decimalpoint = 0;
                                 if (DecPlaces[i] > 0)
                                 {
@@ -972,7 +972,7 @@ namespace veltalinSqlExplorer
                                     insert_zeros = "".PadLeft(ColSize[i] - (s.Length + DecPlaces[i] + decimalpoint + dollarWidth), '0');
                                     blanks = "";
                                 }
-                                temp.Insert(0, blanks + stuff2 + dollarStr + insert_zeros + s);
+                                temp.Insert(0, blanks + signPrefix + dollarStr + insert_zeros + s);
                             }
                             // Short cells are left-padded to the column width so the "| "
                             // separators line up.
@@ -1660,9 +1660,9 @@ namespace veltalinSqlExplorer
                     form.scriptProgressBar.Value = form.activeLine;
                 }
                 int start = (int)Datarow["Start"];
-                // The scroll position is taken from form.dummy rather than scriptTB itself, then
+                // The scroll position is taken from form.scriptCopy rather than scriptTB itself, then
                 // applied only when the vertical scrollbar is visible.
-                System.Drawing.Point pos = form.dummy.GetPositionFromCharIndex(start);
+                System.Drawing.Point pos = form.scriptCopy.GetPositionFromCharIndex(start);
                 if (scriptTB.IsVScrollBarVisible())
                 {
                     scriptTB.Scroll(pos);

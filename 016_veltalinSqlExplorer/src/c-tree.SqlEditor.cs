@@ -313,7 +313,7 @@ namespace veltalinSqlExplorer
         private BackgroundWorker execBw;
         internal ToolStripStatusLabel toolStripStatusLabel0;
         public ImageList loginImageList;
-        private BeforeConnected c;
+        private BeforeConnected beforeConnection;
         private TimeSpan elapsed;
 
         /// <summary>
