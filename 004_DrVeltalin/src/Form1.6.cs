@@ -349,12 +349,12 @@ namespace DrVeltalin {
 
         public event BeforeConnected BeforeConnection {
             add {
-                // Combining with a null b yields value alone. Removing the last handler leaves b
-                // null again.
-                b = (BeforeConnected)Delegate.Combine (b, value);
+                // Combining with a null beforeConnection yields value alone. Removing the last
+                // handler leaves beforeConnection null again.
+                beforeConnection = (BeforeConnected)Delegate.Combine (beforeConnection, value);
             }
             remove {
-                b = (BeforeConnected)Delegate.Remove (b, value);
+                beforeConnection = (BeforeConnected)Delegate.Remove (beforeConnection, value);
             }
         }
 
@@ -369,8 +369,8 @@ namespace DrVeltalin {
         public string ConnectionString {
             get {
                 // At least one BeforeConnection handler must be attached before this is read,
-                // because b is invoked directly. The returned string is always empty.
-                b ();
+                // because beforeConnection is invoked directly. The returned string is always empty.
+                beforeConnection ();
                 return "";
             }
         }
@@ -410,7 +410,7 @@ namespace DrVeltalin {
         /// <summary>
         /// Fills the header description dictionary.
         /// </summary>
-        private void HeaderDeskSetup () {
+        private void HeaderDescSetup () {
             // GetLength(0) is the number of rows. Column 0 holds the field name and column 1 its
             // description.
             for (int i = 0; i < HeaderDescriptions.GetLength (0); i++) {

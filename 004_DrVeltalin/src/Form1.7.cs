@@ -317,7 +317,7 @@ namespace DrVeltalin
             // The header descriptions are built once, on the first selection.
             if (HeaderDesc.Count == 0)
             {
-                HeaderDeskSetup();
+                HeaderDescSetup();
             }
 
             IndexMember = 0;

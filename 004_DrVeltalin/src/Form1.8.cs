@@ -11,7 +11,7 @@ namespace DrVeltalin
     {
         #region fields
 
-        private BeforeConnected b;
+        private BeforeConnected beforeConnection;
 
         private VeltalinSession mySession;
         private VeltalinFile veltalinFile;

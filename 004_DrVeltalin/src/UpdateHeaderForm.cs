@@ -783,11 +783,11 @@ namespace DrVeltalin
 					// This is cleared before reselecting, so the reselection below does not prompt
 					// SaveYN again.
 					changed = false;
-					int temp2 = selectedItem;							//renew Form
+					int reselectIndex = selectedItem;							//renew Form
 					// Jumping to row 0 and back forces SelectedIndexChanged to fire. Reassigning
 					// the same index would not, and the form would keep showing the old values.
 					modeComboBox.SelectedIndex = 0;
-					modeComboBox.SelectedIndex = temp2;
+					modeComboBox.SelectedIndex = reselectIndex;
 					
 				}catch(Exception ex){
 					MessageBox.Show(ex.Message,"Error");
