@@ -561,14 +561,12 @@ namespace DrVeltalin
 			//write values in TextBox
 			decValueOldL.Text = valueOld;			//Dec Low
 			try{
-				Int64 temp2 = Convert.ToInt64(valueOld);
-				hexValueOldL.Text = temp2.ToString("X");		//Hex Low
+				hexValueOldL.Text = Convert.ToInt64(valueOld).ToString("X");		//Hex Low
 			}catch(Exception){}							//error if valueOld is empty
 			
 			decValueOldH.Text = valueOld2;			//Dec High
 			try{
-				Int64 temp3 = Convert.ToInt64(valueOld2);
-				hexValueOldH.Text = temp3.ToString("X");		//Hex High
+				hexValueOldH.Text = Convert.ToInt64(valueOld2).ToString("X");		//Hex High
 			}catch(Exception){}
 			
 			String valString = (String) temp["ValueString"];
