@@ -37,7 +37,7 @@ namespace DrVeltalin
         private string fileName = "";
         private string tableFileName = "";
         private DataGridViewTriState wrap = DataGridViewTriState.False;
-        private FILE_MODE openMode = (TorraTra.Isam.FILE_MODE) 8;
+        private FILE_MODE openMode = FILE_MODE.READFIL;
         private Encoding iso = Encoding.GetEncoding("iso-8859-1");
 
         #endregion fields
