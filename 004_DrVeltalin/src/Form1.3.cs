@@ -150,7 +150,7 @@ namespace DrVeltalin
             {
                 if (!veltalinFile.IsOpen)
                 {
-                    veltalinFile.OpenFile((FILE_MODE)openMode);
+                    veltalinFile.OpenFile(openMode);
                 }
 
                 CountRecords countRecords = new CountRecords(veltalinFile);
@@ -209,7 +209,7 @@ namespace DrVeltalin
 
             try
             {
-                veltalinFile.OpenFile((FILE_MODE)openMode);
+                veltalinFile.OpenFile(openMode);
 
                 // create an ASCII character encoding
                 ASCIIEncoding enc = new ASCIIEncoding();
@@ -836,7 +836,7 @@ namespace DrVeltalin
 
             try //Get DODA from fileName.
             {
-                veltalinFile.OpenFile((FILE_MODE)openMode);
+                veltalinFile.OpenFile(openMode);
                 globalDodaArray = veltalinFile.GetDodaArray();
                 RefreshDodaView();
                 veltalinFile.CloseFile();
@@ -897,7 +897,7 @@ namespace DrVeltalin
 
             try // Get ifil member from fileName.
             {
-                veltalinFile.OpenFile((FILE_MODE)openMode);
+                veltalinFile.OpenFile(openMode);
                 // The reload replaces any edits in memory. isValid is set so that later panes
                 // treat the IFIL as loaded.
                 globalIfil = veltalinFile.GetIfil();
