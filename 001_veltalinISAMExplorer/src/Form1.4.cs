@@ -12,7 +12,7 @@ namespace veltalinISAMExplorer
 {
 	public partial class Form1 : Form, IPlugin
 	{
-		private BeforeConnected c;
+		private BeforeConnected beforeConnection;
 		private string connectString = "";
 		private bool IsPlugin = false;
 
@@ -117,9 +117,9 @@ namespace veltalinISAMExplorer
 		{
 			if (Connected)
 				return true;
-			if (IsPlugin && c != null)
+			if (IsPlugin && beforeConnection != null)
 			{
-				ConnectValues values = c();
+				ConnectValues values = beforeConnection();
 				if (values != null && values.CommonConnect)
 				{
 					if (values.Abort)

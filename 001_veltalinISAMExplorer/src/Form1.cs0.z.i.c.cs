@@ -101,7 +101,7 @@ namespace veltalinISAMExplorer
 									}
 								}
 								outfile.WriteLine("};\n");
-								int si2 = 0;
+								int segmentOffset = 0;
 								outfile.WriteLine("IIDX " + filename + "_IIDXS[] = { /*IIDXS */");
 								for (int index2 = 0; index2 < idxs; index2++)
 								{
@@ -119,8 +119,8 @@ namespace veltalinISAMExplorer
 									// pointers are ISEGS+0 and ISEGS+2, and the total is 5
 									// entries. The order of this loop must match the segment loop
 									// above.
-									outfile.WriteLine(filename + "_ISEGS+" + si2 + ", /*segment info*/");
-									si2 += idx2.inumseg;
+									outfile.WriteLine(filename + "_ISEGS+" + segmentOffset + ", /*segment info*/");
+									segmentOffset += idx2.inumseg;
 									outfile.WriteLine("\"" + idx2.ridxnam + "\"  /*r-tree symbolic name*/");
 									outfile.WriteLine("},\n");
 								}

@@ -68,30 +68,30 @@ namespace veltalinISAMExplorer
             add
             {
 
-                BeforeConnected c2;
-                BeforeConnected c3 = c;
+                BeforeConnected expected;
+                BeforeConnected current = beforeConnection;
                 do
                 {
-                    c2 = c3;
-                    BeforeConnected c4 = (BeforeConnected)Delegate.Combine(c2, value);
+                    expected = current;
+                    BeforeConnected updated = (BeforeConnected)Delegate.Combine(expected, value);
                     // Lock-free add. The new list is stored only if the field still holds the list
                     // that was read, and otherwise the loop retries with the fresh one. Two
                     // handlers added at the same moment therefore both survive.
-                    c3 = System.Threading.Interlocked.CompareExchange(ref c, c4, c2);
-                } while (c3 != c2);
+                    current = System.Threading.Interlocked.CompareExchange(ref beforeConnection, updated, expected);
+                } while (current != expected);
             }
 
             remove
             {
-                BeforeConnected c2;
-                BeforeConnected c3 = c;
+                BeforeConnected expected;
+                BeforeConnected current = beforeConnection;
                 do
                 {
-                    c2 = c3;
-                    BeforeConnected c4 = (BeforeConnected)Delegate.Remove(c2, value);
+                    expected = current;
+                    BeforeConnected updated = (BeforeConnected)Delegate.Remove(expected, value);
                     // Same retry loop as add, so a concurrent add or remove is never lost.
-                    c3 = System.Threading.Interlocked.CompareExchange(ref c, c4, c2);
-                } while (c3 != c2);
+                    current = System.Threading.Interlocked.CompareExchange(ref beforeConnection, updated, expected);
+                } while (current != expected);
             }
         }
 
