@@ -11,48 +11,48 @@ namespace veltalinISAMExplorer
     public class DataRetriever : IDataPageRetriever
     {
         // Built-in index numbers
-        private const IDXNO RecbytIndex = (IDXNO)10000;
-        private const IDXNO RownumIndex = (IDXNO)10001;
-        private const IDXNO NoIndex = (IDXNO)10002;
+        private const IDXNO RecbytIndex = IDXNO.RECBYT_NO;
+        private const IDXNO RownumIndex = IDXNO.ROWID_NO;
+        private const IDXNO NoIndex = IDXNO.DATA_NO;
 
         // Field type codes
-        private const FIELD_TYPE CtBool = (FIELD_TYPE)8;
-        private const FIELD_TYPE CtChar = (FIELD_TYPE)16;
-        private const FIELD_TYPE CtCharU = (FIELD_TYPE)24;
-        private const FIELD_TYPE CtDate = (FIELD_TYPE)75;
-        private const FIELD_TYPE CtTime = (FIELD_TYPE)83;
-        private const FIELD_TYPE CtMoney = (FIELD_TYPE)105;
-        private const FIELD_TYPE CtTimes = (FIELD_TYPE)124;
-        private const FIELD_TYPE CtArray = (FIELD_TYPE)128;
-        private const FIELD_TYPE CtFString = (FIELD_TYPE)144;
-        private const FIELD_TYPE CtString = (FIELD_TYPE)146;
-        private const FIELD_TYPE CtFPString = (FIELD_TYPE)152;
-        private const FIELD_TYPE CtPString = (FIELD_TYPE)154;
-        private const FIELD_TYPE CtF2String = (FIELD_TYPE)160;
-        private const FIELD_TYPE Ct2String = (FIELD_TYPE)162;
-        private const FIELD_TYPE CtF4String = (FIELD_TYPE)168;
-        private const FIELD_TYPE Ct4String = (FIELD_TYPE)170;
-        private const FIELD_TYPE CtUnicode = (FIELD_TYPE)177;
-        private const FIELD_TYPE CtPUnicode = (FIELD_TYPE)185;
-        private const FIELD_TYPE Ct2Unicode = (FIELD_TYPE)193;
-        private const FIELD_TYPE Ct4Unicode = (FIELD_TYPE)201;
-        private const FIELD_TYPE CtBigInt = (FIELD_TYPE)231;
-        private const FIELD_TYPE CtTimeMs = (FIELD_TYPE)257;
-        private const FIELD_TYPE CtTimesMs = (FIELD_TYPE)258;
+        private const FIELD_TYPE CtBool = FIELD_TYPE.BOOL;
+        private const FIELD_TYPE CtChar = FIELD_TYPE.CHAR;
+        private const FIELD_TYPE CtCharU = FIELD_TYPE.CHARU;
+        private const FIELD_TYPE CtDate = FIELD_TYPE.DATE;
+        private const FIELD_TYPE CtTime = FIELD_TYPE.TIME;
+        private const FIELD_TYPE CtNumber = FIELD_TYPE.NUMBER;
+        private const FIELD_TYPE CtTimes = FIELD_TYPE.TIMES;
+        private const FIELD_TYPE CtArray = FIELD_TYPE.ARRAY;
+        private const FIELD_TYPE CtFString = FIELD_TYPE.FSTRING;
+        private const FIELD_TYPE CtString = FIELD_TYPE.VSTRING;
+        private const FIELD_TYPE CtFPString = FIELD_TYPE.FPSTRING;
+        private const FIELD_TYPE CtPString = FIELD_TYPE.VPSTRING;
+        private const FIELD_TYPE CtF2String = FIELD_TYPE.F2STRING;
+        private const FIELD_TYPE Ct2String = FIELD_TYPE.V2STRING;
+        private const FIELD_TYPE CtF4String = FIELD_TYPE.F4STRING;
+        private const FIELD_TYPE Ct4String = FIELD_TYPE.V4STRING;
+        private const FIELD_TYPE CtFUnicode = FIELD_TYPE.FUNICODE;
+        private const FIELD_TYPE CtVUnicode = FIELD_TYPE.VUNICODE;
+        private const FIELD_TYPE CtF2Unicode = FIELD_TYPE.F2UNICODE;
+        private const FIELD_TYPE CtV2Unicode = FIELD_TYPE.V2UNICODE;
+        private const FIELD_TYPE CtBigInt = FIELD_TYPE.BIGINT;
+        private const FIELD_TYPE CtTimesMs = FIELD_TYPE.TIMES_MS;
+        private const FIELD_TYPE CtTimeMs = FIELD_TYPE.TIME_MS;
 
         // Lock modes
-        private const LOCK_MODE NoLock = (LOCK_MODE)0;
-        private const LOCK_MODE WriteLock = (LOCK_MODE)3;
+        private const LOCK_MODE NoLock = LOCK_MODE.FREE_LOCK;
+        private const LOCK_MODE WriteLock = LOCK_MODE.WRITE_LOCK;
 
-        private const FIND_MODE RowidFindMode = (FIND_MODE)0;
+        private const FIND_MODE RowidFindMode = FIND_MODE.EQ;
 
         // Error codes
-        private const int RecordNotFoundError = 101;
-        private const int FieldErrorRangeStart = 4027;
-        private const int FieldNullError = 4029;
-        private const int FieldErrorRangeEnd = 4038;
-        private const int NoConvertError = 4041;
-        private const int NotSupportedError = 4054;
+        private const int RecordNotFoundError = (int)CTDBRET.NOT_FND;
+        private const int FieldErrorRangeStart = (int)CTDBRET.NODATA;
+        private const int InvalidDateError = (int)CTDBRET.INVDATE;
+        private const int FieldErrorRangeEnd = (int)CTDBRET.OVERFLOW;
+        private const int InvalidDateTimeError = (int)CTDBRET.INVDATETIME;
+        private const int NotSupportedError = (int)CTDBRET.NOTSUPPORTED;
 
         private CTTableEx myTable;
         private CTRecord myRecord;
@@ -246,10 +246,10 @@ namespace veltalinISAMExplorer
                             case Ct2String:
                             case CtF4String:
                             case Ct4String:
-                            case CtUnicode:
-                            case CtPUnicode:
-                            case Ct2Unicode:
-                            case Ct4Unicode:
+                            case CtFUnicode:
+                            case CtVUnicode:
+                            case CtF2Unicode:
+                            case CtV2Unicode:
                                 col.DataType = typeof(byte[]);
                                 break;
                             case CtDate:
@@ -456,12 +456,12 @@ namespace veltalinISAMExplorer
                         catch (CTException we)
                         {
                             int err = we.GetErrorCode();
-                            // Null-field and no-conversion errors show as empty cells. Other
+                            // Invalid date and invalid date/time errors show as empty cells. Other
                             // field-level codes strictly inside the range show their message in
                             // the cell. Any other error is passed back through e, but the row is
                             // still added.
-                            if (err == FieldNullError
-                                || err == NoConvertError)
+                            if (err == InvalidDateError
+                                || err == InvalidDateTimeError)
                             {
                                 row[col.ColumnName] = DBNull.Value;
                             }
@@ -597,10 +597,10 @@ namespace veltalinISAMExplorer
                                 FIELD_TYPE ft = tag.Type;
                                 switch (ft)
                                 {
-                                    case CtUnicode:
-                                    case CtPUnicode:
-                                    case Ct2Unicode:
-                                    case Ct4Unicode:
+                                    case CtFUnicode:
+                                    case CtVUnicode:
+                                    case CtF2Unicode:
+                                    case CtV2Unicode:
                                         string val = Encoding.Unicode.GetString((byte[])obj);
                                         writeRecord.SetFieldValue(index, val);
                                         break;
@@ -620,7 +620,7 @@ namespace veltalinISAMExplorer
                             string val = row[index + 3].ToString();
                             RecordsGridColumnTag tag = (RecordsGridColumnTag)grid.Columns[index + 3].Tag;
                             // Columns without a tag fall back to the field type reported by the
-                            // record. Money values are normalised to invariant-culture text, so a
+                            // record. Number values are normalised to invariant-culture text, so a
                             // value typed as "1.234,5" under a comma-decimal culture becomes
                             // "1234.5".
                             if (tag != null)
@@ -668,7 +668,7 @@ namespace veltalinISAMExplorer
                                 FIELD_TYPE FT = writeRecord.GetFieldType(index);
                                 switch (FT)
                                 {
-                                    case CtMoney:
+                                    case CtNumber:
                                         decimal d = decimal.Parse(val);
                                         val = d.ToString(CultureInfo.InvariantCulture);
                                         break;

@@ -221,7 +221,7 @@ namespace veltalinISAMExplorer
 
 			// Each server change builds a new Connection instead of changing the old one, so no
 			// settings from the previous server carry over.
-			CurrentConnection = new Connection((SESSION_TYPE)2);
+			CurrentConnection = new Connection(SESSION_TYPE.SQL_SESSION);
 			CurrentConnection.ServerName = server.ServerName;
 			CurrentConnection.IsamPort = server.IsamPortNumber;
 			CurrentConnection.MachineName = server.HostOrIP;

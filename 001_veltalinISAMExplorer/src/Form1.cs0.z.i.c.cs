@@ -30,7 +30,7 @@ namespace veltalinISAMExplorer
 				{
 					foreach (TreeNode tables in item.Nodes)
 					{
-						if (tables.ImageIndex != 2 || !tables.Checked)
+						if (tables.ImageIndex != (int)Item.TABLE || !tables.Checked)
 						{
 							continue;
 						}
