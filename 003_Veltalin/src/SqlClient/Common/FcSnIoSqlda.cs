@@ -148,18 +148,18 @@ namespace Veltalin.SqlClient.Common
                 for (i2 = 0; i2 < nColumns; i2++)
                     outSt.Write((int)m_DA.GetLength(i2));
 
-                for (int i8 = 0; i8 < nColumns; i8++)
+                for (int col = 0; col < nColumns; col++)
                 { /* Col */
-                    for (int i9 = 0; i9 < nRows; i9++) /* Row */
-                        outSt.Write((int)m_DA.GetIValue(i8, i9));
+                    for (int row = 0; row < nRows; row++) /* Row */
+                        outSt.Write((int)m_DA.GetIValue(col, row));
                 }
 
-                for (int i10 = 0; i10 < nColumns; i10++)
+                for (int col = 0; col < nColumns; col++)
                 { /* Col */
-                    for (int i11 = 0; i11 < nRows; i11++) /* Row */
+                    for (int row = 0; row < nRows; row++) /* Row */
                     {
-                        if (-1 != m_DA.GetIValue(i10, i11))
-                            m_DA.GetValue(i10, i11).Write(outSt);
+                        if (-1 != m_DA.GetIValue(col, row))
+                            m_DA.GetValue(col, row).Write(outSt);
                     }
                 }
             }
