@@ -214,7 +214,7 @@ namespace Veltalin.SqlClient.Common
             short fcdaSize;
             short i;
 
-            m_status = (int)inSt.ReadInt32();
+            m_status = inSt.ReadInt32();
 
             m_cltSvr.Read(inSt);
 
@@ -224,8 +224,8 @@ namespace Veltalin.SqlClient.Common
                 if (m_status != 0)
                     return;
 
-                fcdaSize = (short)(int)inSt.ReadInt32();;
-                m_DA.NVars = (short)(int)inSt.ReadInt32();
+                fcdaSize = (short)inSt.ReadInt32();;
+                m_DA.NVars = (short)inSt.ReadInt32();
 
                 if (m_DA.NVars >= 0)
                     fcdaSize = (short)m_DA.NVars;
@@ -239,7 +239,7 @@ namespace Veltalin.SqlClient.Common
                 for (i = 0; i < fcdaSize; i++)
                     m_DA.SetFlag(i, (short)inSt.ReadInt32());
                 for (i = 0; i < fcdaSize; i++)
-                    m_DA.SetLength(i, (int)inSt.ReadInt32());
+                    m_DA.SetLength(i, inSt.ReadInt32());
 
                 if (inSt.ReadInt32() != 0)
                 {
@@ -255,9 +255,9 @@ namespace Veltalin.SqlClient.Common
                 }
 
                 for (i = 0; i < fcdaSize; i++)
-                    m_DA.SetClength(i, (int)inSt.ReadInt32());
+                    m_DA.SetClength(i, inSt.ReadInt32());
                 for (i = 0; i < fcdaSize; i++)
-                    m_DA.SetRlength(i, (int)inSt.ReadInt32());
+                    m_DA.SetRlength(i, inSt.ReadInt32());
                 for (i = 0; i < fcdaSize; i++)
                     m_DA.SetOdbcFlag(i, (short)inSt.ReadInt32());
 

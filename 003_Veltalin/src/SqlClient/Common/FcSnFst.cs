@@ -174,7 +174,7 @@ namespace Veltalin.SqlClient.Common
                 if (m_status != 0)
                     return;
 
-                m_arraysz = (int)inSt.ReadInt32();
+                m_arraysz = inSt.ReadInt32();
 
                 short nColumns = (short)inSt.ReadInt32();
                 short nRows = (short)m_arraysz;
@@ -248,10 +248,10 @@ namespace Veltalin.SqlClient.Common
                 for (int i = 0; i < nColumns; ++i) /* Col */
                     m_DA.SetHostType(i, (FcSqlType)inSt.ReadInt16());
                 for (int i = 0; i < nColumns; ++i) /* Col */
-                    m_DA.SetLength(i, (int)inSt.ReadInt32());
+                    m_DA.SetLength(i, inSt.ReadInt32());
 
                 // ODBC #500 - get the current max field varchar size to limit the field data sent back
-                m_DA.MaxFieldSize = (int)inSt.ReadInt32();
+                m_DA.MaxFieldSize = inSt.ReadInt32();
             }
         }
     }

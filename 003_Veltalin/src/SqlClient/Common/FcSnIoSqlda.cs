@@ -223,7 +223,7 @@ namespace Veltalin.SqlClient.Common
 
         public void Read(FcStream inSt)
         {
-            m_status = (int)inSt.ReadInt32();
+            m_status = inSt.ReadInt32();
 
             m_cltSvr.Read(inSt);
 
@@ -235,7 +235,7 @@ namespace Veltalin.SqlClient.Common
                 if (m_status != 0 && m_status != 100)
                     return;
 
-                m_NumParams = (int)inSt.ReadInt32();
+                m_NumParams = inSt.ReadInt32();
 
                 if (m_NumParams == 0)
                 {
@@ -268,7 +268,7 @@ namespace Veltalin.SqlClient.Common
                         {
                             int nullInd;
 
-                            nullInd = (int)inSt.ReadInt32();
+                            nullInd = inSt.ReadInt32();
                             m_DA.SetIValue(i, j, (sbyte)nullInd);
                         }
                 }
@@ -303,7 +303,7 @@ namespace Veltalin.SqlClient.Common
                 for (int i = 0; i < nColumns; i++)
                     m_DA.SetHostType(i, (FcSqlType)inSt.ReadInt16());
                 for (int i = 0; i < nColumns; i++)
-                    m_DA.SetLength(i, (int)inSt.ReadInt32());
+                    m_DA.SetLength(i, inSt.ReadInt32());
                 for (int i = 0; i < nColumns; i++)
                 {
                     bool inout = inSt.ReadBoolean();
@@ -315,7 +315,7 @@ namespace Veltalin.SqlClient.Common
                 if (prec_Flag == true)
                 { // ODBC only
                     for (int i = 0; i < nColumns; i++)
-                        m_DA.SetPrecision(i, (short)inSt.ReadInt16());
+                        m_DA.SetPrecision(i, inSt.ReadInt16());
                 }
 
                 bool scale_Flag = inSt.ReadBoolean();
@@ -323,7 +323,7 @@ namespace Veltalin.SqlClient.Common
                 if (scale_Flag == true)
                 { // ODBC only
                     for (int i = 0; i < nColumns; i++)
-                        m_DA.SetScale(i, (short)inSt.ReadInt16());
+                        m_DA.SetScale(i, inSt.ReadInt16());
                 }
                 short nRows = inSt.ReadInt16();
 
