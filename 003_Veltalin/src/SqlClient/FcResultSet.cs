@@ -176,7 +176,7 @@ namespace Veltalin.SqlClient
                 /* We are at the end of our fetched data.  Get more from the server.  */
                 /* If we are at the end of all of the data, then just quit. This is   */
                 /* where I break compatibility w/IBM. */
-                if (m_ressqlca.ErrorCode == 100)
+                if (m_ressqlca.ErrorCode == TDH_Constants.NOT_FOUND)
                 {
                     // Error code 100 left by the previous fetch marks the end of data. Both
                     // positions go to -1 so IsAfterLast reports true.

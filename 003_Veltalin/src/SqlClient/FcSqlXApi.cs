@@ -1102,7 +1102,7 @@ namespace Veltalin.SqlClient
 
             // Fetch_flag 100 with no long fields means the server cursor already ended with the
             // prefetch, so no close request is sent.
-            if (cursor.Fetch_flag == 100 && !cursor.Long_flds_exist)
+            if (cursor.Fetch_flag == TDH_Constants.NOT_FOUND && !cursor.Long_flds_exist)
             {
                 // the only way to get here is if the fetchrid request is cancelled
                 // by the fetch request
@@ -1174,7 +1174,7 @@ namespace Veltalin.SqlClient
                 {
                     // If the first fetch hit end of data with zero rows, the long-field mark is
                     // cleared so CloseCursor can skip the server close.
-                    if (sqlca.ErrorCode == 100 && sqlca.SqlErrd[2] == 0)
+                    if (sqlca.ErrorCode == TDH_Constants.NOT_FOUND && sqlca.SqlErrd[2] == 0)
                     {
                         cursor.Long_flds_exist = false;
                     }

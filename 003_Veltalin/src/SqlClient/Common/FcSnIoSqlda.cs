@@ -232,7 +232,7 @@ namespace Veltalin.SqlClient.Common
 
                 /*  Read a client request  */
 
-                if (m_status != 0 && m_status != 100)
+                if (m_status != 0 && m_status != TDH_Constants.NOT_FOUND)
                     return;
 
                 m_NumParams = inSt.ReadInt32();
