@@ -65,77 +65,77 @@ namespace veltalinGauges
             // The second pass sets the averaging period on every calculated value of every input
             // value, so any calculated value added to these containers later also takes the host's
             // period, whatever it was set to in the designer.
-            foreach (Dundas.Gauges.WinControl.InputValue value in gaugeContainer10.Values)
+            foreach (Dundas.Gauges.WinControl.InputValue inputValue in gaugeContainer10.Values)
             {
                 // A container whose input values have no calculated values is skipped without
                 // error; the loops do nothing on an empty collection.
-                foreach (Dundas.Gauges.WinControl.CalculatedValue value2 in value.CalculatedValues)
+                foreach (Dundas.Gauges.WinControl.CalculatedValue calculatedValue in inputValue.CalculatedValues)
                 {
                     // Period and PeriodType only make sense together: a duration of 5 with a type
                     // of seconds averages over five seconds, while the same 5 with a type of hours
                     // averages over five hours.
-                    value2.Period = myDurationTime;
+                    calculatedValue.Period = myDurationTime;
                     // Both properties are written on each pass, so a caller changing only the unit
                     // must still pass the count it wants kept.
-                    value2.PeriodType = myDurationType;
+                    calculatedValue.PeriodType = myDurationType;
                 }
             }
-            foreach (Dundas.Gauges.WinControl.InputValue value in gaugeContainer11.Values)
+            foreach (Dundas.Gauges.WinControl.InputValue inputValue in gaugeContainer11.Values)
             {
-                foreach (Dundas.Gauges.WinControl.CalculatedValue value2 in value.CalculatedValues)
+                foreach (Dundas.Gauges.WinControl.CalculatedValue calculatedValue in inputValue.CalculatedValues)
                 {
-                    value2.Period = myDurationTime;
-                    value2.PeriodType = myDurationType;
+                    calculatedValue.Period = myDurationTime;
+                    calculatedValue.PeriodType = myDurationType;
                 }
             }
-            foreach (Dundas.Gauges.WinControl.InputValue value in gaugeContainer12.Values)
+            foreach (Dundas.Gauges.WinControl.InputValue inputValue in gaugeContainer12.Values)
             {
-                foreach (Dundas.Gauges.WinControl.CalculatedValue value2 in value.CalculatedValues)
+                foreach (Dundas.Gauges.WinControl.CalculatedValue calculatedValue in inputValue.CalculatedValues)
                 {
-                    value2.Period = myDurationTime;
-                    value2.PeriodType = myDurationType;
+                    calculatedValue.Period = myDurationTime;
+                    calculatedValue.PeriodType = myDurationType;
                 }
             }
-            foreach (Dundas.Gauges.WinControl.InputValue value in gaugeContainer13.Values)
+            foreach (Dundas.Gauges.WinControl.InputValue inputValue in gaugeContainer13.Values)
             {
-                foreach (Dundas.Gauges.WinControl.CalculatedValue value2 in value.CalculatedValues)
+                foreach (Dundas.Gauges.WinControl.CalculatedValue calculatedValue in inputValue.CalculatedValues)
                 {
-                    value2.Period = myDurationTime;
-                    value2.PeriodType = myDurationType;
+                    calculatedValue.Period = myDurationTime;
+                    calculatedValue.PeriodType = myDurationType;
                 }
             }
-            foreach (Dundas.Gauges.WinControl.InputValue value in gaugeContainer14.Values)
+            foreach (Dundas.Gauges.WinControl.InputValue inputValue in gaugeContainer14.Values)
             {
-                foreach (Dundas.Gauges.WinControl.CalculatedValue value2 in value.CalculatedValues)
+                foreach (Dundas.Gauges.WinControl.CalculatedValue calculatedValue in inputValue.CalculatedValues)
                 {
-                    value2.Period = myDurationTime;
-                    value2.PeriodType = myDurationType;
+                    calculatedValue.Period = myDurationTime;
+                    calculatedValue.PeriodType = myDurationType;
                 }
             }
-            foreach (Dundas.Gauges.WinControl.InputValue value in gaugeContainer15.Values)
+            foreach (Dundas.Gauges.WinControl.InputValue inputValue in gaugeContainer15.Values)
             {
-                foreach (Dundas.Gauges.WinControl.CalculatedValue value2 in value.CalculatedValues)
+                foreach (Dundas.Gauges.WinControl.CalculatedValue calculatedValue in inputValue.CalculatedValues)
                 {
-                    value2.Period = myDurationTime;
-                    value2.PeriodType = myDurationType;
+                    calculatedValue.Period = myDurationTime;
+                    calculatedValue.PeriodType = myDurationType;
                 }
             }
-            foreach (Dundas.Gauges.WinControl.InputValue value in gaugeContainer16.Values)
+            foreach (Dundas.Gauges.WinControl.InputValue inputValue in gaugeContainer16.Values)
             {
-                foreach (Dundas.Gauges.WinControl.CalculatedValue value2 in value.CalculatedValues)
+                foreach (Dundas.Gauges.WinControl.CalculatedValue calculatedValue in inputValue.CalculatedValues)
                 {
-                    value2.Period = myDurationTime;
-                    value2.PeriodType = myDurationType;
+                    calculatedValue.Period = myDurationTime;
+                    calculatedValue.PeriodType = myDurationType;
                 }
             }
             // This is the last container on the panel; a gauge container added to the control is
             // not covered until its own pair of loops is added here and above.
-            foreach (Dundas.Gauges.WinControl.InputValue value in gaugeContainer17.Values)
+            foreach (Dundas.Gauges.WinControl.InputValue inputValue in gaugeContainer17.Values)
             {
-                foreach (Dundas.Gauges.WinControl.CalculatedValue value2 in value.CalculatedValues)
+                foreach (Dundas.Gauges.WinControl.CalculatedValue calculatedValue in inputValue.CalculatedValues)
                 {
-                    value2.Period = myDurationTime;
-                    value2.PeriodType = myDurationType;
+                    calculatedValue.Period = myDurationTime;
+                    calculatedValue.PeriodType = myDurationType;
                 }
             }
         }
