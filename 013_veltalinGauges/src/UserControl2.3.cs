@@ -21,45 +21,45 @@ namespace veltalinGauges
             // this method when it runs.
             foreach (Dundas.Gauges.WinControl.LinearGauge linearGauge in gaugeContainer10.LinearGauges)
             {
-                ((Dundas.Gauges.WinControl.PointerBase)linearGauge.Pointers["Default"]).DampeningSweepTime = myDampening;
-                ((Dundas.Gauges.WinControl.PointerBase)linearGauge.Pointers["Average"]).DampeningSweepTime = myDampening;
+                linearGauge.Pointers["Default"].DampeningSweepTime = myDampening;
+                linearGauge.Pointers["Average"].DampeningSweepTime = myDampening;
             }
             // The same dampening value is applied to both the live and averaged pointers, so the
             // two needles sweep at the same speed on every gauge.
             foreach (Dundas.Gauges.WinControl.LinearGauge linearGauge in gaugeContainer11.LinearGauges)
             {
-                ((Dundas.Gauges.WinControl.PointerBase)linearGauge.Pointers["Default"]).DampeningSweepTime = myDampening;
-                ((Dundas.Gauges.WinControl.PointerBase)linearGauge.Pointers["Average"]).DampeningSweepTime = myDampening;
+                linearGauge.Pointers["Default"].DampeningSweepTime = myDampening;
+                linearGauge.Pointers["Average"].DampeningSweepTime = myDampening;
             }
             foreach (Dundas.Gauges.WinControl.LinearGauge linearGauge in gaugeContainer12.LinearGauges)
             {
-                ((Dundas.Gauges.WinControl.PointerBase)linearGauge.Pointers["Default"]).DampeningSweepTime = myDampening;
-                ((Dundas.Gauges.WinControl.PointerBase)linearGauge.Pointers["Average"]).DampeningSweepTime = myDampening;
+                linearGauge.Pointers["Default"].DampeningSweepTime = myDampening;
+                linearGauge.Pointers["Average"].DampeningSweepTime = myDampening;
             }
             foreach (Dundas.Gauges.WinControl.LinearGauge linearGauge in gaugeContainer13.LinearGauges)
             {
-                ((Dundas.Gauges.WinControl.PointerBase)linearGauge.Pointers["Default"]).DampeningSweepTime = myDampening;
-                ((Dundas.Gauges.WinControl.PointerBase)linearGauge.Pointers["Average"]).DampeningSweepTime = myDampening;
+                linearGauge.Pointers["Default"].DampeningSweepTime = myDampening;
+                linearGauge.Pointers["Average"].DampeningSweepTime = myDampening;
             }
             foreach (Dundas.Gauges.WinControl.LinearGauge linearGauge in gaugeContainer14.LinearGauges)
             {
-                ((Dundas.Gauges.WinControl.PointerBase)linearGauge.Pointers["Default"]).DampeningSweepTime = myDampening;
-                ((Dundas.Gauges.WinControl.PointerBase)linearGauge.Pointers["Average"]).DampeningSweepTime = myDampening;
+                linearGauge.Pointers["Default"].DampeningSweepTime = myDampening;
+                linearGauge.Pointers["Average"].DampeningSweepTime = myDampening;
             }
             foreach (Dundas.Gauges.WinControl.LinearGauge linearGauge in gaugeContainer15.LinearGauges)
             {
-                ((Dundas.Gauges.WinControl.PointerBase)linearGauge.Pointers["Default"]).DampeningSweepTime = myDampening;
-                ((Dundas.Gauges.WinControl.PointerBase)linearGauge.Pointers["Average"]).DampeningSweepTime = myDampening;
+                linearGauge.Pointers["Default"].DampeningSweepTime = myDampening;
+                linearGauge.Pointers["Average"].DampeningSweepTime = myDampening;
             }
             foreach (Dundas.Gauges.WinControl.LinearGauge linearGauge in gaugeContainer16.LinearGauges)
             {
-                ((Dundas.Gauges.WinControl.PointerBase)linearGauge.Pointers["Default"]).DampeningSweepTime = myDampening;
-                ((Dundas.Gauges.WinControl.PointerBase)linearGauge.Pointers["Average"]).DampeningSweepTime = myDampening;
+                linearGauge.Pointers["Default"].DampeningSweepTime = myDampening;
+                linearGauge.Pointers["Average"].DampeningSweepTime = myDampening;
             }
             foreach (Dundas.Gauges.WinControl.LinearGauge linearGauge in gaugeContainer17.LinearGauges)
             {
-                ((Dundas.Gauges.WinControl.PointerBase)linearGauge.Pointers["Default"]).DampeningSweepTime = myDampening;
-                ((Dundas.Gauges.WinControl.PointerBase)linearGauge.Pointers["Average"]).DampeningSweepTime = myDampening;
+                linearGauge.Pointers["Default"].DampeningSweepTime = myDampening;
+                linearGauge.Pointers["Average"].DampeningSweepTime = myDampening;
             }
 
             // The second pass sets the averaging period on every calculated value of every input

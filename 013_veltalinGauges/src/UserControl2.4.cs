@@ -30,10 +30,10 @@ namespace veltalinGauges
             this.gaugeContainer10.LinearGauges["Gauge3"].Scales["Default"].Maximum = myCounters.Counters["sct_trabt"].MaxValuePerSecond;
             this.gaugeContainer10.LinearGauges["Gauge4"].Scales["Default"].Maximum = myCounters.Counters["sct_trsav"].MaxValuePerSecond;
 
-            ((Dundas.Gauges.WinControl.PointerBase)this.gaugeContainer10.LinearGauges["Gauge1"].Pointers["Default"]).Value = myCounters.Counters["sct_trbeg"].ScaledValuePerSecond;
-            ((Dundas.Gauges.WinControl.PointerBase)this.gaugeContainer10.LinearGauges["Gauge2"].Pointers["Default"]).Value = myCounters.Counters["sct_trend"].ScaledValuePerSecond;
-            ((Dundas.Gauges.WinControl.PointerBase)this.gaugeContainer10.LinearGauges["Gauge3"].Pointers["Default"]).Value = myCounters.Counters["sct_trabt"].ScaledValuePerSecond;
-            ((Dundas.Gauges.WinControl.PointerBase)this.gaugeContainer10.LinearGauges["Gauge4"].Pointers["Default"]).Value = myCounters.Counters["sct_trsav"].ScaledValuePerSecond;
+            this.gaugeContainer10.LinearGauges["Gauge1"].Pointers["Default"].Value = myCounters.Counters["sct_trbeg"].ScaledValuePerSecond;
+            this.gaugeContainer10.LinearGauges["Gauge2"].Pointers["Default"].Value = myCounters.Counters["sct_trend"].ScaledValuePerSecond;
+            this.gaugeContainer10.LinearGauges["Gauge3"].Pointers["Default"].Value = myCounters.Counters["sct_trabt"].ScaledValuePerSecond;
+            this.gaugeContainer10.LinearGauges["Gauge4"].Pointers["Default"].Value = myCounters.Counters["sct_trsav"].ScaledValuePerSecond;
 
 
             // The pointer and this input both get the scaled per-second value. The input is what
@@ -61,10 +61,10 @@ namespace veltalinGauges
             // The average pointer holds a scaled value, so it is multiplied by the counter's
             // DivisorPerSecond to show it in the same units as the current readout. For example,
             // an average of 2.5 with a divisor of 1000 shows 2500.
-            this.gaugeContainer10.NumericIndicators["Average"].Value = ((Dundas.Gauges.WinControl.PointerBase)this.gaugeContainer10.LinearGauges["Gauge1"].Pointers["Average"]).Value * myCounters.Counters["sct_trbeg"].DivisorPerSecond;
-            this.gaugeContainer10.NumericIndicators["Average2"].Value = ((Dundas.Gauges.WinControl.PointerBase)this.gaugeContainer10.LinearGauges["Gauge2"].Pointers["Average"]).Value * myCounters.Counters["sct_trend"].DivisorPerSecond;
-            this.gaugeContainer10.NumericIndicators["Average3"].Value = ((Dundas.Gauges.WinControl.PointerBase)this.gaugeContainer10.LinearGauges["Gauge3"].Pointers["Average"]).Value * myCounters.Counters["sct_trabt"].DivisorPerSecond;
-            this.gaugeContainer10.NumericIndicators["Average4"].Value = ((Dundas.Gauges.WinControl.PointerBase)this.gaugeContainer10.LinearGauges["Gauge4"].Pointers["Average"]).Value * myCounters.Counters["sct_trsav"].DivisorPerSecond;
+            this.gaugeContainer10.NumericIndicators["Average"].Value = this.gaugeContainer10.LinearGauges["Gauge1"].Pointers["Average"].Value * myCounters.Counters["sct_trbeg"].DivisorPerSecond;
+            this.gaugeContainer10.NumericIndicators["Average2"].Value = this.gaugeContainer10.LinearGauges["Gauge2"].Pointers["Average"].Value * myCounters.Counters["sct_trend"].DivisorPerSecond;
+            this.gaugeContainer10.NumericIndicators["Average3"].Value = this.gaugeContainer10.LinearGauges["Gauge3"].Pointers["Average"].Value * myCounters.Counters["sct_trabt"].DivisorPerSecond;
+            this.gaugeContainer10.NumericIndicators["Average4"].Value = this.gaugeContainer10.LinearGauges["Gauge4"].Pointers["Average"].Value * myCounters.Counters["sct_trsav"].DivisorPerSecond;
             
             /**********************Start Page***************************/
 
@@ -78,10 +78,10 @@ namespace veltalinGauges
             this.gaugeContainer11.LinearGauges["Gauge3"].Scales["Default"].Maximum = myCounters.Counters["sctismupdcnt"].MaxValuePerSecond;
             this.gaugeContainer11.LinearGauges["Gauge4"].Scales["Default"].Maximum = myCounters.Counters["sctismdelcnt"].MaxValuePerSecond;
 
-            ((Dundas.Gauges.WinControl.PointerBase)this.gaugeContainer11.LinearGauges["Gauge1"].Pointers["Default"]).Value = myCounters.Counters["sctismredcnt"].ScaledValuePerSecond;
-            ((Dundas.Gauges.WinControl.PointerBase)this.gaugeContainer11.LinearGauges["Gauge2"].Pointers["Default"]).Value = myCounters.Counters["sctismaddcnt"].ScaledValuePerSecond;
-            ((Dundas.Gauges.WinControl.PointerBase)this.gaugeContainer11.LinearGauges["Gauge3"].Pointers["Default"]).Value = myCounters.Counters["sctismupdcnt"].ScaledValuePerSecond;
-            ((Dundas.Gauges.WinControl.PointerBase)this.gaugeContainer11.LinearGauges["Gauge4"].Pointers["Default"]).Value = myCounters.Counters["sctismdelcnt"].ScaledValuePerSecond;
+            this.gaugeContainer11.LinearGauges["Gauge1"].Pointers["Default"].Value = myCounters.Counters["sctismredcnt"].ScaledValuePerSecond;
+            this.gaugeContainer11.LinearGauges["Gauge2"].Pointers["Default"].Value = myCounters.Counters["sctismaddcnt"].ScaledValuePerSecond;
+            this.gaugeContainer11.LinearGauges["Gauge3"].Pointers["Default"].Value = myCounters.Counters["sctismupdcnt"].ScaledValuePerSecond;
+            this.gaugeContainer11.LinearGauges["Gauge4"].Pointers["Default"].Value = myCounters.Counters["sctismdelcnt"].ScaledValuePerSecond;
 
             
             // This feeds the named average for read operations; each gauge has its own average
@@ -103,10 +103,10 @@ namespace veltalinGauges
             this.gaugeContainer11.NumericIndicators["Number4"].Value = myCounters.Counters["sctismdelcnt"].ValuePerSecond;
             
             // Averages are scaled back up by each counter's own divisor.
-            this.gaugeContainer11.NumericIndicators["Average"].Value = ((Dundas.Gauges.WinControl.PointerBase)this.gaugeContainer11.LinearGauges["Gauge1"].Pointers["Average"]).Value * myCounters.Counters["sctismredcnt"].DivisorPerSecond;
-            this.gaugeContainer11.NumericIndicators["Average2"].Value = ((Dundas.Gauges.WinControl.PointerBase)this.gaugeContainer11.LinearGauges["Gauge2"].Pointers["Average"]).Value * myCounters.Counters["sctismaddcnt"].DivisorPerSecond;
-            this.gaugeContainer11.NumericIndicators["Average3"].Value = ((Dundas.Gauges.WinControl.PointerBase)this.gaugeContainer11.LinearGauges["Gauge3"].Pointers["Average"]).Value * myCounters.Counters["sctismupdcnt"].DivisorPerSecond;
-            this.gaugeContainer11.NumericIndicators["Average4"].Value = ((Dundas.Gauges.WinControl.PointerBase)this.gaugeContainer11.LinearGauges["Gauge4"].Pointers["Average"]).Value * myCounters.Counters["sctismdelcnt"].DivisorPerSecond;
+            this.gaugeContainer11.NumericIndicators["Average"].Value = this.gaugeContainer11.LinearGauges["Gauge1"].Pointers["Average"].Value * myCounters.Counters["sctismredcnt"].DivisorPerSecond;
+            this.gaugeContainer11.NumericIndicators["Average2"].Value = this.gaugeContainer11.LinearGauges["Gauge2"].Pointers["Average"].Value * myCounters.Counters["sctismaddcnt"].DivisorPerSecond;
+            this.gaugeContainer11.NumericIndicators["Average3"].Value = this.gaugeContainer11.LinearGauges["Gauge3"].Pointers["Average"].Value * myCounters.Counters["sctismupdcnt"].DivisorPerSecond;
+            this.gaugeContainer11.NumericIndicators["Average4"].Value = this.gaugeContainer11.LinearGauges["Gauge4"].Pointers["Average"].Value * myCounters.Counters["sctismdelcnt"].DivisorPerSecond;
             /*****************ISAM Page*********************************/
 
             /*****************File IO Page******************************/
@@ -118,10 +118,10 @@ namespace veltalinGauges
             this.gaugeContainer12.LinearGauges["Gauge3"].Scales["Default"].Maximum = myCounters.Counters["sct_wrbyt"].MaxValuePerSecond;
             this.gaugeContainer12.LinearGauges["Gauge4"].Scales["Default"].Maximum = myCounters.Counters["sct_wrops"].MaxValuePerSecond;
 
-            ((Dundas.Gauges.WinControl.PointerBase)this.gaugeContainer12.LinearGauges["Gauge1"].Pointers["Default"]).Value = myCounters.Counters["sct_rdbyt"].ScaledValuePerSecond;
-            ((Dundas.Gauges.WinControl.PointerBase)this.gaugeContainer12.LinearGauges["Gauge2"].Pointers["Default"]).Value = myCounters.Counters["sct_rdops"].ScaledValuePerSecond;
-            ((Dundas.Gauges.WinControl.PointerBase)this.gaugeContainer12.LinearGauges["Gauge3"].Pointers["Default"]).Value = myCounters.Counters["sct_wrbyt"].ScaledValuePerSecond;
-            ((Dundas.Gauges.WinControl.PointerBase)this.gaugeContainer12.LinearGauges["Gauge4"].Pointers["Default"]).Value = myCounters.Counters["sct_wrops"].ScaledValuePerSecond;
+            this.gaugeContainer12.LinearGauges["Gauge1"].Pointers["Default"].Value = myCounters.Counters["sct_rdbyt"].ScaledValuePerSecond;
+            this.gaugeContainer12.LinearGauges["Gauge2"].Pointers["Default"].Value = myCounters.Counters["sct_rdops"].ScaledValuePerSecond;
+            this.gaugeContainer12.LinearGauges["Gauge3"].Pointers["Default"].Value = myCounters.Counters["sct_wrbyt"].ScaledValuePerSecond;
+            this.gaugeContainer12.LinearGauges["Gauge4"].Pointers["Default"].Value = myCounters.Counters["sct_wrops"].ScaledValuePerSecond;
             
             // Inputs feeding the averages take scaled values for all four gauges.
             this.gaugeContainer12.Values["Gauge1"].Value = myCounters.Counters["sct_rdbyt"].ScaledValuePerSecond;
@@ -143,10 +143,10 @@ namespace veltalinGauges
             // The byte averages are shown as they are, without the divisor, matching the scaled
             // byte readout above. The operation averages below are multiplied back to unscaled
             // units.
-            this.gaugeContainer12.NumericIndicators["Average"].Value = ((Dundas.Gauges.WinControl.PointerBase)this.gaugeContainer12.LinearGauges["Gauge1"].Pointers["Average"]).Value;
-            this.gaugeContainer12.NumericIndicators["Average2"].Value = ((Dundas.Gauges.WinControl.PointerBase)this.gaugeContainer12.LinearGauges["Gauge2"].Pointers["Average"]).Value * myCounters.Counters["sct_rdops"].DivisorPerSecond;
-            this.gaugeContainer12.NumericIndicators["Average3"].Value = ((Dundas.Gauges.WinControl.PointerBase)this.gaugeContainer12.LinearGauges["Gauge3"].Pointers["Average"]).Value;
-            this.gaugeContainer12.NumericIndicators["Average4"].Value = ((Dundas.Gauges.WinControl.PointerBase)this.gaugeContainer12.LinearGauges["Gauge4"].Pointers["Average"]).Value * myCounters.Counters["sct_wrops"].DivisorPerSecond;
+            this.gaugeContainer12.NumericIndicators["Average"].Value = this.gaugeContainer12.LinearGauges["Gauge1"].Pointers["Average"].Value;
+            this.gaugeContainer12.NumericIndicators["Average2"].Value = this.gaugeContainer12.LinearGauges["Gauge2"].Pointers["Average"].Value * myCounters.Counters["sct_rdops"].DivisorPerSecond;
+            this.gaugeContainer12.NumericIndicators["Average3"].Value = this.gaugeContainer12.LinearGauges["Gauge3"].Pointers["Average"].Value;
+            this.gaugeContainer12.NumericIndicators["Average4"].Value = this.gaugeContainer12.LinearGauges["Gauge4"].Pointers["Average"].Value * myCounters.Counters["sct_wrops"].DivisorPerSecond;
             /*****************File IO Page******************************/
            
 
@@ -159,10 +159,10 @@ namespace veltalinGauges
             this.gaugeContainer13.LinearGauges["Gauge3"].Scales["Default"].Maximum = myCounters.Counters["sct_wcbyt"].MaxValuePerSecond;
             this.gaugeContainer13.LinearGauges["Gauge4"].Scales["Default"].Maximum = myCounters.Counters["sct_wcops"].MaxValuePerSecond;
             
-            ((Dundas.Gauges.WinControl.PointerBase)this.gaugeContainer13.LinearGauges["Gauge1"].Pointers["Default"]).Value = myCounters.Counters["sct_rcbyt"].ScaledValuePerSecond;
-            ((Dundas.Gauges.WinControl.PointerBase)this.gaugeContainer13.LinearGauges["Gauge2"].Pointers["Default"]).Value = myCounters.Counters["sct_rcops"].ScaledValuePerSecond;
-            ((Dundas.Gauges.WinControl.PointerBase)this.gaugeContainer13.LinearGauges["Gauge3"].Pointers["Default"]).Value = myCounters.Counters["sct_wcbyt"].ScaledValuePerSecond;
-            ((Dundas.Gauges.WinControl.PointerBase)this.gaugeContainer13.LinearGauges["Gauge4"].Pointers["Default"]).Value = myCounters.Counters["sct_wcops"].ScaledValuePerSecond;
+            this.gaugeContainer13.LinearGauges["Gauge1"].Pointers["Default"].Value = myCounters.Counters["sct_rcbyt"].ScaledValuePerSecond;
+            this.gaugeContainer13.LinearGauges["Gauge2"].Pointers["Default"].Value = myCounters.Counters["sct_rcops"].ScaledValuePerSecond;
+            this.gaugeContainer13.LinearGauges["Gauge3"].Pointers["Default"].Value = myCounters.Counters["sct_wcbyt"].ScaledValuePerSecond;
+            this.gaugeContainer13.LinearGauges["Gauge4"].Pointers["Default"].Value = myCounters.Counters["sct_wcops"].ScaledValuePerSecond;
             
             
             // Unlike the other pages, these average source names carry no "2" suffix. They must
@@ -185,10 +185,10 @@ namespace veltalinGauges
 
             // The byte averages are left scaled to match their readouts. Only the operation
             // averages are multiplied by the divisor.
-            this.gaugeContainer13.NumericIndicators["Average"].Value = ((Dundas.Gauges.WinControl.PointerBase)this.gaugeContainer13.LinearGauges["Gauge1"].Pointers["Average"]).Value;
-            this.gaugeContainer13.NumericIndicators["Average2"].Value = ((Dundas.Gauges.WinControl.PointerBase)this.gaugeContainer13.LinearGauges["Gauge2"].Pointers["Average"]).Value * myCounters.Counters["sct_rcops"].DivisorPerSecond;
-            this.gaugeContainer13.NumericIndicators["Average3"].Value = ((Dundas.Gauges.WinControl.PointerBase)this.gaugeContainer13.LinearGauges["Gauge3"].Pointers["Average"]).Value;
-            this.gaugeContainer13.NumericIndicators["Average4"].Value = ((Dundas.Gauges.WinControl.PointerBase)this.gaugeContainer13.LinearGauges["Gauge4"].Pointers["Average"]).Value * myCounters.Counters["sct_wcops"].DivisorPerSecond;
+            this.gaugeContainer13.NumericIndicators["Average"].Value = this.gaugeContainer13.LinearGauges["Gauge1"].Pointers["Average"].Value;
+            this.gaugeContainer13.NumericIndicators["Average2"].Value = this.gaugeContainer13.LinearGauges["Gauge2"].Pointers["Average"].Value * myCounters.Counters["sct_rcops"].DivisorPerSecond;
+            this.gaugeContainer13.NumericIndicators["Average3"].Value = this.gaugeContainer13.LinearGauges["Gauge3"].Pointers["Average"].Value;
+            this.gaugeContainer13.NumericIndicators["Average4"].Value = this.gaugeContainer13.LinearGauges["Gauge4"].Pointers["Average"].Value * myCounters.Counters["sct_wcops"].DivisorPerSecond;
 
             /*****************Communication Page*************************/
 
@@ -205,12 +205,12 @@ namespace veltalinGauges
             this.gaugeContainer14.LinearGauges["Gauge4"].Scales["Default"].Maximum = myCounters.Counters["sctrlgbyt"].MaxValuePerSecond;
             this.gaugeContainer14.LinearGauges["Gauge5"].Scales["Default"].Maximum = myCounters.Counters["sctlogfls"].MaxValuePerSecond;
             this.gaugeContainer14.LinearGauges["Gauge6"].Scales["Default"].Maximum = myCounters.Counters["sctxlgops"].MaxValuePerSecond;
-            ((Dundas.Gauges.WinControl.PointerBase)this.gaugeContainer14.LinearGauges["Gauge1"].Pointers["Default"]).Value = myCounters.Counters["sctwlgops"].ScaledValuePerSecond;
-            ((Dundas.Gauges.WinControl.PointerBase)this.gaugeContainer14.LinearGauges["Gauge2"].Pointers["Default"]).Value = myCounters.Counters["sctwlgbyt"].ScaledValuePerSecond;
-            ((Dundas.Gauges.WinControl.PointerBase)this.gaugeContainer14.LinearGauges["Gauge3"].Pointers["Default"]).Value = myCounters.Counters["sctrlgops"].ScaledValuePerSecond;
-            ((Dundas.Gauges.WinControl.PointerBase)this.gaugeContainer14.LinearGauges["Gauge4"].Pointers["Default"]).Value = myCounters.Counters["sctrlgbyt"].ScaledValuePerSecond;
-            ((Dundas.Gauges.WinControl.PointerBase)this.gaugeContainer14.LinearGauges["Gauge5"].Pointers["Default"]).Value = myCounters.Counters["sctlogfls"].ScaledValuePerSecond;
-            ((Dundas.Gauges.WinControl.PointerBase)this.gaugeContainer14.LinearGauges["Gauge6"].Pointers["Default"]).Value = myCounters.Counters["sctxlgops"].ScaledValuePerSecond;
+            this.gaugeContainer14.LinearGauges["Gauge1"].Pointers["Default"].Value = myCounters.Counters["sctwlgops"].ScaledValuePerSecond;
+            this.gaugeContainer14.LinearGauges["Gauge2"].Pointers["Default"].Value = myCounters.Counters["sctwlgbyt"].ScaledValuePerSecond;
+            this.gaugeContainer14.LinearGauges["Gauge3"].Pointers["Default"].Value = myCounters.Counters["sctrlgops"].ScaledValuePerSecond;
+            this.gaugeContainer14.LinearGauges["Gauge4"].Pointers["Default"].Value = myCounters.Counters["sctrlgbyt"].ScaledValuePerSecond;
+            this.gaugeContainer14.LinearGauges["Gauge5"].Pointers["Default"].Value = myCounters.Counters["sctlogfls"].ScaledValuePerSecond;
+            this.gaugeContainer14.LinearGauges["Gauge6"].Pointers["Default"].Value = myCounters.Counters["sctxlgops"].ScaledValuePerSecond;
             // Each input gets the scaled value that its named average below is built from.
             this.gaugeContainer14.Values["Gauge1"].Value = myCounters.Counters["sctwlgops"].ScaledValuePerSecond;
             this.gaugeContainer14.LinearGauges["Gauge1"].Pointers["Average"].ValueSource = "Gauge1.Averagelogwriteops";
@@ -233,13 +233,13 @@ namespace veltalinGauges
             this.gaugeContainer14.NumericIndicators["Number5"].Value = myCounters.Counters["sctlogfls"].ValuePerSecond;
             this.gaugeContainer14.NumericIndicators["Number6"].Value = myCounters.Counters["sctxlgops"].ValuePerSecond;
             // This average is multiplied by the sctwlgops divisor used for its own gauge.
-            this.gaugeContainer14.NumericIndicators["Average"].Value = ((Dundas.Gauges.WinControl.PointerBase)this.gaugeContainer14.LinearGauges["Gauge1"].Pointers["Average"]).Value * myCounters.Counters["sctwlgops"].DivisorPerSecond;
+            this.gaugeContainer14.NumericIndicators["Average"].Value = this.gaugeContainer14.LinearGauges["Gauge1"].Pointers["Average"].Value * myCounters.Counters["sctwlgops"].DivisorPerSecond;
             // The byte averages are shown scaled, without a divisor, matching the byte readouts.
-            this.gaugeContainer14.NumericIndicators["Average2"].Value = ((Dundas.Gauges.WinControl.PointerBase)this.gaugeContainer14.LinearGauges["Gauge2"].Pointers["Average"]).Value;
-            this.gaugeContainer14.NumericIndicators["Average3"].Value = ((Dundas.Gauges.WinControl.PointerBase)this.gaugeContainer14.LinearGauges["Gauge3"].Pointers["Average"]).Value * myCounters.Counters["sctrlgops"].DivisorPerSecond;
-            this.gaugeContainer14.NumericIndicators["Average4"].Value = ((Dundas.Gauges.WinControl.PointerBase)this.gaugeContainer14.LinearGauges["Gauge4"].Pointers["Average"]).Value;
-            this.gaugeContainer14.NumericIndicators["Average5"].Value = ((Dundas.Gauges.WinControl.PointerBase)this.gaugeContainer14.LinearGauges["Gauge5"].Pointers["Average"]).Value * myCounters.Counters["sctlogfls"].DivisorPerSecond;
-            this.gaugeContainer14.NumericIndicators["Average6"].Value = ((Dundas.Gauges.WinControl.PointerBase)this.gaugeContainer14.LinearGauges["Gauge6"].Pointers["Average"]).Value * myCounters.Counters["sctxlgops"].DivisorPerSecond;
+            this.gaugeContainer14.NumericIndicators["Average2"].Value = this.gaugeContainer14.LinearGauges["Gauge2"].Pointers["Average"].Value;
+            this.gaugeContainer14.NumericIndicators["Average3"].Value = this.gaugeContainer14.LinearGauges["Gauge3"].Pointers["Average"].Value * myCounters.Counters["sctrlgops"].DivisorPerSecond;
+            this.gaugeContainer14.NumericIndicators["Average4"].Value = this.gaugeContainer14.LinearGauges["Gauge4"].Pointers["Average"].Value;
+            this.gaugeContainer14.NumericIndicators["Average5"].Value = this.gaugeContainer14.LinearGauges["Gauge5"].Pointers["Average"].Value * myCounters.Counters["sctlogfls"].DivisorPerSecond;
+            this.gaugeContainer14.NumericIndicators["Average6"].Value = this.gaugeContainer14.LinearGauges["Gauge6"].Pointers["Average"].Value * myCounters.Counters["sctxlgops"].DivisorPerSecond;
             /*****************Log Page*******************************/
             
             /*****************Config Page****************************/
@@ -301,12 +301,12 @@ namespace veltalinGauges
             // the scale.
             this.gaugeContainer15.LinearGauges["Gauge5"].Scales["Default"].Minimum = 90;
             this.gaugeContainer15.LinearGauges["Gauge6"].Scales["Default"].Minimum = 90;
-            ((Dundas.Gauges.WinControl.PointerBase)this.gaugeContainer15.LinearGauges["Gauge1"].Pointers["Default"]).Value = myCounters.Counters["sct_dbrqs"].ScaledValuePerSecond;
-            ((Dundas.Gauges.WinControl.PointerBase)this.gaugeContainer15.LinearGauges["Gauge2"].Pointers["Default"]).Value = myCounters.Counters["sct_ibrqs"].ScaledValuePerSecond;
-            ((Dundas.Gauges.WinControl.PointerBase)this.gaugeContainer15.LinearGauges["Gauge3"].Pointers["Default"]).Value = Gauge1;
-            ((Dundas.Gauges.WinControl.PointerBase)this.gaugeContainer15.LinearGauges["Gauge4"].Pointers["Default"]).Value = Gauge2;
-            ((Dundas.Gauges.WinControl.PointerBase)this.gaugeContainer15.LinearGauges["Gauge5"].Pointers["Default"]).Value = Gauge3;
-            ((Dundas.Gauges.WinControl.PointerBase)this.gaugeContainer15.LinearGauges["Gauge6"].Pointers["Default"]).Value = Gauge4;
+            this.gaugeContainer15.LinearGauges["Gauge1"].Pointers["Default"].Value = myCounters.Counters["sct_dbrqs"].ScaledValuePerSecond;
+            this.gaugeContainer15.LinearGauges["Gauge2"].Pointers["Default"].Value = myCounters.Counters["sct_ibrqs"].ScaledValuePerSecond;
+            this.gaugeContainer15.LinearGauges["Gauge3"].Pointers["Default"].Value = Gauge1;
+            this.gaugeContainer15.LinearGauges["Gauge4"].Pointers["Default"].Value = Gauge2;
+            this.gaugeContainer15.LinearGauges["Gauge5"].Pointers["Default"].Value = Gauge3;
+            this.gaugeContainer15.LinearGauges["Gauge6"].Pointers["Default"].Value = Gauge4;
             // The inputs for gauges 3 to 6 take the percentages directly, so their averages are
             // averages of percentages.
             this.gaugeContainer15.Values["Gauge1"].Value = myCounters.Counters["sct_dbrqs"].ScaledValuePerSecond;
@@ -331,12 +331,12 @@ namespace veltalinGauges
             this.gaugeContainer15.NumericIndicators["Number6"].Value = Gauge4;
             // Only the request averages are multiplied by the divisor. The percentage averages
             // below are already in their displayed units.
-            this.gaugeContainer15.NumericIndicators["Average"].Value = ((Dundas.Gauges.WinControl.PointerBase)this.gaugeContainer15.LinearGauges["Gauge1"].Pointers["Average"]).Value * myCounters.Counters["sct_dbrqs"].DivisorPerSecond;
-            this.gaugeContainer15.NumericIndicators["Average2"].Value = ((Dundas.Gauges.WinControl.PointerBase)this.gaugeContainer15.LinearGauges["Gauge2"].Pointers["Average"]).Value * myCounters.Counters["sct_ibrqs"].DivisorPerSecond;
-            this.gaugeContainer15.NumericIndicators["Average3"].Value = ((Dundas.Gauges.WinControl.PointerBase)this.gaugeContainer15.LinearGauges["Gauge3"].Pointers["Average"]).Value;
-            this.gaugeContainer15.NumericIndicators["Average4"].Value = ((Dundas.Gauges.WinControl.PointerBase)this.gaugeContainer15.LinearGauges["Gauge4"].Pointers["Average"]).Value;
-            this.gaugeContainer15.NumericIndicators["Average5"].Value = ((Dundas.Gauges.WinControl.PointerBase)this.gaugeContainer15.LinearGauges["Gauge5"].Pointers["Average"]).Value;
-            this.gaugeContainer15.NumericIndicators["Average6"].Value = ((Dundas.Gauges.WinControl.PointerBase)this.gaugeContainer15.LinearGauges["Gauge6"].Pointers["Average"]).Value;
+            this.gaugeContainer15.NumericIndicators["Average"].Value = this.gaugeContainer15.LinearGauges["Gauge1"].Pointers["Average"].Value * myCounters.Counters["sct_dbrqs"].DivisorPerSecond;
+            this.gaugeContainer15.NumericIndicators["Average2"].Value = this.gaugeContainer15.LinearGauges["Gauge2"].Pointers["Average"].Value * myCounters.Counters["sct_ibrqs"].DivisorPerSecond;
+            this.gaugeContainer15.NumericIndicators["Average3"].Value = this.gaugeContainer15.LinearGauges["Gauge3"].Pointers["Average"].Value;
+            this.gaugeContainer15.NumericIndicators["Average4"].Value = this.gaugeContainer15.LinearGauges["Gauge4"].Pointers["Average"].Value;
+            this.gaugeContainer15.NumericIndicators["Average5"].Value = this.gaugeContainer15.LinearGauges["Gauge5"].Pointers["Average"].Value;
+            this.gaugeContainer15.NumericIndicators["Average6"].Value = this.gaugeContainer15.LinearGauges["Gauge6"].Pointers["Average"].Value;
             /*****************Config Page*******************************/
 
             /**************Disk Page***************************************/
@@ -347,12 +347,12 @@ namespace veltalinGauges
             this.gaugeContainer16.LinearGauges["Gauge4"].Scales["Default"].Maximum = myCounters.Counters["sctidxfls"].MaxValuePerSecond;
             this.gaugeContainer16.LinearGauges["Gauge5"].Scales["Default"].Maximum = myCounters.Counters["sctbegfls"].MaxValuePerSecond;
             this.gaugeContainer16.LinearGauges["Gauge6"].Scales["Default"].Maximum = myCounters.Counters["sctcmtfls"].MaxValuePerSecond;
-            ((Dundas.Gauges.WinControl.PointerBase)this.gaugeContainer16.LinearGauges["Gauge1"].Pointers["Default"]).Value = myCounters.Counters["sctsync_regfil"].ScaledValuePerSecond;
-            ((Dundas.Gauges.WinControl.PointerBase)this.gaugeContainer16.LinearGauges["Gauge2"].Pointers["Default"]).Value = myCounters.Counters["sctsync_dosfls"].ScaledValuePerSecond;
-            ((Dundas.Gauges.WinControl.PointerBase)this.gaugeContainer16.LinearGauges["Gauge3"].Pointers["Default"]).Value = myCounters.Counters["sctsync_logfil"].ScaledValuePerSecond;
-            ((Dundas.Gauges.WinControl.PointerBase)this.gaugeContainer16.LinearGauges["Gauge4"].Pointers["Default"]).Value = myCounters.Counters["sctidxfls"].ScaledValuePerSecond;
-            ((Dundas.Gauges.WinControl.PointerBase)this.gaugeContainer16.LinearGauges["Gauge5"].Pointers["Default"]).Value = myCounters.Counters["sctbegfls"].ScaledValuePerSecond;
-            ((Dundas.Gauges.WinControl.PointerBase)this.gaugeContainer16.LinearGauges["Gauge6"].Pointers["Default"]).Value = myCounters.Counters["sctcmtfls"].ScaledValuePerSecond;
+            this.gaugeContainer16.LinearGauges["Gauge1"].Pointers["Default"].Value = myCounters.Counters["sctsync_regfil"].ScaledValuePerSecond;
+            this.gaugeContainer16.LinearGauges["Gauge2"].Pointers["Default"].Value = myCounters.Counters["sctsync_dosfls"].ScaledValuePerSecond;
+            this.gaugeContainer16.LinearGauges["Gauge3"].Pointers["Default"].Value = myCounters.Counters["sctsync_logfil"].ScaledValuePerSecond;
+            this.gaugeContainer16.LinearGauges["Gauge4"].Pointers["Default"].Value = myCounters.Counters["sctidxfls"].ScaledValuePerSecond;
+            this.gaugeContainer16.LinearGauges["Gauge5"].Pointers["Default"].Value = myCounters.Counters["sctbegfls"].ScaledValuePerSecond;
+            this.gaugeContainer16.LinearGauges["Gauge6"].Pointers["Default"].Value = myCounters.Counters["sctcmtfls"].ScaledValuePerSecond;
             // Each input takes the scaled per-second value for its named average.
             this.gaugeContainer16.Values["Gauge1"].Value = myCounters.Counters["sctsync_regfil"].ScaledValuePerSecond;
             this.gaugeContainer16.LinearGauges["Gauge1"].Pointers["Average"].ValueSource = "Gauge1.Averagesyncctree";
@@ -374,12 +374,12 @@ namespace veltalinGauges
             this.gaugeContainer16.NumericIndicators["Number5"].Value = myCounters.Counters["sctbegfls"].ValuePerSecond;
             this.gaugeContainer16.NumericIndicators["Number6"].Value = myCounters.Counters["sctcmtfls"].ValuePerSecond;
             // Each average is multiplied by its own counter's divisor to match the readouts.
-            this.gaugeContainer16.NumericIndicators["Average"].Value = ((Dundas.Gauges.WinControl.PointerBase)this.gaugeContainer16.LinearGauges["Gauge1"].Pointers["Average"]).Value * myCounters.Counters["sctsync_regfil"].DivisorPerSecond;
-            this.gaugeContainer16.NumericIndicators["Average2"].Value = ((Dundas.Gauges.WinControl.PointerBase)this.gaugeContainer16.LinearGauges["Gauge2"].Pointers["Average"]).Value * myCounters.Counters["sctsync_dosfls"].DivisorPerSecond;
-            this.gaugeContainer16.NumericIndicators["Average3"].Value = ((Dundas.Gauges.WinControl.PointerBase)this.gaugeContainer16.LinearGauges["Gauge3"].Pointers["Average"]).Value * myCounters.Counters["sctsync_logfil"].DivisorPerSecond;
-            this.gaugeContainer16.NumericIndicators["Average4"].Value = ((Dundas.Gauges.WinControl.PointerBase)this.gaugeContainer16.LinearGauges["Gauge4"].Pointers["Average"]).Value * myCounters.Counters["sctidxfls"].DivisorPerSecond;
-            this.gaugeContainer16.NumericIndicators["Average5"].Value = ((Dundas.Gauges.WinControl.PointerBase)this.gaugeContainer16.LinearGauges["Gauge5"].Pointers["Average"]).Value * myCounters.Counters["sctbegfls"].DivisorPerSecond;
-            this.gaugeContainer16.NumericIndicators["Average6"].Value = ((Dundas.Gauges.WinControl.PointerBase)this.gaugeContainer16.LinearGauges["Gauge6"].Pointers["Average"]).Value * myCounters.Counters["sctcmtfls"].DivisorPerSecond;
+            this.gaugeContainer16.NumericIndicators["Average"].Value = this.gaugeContainer16.LinearGauges["Gauge1"].Pointers["Average"].Value * myCounters.Counters["sctsync_regfil"].DivisorPerSecond;
+            this.gaugeContainer16.NumericIndicators["Average2"].Value = this.gaugeContainer16.LinearGauges["Gauge2"].Pointers["Average"].Value * myCounters.Counters["sctsync_dosfls"].DivisorPerSecond;
+            this.gaugeContainer16.NumericIndicators["Average3"].Value = this.gaugeContainer16.LinearGauges["Gauge3"].Pointers["Average"].Value * myCounters.Counters["sctsync_logfil"].DivisorPerSecond;
+            this.gaugeContainer16.NumericIndicators["Average4"].Value = this.gaugeContainer16.LinearGauges["Gauge4"].Pointers["Average"].Value * myCounters.Counters["sctidxfls"].DivisorPerSecond;
+            this.gaugeContainer16.NumericIndicators["Average5"].Value = this.gaugeContainer16.LinearGauges["Gauge5"].Pointers["Average"].Value * myCounters.Counters["sctbegfls"].DivisorPerSecond;
+            this.gaugeContainer16.NumericIndicators["Average6"].Value = this.gaugeContainer16.LinearGauges["Gauge6"].Pointers["Average"].Value * myCounters.Counters["sctcmtfls"].DivisorPerSecond;
 
             /**************Disk Page***************************************/
 
@@ -394,12 +394,12 @@ namespace veltalinGauges
             this.gaugeContainer17.LinearGauges["Gauge4"].Scales["Default"].Maximum = myCounters.Counters["sctloktry"].MaxValuePerSecond;
             this.gaugeContainer17.LinearGauges["Gauge5"].Scales["Default"].Maximum = myCounters.Counters["sctlokfre"].MaxValuePerSecond;
             this.gaugeContainer17.LinearGauges["Gauge6"].Scales["Default"].Maximum = myCounters.Counters["sctlokdny"].MaxValuePerSecond;
-            ((Dundas.Gauges.WinControl.PointerBase)this.gaugeContainer17.LinearGauges["Gauge1"].Pointers["Default"]).Value = myCounters.Counters["sctlokcur"].ScaledValue;
-            ((Dundas.Gauges.WinControl.PointerBase)this.gaugeContainer17.LinearGauges["Gauge2"].Pointers["Default"]).Value = myCounters.Counters["sctlokrel"].ScaledValuePerSecond;
-            ((Dundas.Gauges.WinControl.PointerBase)this.gaugeContainer17.LinearGauges["Gauge3"].Pointers["Default"]).Value = myCounters.Counters["sctlokblk"].ScaledValuePerSecond;
-            ((Dundas.Gauges.WinControl.PointerBase)this.gaugeContainer17.LinearGauges["Gauge4"].Pointers["Default"]).Value = myCounters.Counters["sctloktry"].ScaledValuePerSecond;
-            ((Dundas.Gauges.WinControl.PointerBase)this.gaugeContainer17.LinearGauges["Gauge5"].Pointers["Default"]).Value = myCounters.Counters["sctlokfre"].ScaledValuePerSecond;
-            ((Dundas.Gauges.WinControl.PointerBase)this.gaugeContainer17.LinearGauges["Gauge6"].Pointers["Default"]).Value = myCounters.Counters["sctlokdny"].ScaledValuePerSecond;
+            this.gaugeContainer17.LinearGauges["Gauge1"].Pointers["Default"].Value = myCounters.Counters["sctlokcur"].ScaledValue;
+            this.gaugeContainer17.LinearGauges["Gauge2"].Pointers["Default"].Value = myCounters.Counters["sctlokrel"].ScaledValuePerSecond;
+            this.gaugeContainer17.LinearGauges["Gauge3"].Pointers["Default"].Value = myCounters.Counters["sctlokblk"].ScaledValuePerSecond;
+            this.gaugeContainer17.LinearGauges["Gauge4"].Pointers["Default"].Value = myCounters.Counters["sctloktry"].ScaledValuePerSecond;
+            this.gaugeContainer17.LinearGauges["Gauge5"].Pointers["Default"].Value = myCounters.Counters["sctlokfre"].ScaledValuePerSecond;
+            this.gaugeContainer17.LinearGauges["Gauge6"].Pointers["Default"].Value = myCounters.Counters["sctlokdny"].ScaledValuePerSecond;
             // This input takes the scaled level for sctlokcur, not a rate.
             this.gaugeContainer17.Values["Gauge1"].Value = myCounters.Counters["sctlokcur"].ScaledValue;
             this.gaugeContainer17.LinearGauges["Gauge1"].Pointers["Average"].ValueSource = "Gauge1.Averageloksheld";
@@ -422,12 +422,12 @@ namespace veltalinGauges
             this.gaugeContainer17.NumericIndicators["Number6"].Value = myCounters.Counters["sctlokdny"].ValuePerSecond;
             // This average is shown without a divisor, unlike the per-second lock averages that
             // follow.
-            this.gaugeContainer17.NumericIndicators["Average"].Value = ((Dundas.Gauges.WinControl.PointerBase)this.gaugeContainer17.LinearGauges["Gauge1"].Pointers["Average"]).Value;
-            this.gaugeContainer17.NumericIndicators["Average2"].Value = ((Dundas.Gauges.WinControl.PointerBase)this.gaugeContainer17.LinearGauges["Gauge2"].Pointers["Average"]).Value * myCounters.Counters["sctlokrel"].DivisorPerSecond;
-            this.gaugeContainer17.NumericIndicators["Average3"].Value = ((Dundas.Gauges.WinControl.PointerBase)this.gaugeContainer17.LinearGauges["Gauge3"].Pointers["Average"]).Value * myCounters.Counters["sctlokblk"].DivisorPerSecond;
-            this.gaugeContainer17.NumericIndicators["Average4"].Value = ((Dundas.Gauges.WinControl.PointerBase)this.gaugeContainer17.LinearGauges["Gauge4"].Pointers["Average"]).Value * myCounters.Counters["sctloktry"].DivisorPerSecond;
-            this.gaugeContainer17.NumericIndicators["Average5"].Value = ((Dundas.Gauges.WinControl.PointerBase)this.gaugeContainer17.LinearGauges["Gauge5"].Pointers["Average"]).Value * myCounters.Counters["sctlokfre"].DivisorPerSecond;
-            this.gaugeContainer17.NumericIndicators["Average6"].Value = ((Dundas.Gauges.WinControl.PointerBase)this.gaugeContainer17.LinearGauges["Gauge6"].Pointers["Average"]).Value * myCounters.Counters["sctlokdny"].DivisorPerSecond;
+            this.gaugeContainer17.NumericIndicators["Average"].Value = this.gaugeContainer17.LinearGauges["Gauge1"].Pointers["Average"].Value;
+            this.gaugeContainer17.NumericIndicators["Average2"].Value = this.gaugeContainer17.LinearGauges["Gauge2"].Pointers["Average"].Value * myCounters.Counters["sctlokrel"].DivisorPerSecond;
+            this.gaugeContainer17.NumericIndicators["Average3"].Value = this.gaugeContainer17.LinearGauges["Gauge3"].Pointers["Average"].Value * myCounters.Counters["sctlokblk"].DivisorPerSecond;
+            this.gaugeContainer17.NumericIndicators["Average4"].Value = this.gaugeContainer17.LinearGauges["Gauge4"].Pointers["Average"].Value * myCounters.Counters["sctloktry"].DivisorPerSecond;
+            this.gaugeContainer17.NumericIndicators["Average5"].Value = this.gaugeContainer17.LinearGauges["Gauge5"].Pointers["Average"].Value * myCounters.Counters["sctlokfre"].DivisorPerSecond;
+            this.gaugeContainer17.NumericIndicators["Average6"].Value = this.gaugeContainer17.LinearGauges["Gauge6"].Pointers["Average"].Value * myCounters.Counters["sctlokdny"].DivisorPerSecond;
 
 
             /**************Locks Page**************************************/
