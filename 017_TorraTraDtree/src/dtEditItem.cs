@@ -198,10 +198,10 @@ namespace TorraTra.Dtree
 			if (op.EndsWith("#"))
 			{
 				op = op.Substring(0, op.Length - 1);
-				double l = 0, rr = 0;
-				double.TryParse(left, NumberStyles.Any, CultureInfo.CurrentCulture, out l);
-				double.TryParse(right, NumberStyles.Any, CultureInfo.CurrentCulture, out rr);
-				cmp = l.CompareTo(rr);
+				double leftNumber = 0, rightNumber = 0;
+				double.TryParse(left, NumberStyles.Any, CultureInfo.CurrentCulture, out leftNumber);
+				double.TryParse(right, NumberStyles.Any, CultureInfo.CurrentCulture, out rightNumber);
+				cmp = leftNumber.CompareTo(rightNumber);
 			}
 			else cmp = string.CompareOrdinal(left.Trim(), right.Trim());
 			switch (op)
