@@ -551,8 +551,7 @@ namespace TorraTra.Isam
 			xCREblk* p = (xCREblk*)nb.Alloc(list.Count * sizeof(xCREblk));
 			for (int i = 0; i < list.Count; i++)
 			{
-				XCREBLK_STRUCT x = list[i];
-				*(XCREBLK_STRUCT*)(p + i) = x;
+				*(XCREBLK_STRUCT*)(p + i) = list[i];
 			}
 			return p;
 		}
