@@ -69,8 +69,7 @@ namespace TorraTra.VeltalinDb
         */
 		public static explicit operator CTMoney(double value)
 		{
-            CTMoney tmp = new CTMoney(value);
-            return tmp;
+            return new CTMoney(value);
 		}
 
 		/** Explicit conversion operator from int to CTMoney.
@@ -80,8 +79,7 @@ namespace TorraTra.VeltalinDb
 		{
             // Like the int constructor, this treats the int as a raw engine MONEY value, so
             // (CTMoney)5 and (CTMoney)5.0 need not hold the same amount.
-            CTMoney tmp = new CTMoney(value);
-            return tmp;
+            return new CTMoney(value);
 		}
 
 		/** Explicit conversion operator from string to CTMoney.
@@ -89,8 +87,7 @@ namespace TorraTra.VeltalinDb
         */
 		public static explicit operator CTMoney(String value)
 		{
-            CTMoney tmp = new CTMoney(value);
-            return tmp;
+            return new CTMoney(value);
 		}
 
 		/** 

@@ -1090,9 +1090,7 @@ namespace TorraTra.VeltalinDb {
 				throw ( new CTException((int)ret, "Can't get field data", __FILE__, __LINE__));
 			}
 			
-			CTTime tm = new CTTime(retval);
-			
-			return tm;
+			return new CTTime(retval);
 		}
 
 		/// <summary>
@@ -1110,9 +1108,7 @@ namespace TorraTra.VeltalinDb {
 				throw ( new CTException((int)ret, "Can't get field data", __FILE__, __LINE__));
 			}
 			
-			CTDateTime dt = new CTDateTime(retval);
-			
-			return dt;
+			return new CTDateTime(retval);
 		}
 
 		/// <summary>
@@ -1130,9 +1126,7 @@ namespace TorraTra.VeltalinDb {
 				throw ( new CTException((int)ret, "Can't get field data", __FILE__, __LINE__));
 			}
 			
-			CTMoney mn = new CTMoney(retval);
-			
-			return mn;
+			return new CTMoney(retval);
 		}
 
 		/// <summary>
@@ -1970,8 +1964,7 @@ namespace TorraTra.VeltalinDb {
 			if(ret != CTDBRET.OK ) {
 				throw(new CTException((int)ret, "Can't get number field", __FILE__, __LINE__));
 			}
-			CTNumber number = new CTNumber(retval);
-			return number;
+			return new CTNumber(retval);
 		}
 
 		/// <summary>

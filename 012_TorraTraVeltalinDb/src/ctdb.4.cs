@@ -822,33 +822,27 @@ private
     }
 
     public static explicit operator CTCurrency(int value) {
-        CTCurrency c = new CTCurrency(value);
-        return c;
+        return new CTCurrency(value);
     }
 
     public static explicit operator CTCurrency(double value) {
-        CTCurrency c = new CTCurrency(value);
-        return c;
+        return new CTCurrency(value);
     }
 
     public static explicit operator CTCurrency(long value) {
-        CTCurrency c = new CTCurrency(value);
-        return c;
+        return new CTCurrency(value);
     }
 
     public static explicit operator CTCurrency(CTMoney value) {
-        CTCurrency c = new CTCurrency(value);
-        return c;
+        return new CTCurrency(value);
     }
 
     public static explicit operator CTCurrency(string value) {
-        CTCurrency c = new CTCurrency(value);
-        return c;
+        return new CTCurrency(value);
     }
 
     public static explicit operator CTCurrency(CTBigint value) {
-        CTCurrency c = new CTCurrency(value);
-        return c;
+        return new CTCurrency(value);
     }
 
     /* Miscellaneous functions */
@@ -1164,8 +1158,7 @@ private
     }
 
     public static explicit operator CTDate(uint value) {
-        CTDate date = new CTDate(value);
-        return date;
+        return new CTDate(value);
     }
 
     /* Extraction functions */
