@@ -4,6 +4,7 @@ using System.Globalization;
 using System.Linq;
 using System.Threading;
 using Veltalin.Data.SqlClient;
+using Veltalin.SqlClient.Common;
 using Xunit;
 
 namespace Tests.SqlClient
@@ -277,7 +278,7 @@ namespace Tests.SqlClient
             {
                 VeltalinSqlConnection conn = new VeltalinSqlConnection(connectionString);
                 VeltalinSqlException e = Assert.Throws<VeltalinSqlException>(() => conn.Open());
-                Assert.Equal(-17451, e.ErrorNumber);
+                Assert.Equal((int)FcError.VELTALIN_LPWD_ERR, e.ErrorNumber);
                 Assert.Equal(ConnectionState.Closed, conn.State);
             }
         }
