@@ -1,7 +1,7 @@
 /*
  * Engine stand-in (stubs/engine): the engine's table library, "ctreedbs.dll" and "veltalinDB.dll"
- * as 012 TorraTra.VeltalinDb's ctdb declares it (ctdb.cs and ctdb.2.cs; where both declare a
- * function, ctdb.2.cs's form is the one here, and a function that two overloads call answers for
+ * as 012 TorraTra.VeltalinDb's ctdb declares it (ctdb.cs and ctdb.ApiAToG.cs; where both declare a
+ * function, ctdb.ApiAToG.cs's form is the one here, and a function that two overloads call answers for
  * both). Built as libctreedbs.so and libveltalinDB.so from this one file. Sessions, databases,
  * tables, records, fields, indexes, segments and resources are distinct handles that hold no data,
  * only their own state: a session is active from its logon to its logout, a database from its
