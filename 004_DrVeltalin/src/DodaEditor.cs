@@ -381,6 +381,14 @@ namespace DrVeltalin
 			{
 				fieldTypes -= 2;
 			}
+			RebuildTypesKeepingTheShownOne();
+		}
+
+		/// <summary>
+		/// Rebuilds the type list for the ticked type boxes and shows the type that was shown before.
+		/// </summary>
+		private void RebuildTypesKeepingTheShownOne()
+		{
 			string curType = ftypeCB.Text;
 			object curValue = ftypeCB.SelectedValue;
 			initializing = true;
@@ -402,14 +410,7 @@ namespace DrVeltalin
 			{
 				fieldTypes -= 1;
 			}
-			string curType = ftypeCB.Text;
-			object curValue = ftypeCB.SelectedValue;
-			initializing = true;
-			BuildTypesTable();
-			ftypeCB.Text = curType;
-			initializing = false;
-			// A name the new list lacks leaves the box empty; the type shown before stays the one written.
-			if (ftypeCB.Text != curType && curValue != null) newTypeValue = Convert.ToInt32(curValue);
+			RebuildTypesKeepingTheShownOne();
 		}
 
 		private void ftype_SelectedIndexChanged(object sender, System.EventArgs e)
