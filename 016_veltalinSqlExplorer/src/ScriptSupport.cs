@@ -1320,33 +1320,21 @@ namespace veltalinSqlExplorer
                     // empty token and shift the positions.
                     if (tokens.Length > 2 && tokens[2] == "on")
                     {
-                        if (outFile != null)
-                        {
-                            outFile.Close();
-                            outFile = null;
-                        }
+                        CloseSpool();
                         outFile = new StreamWriter(tokens[1]);
                     }
                     else if (tokens.Length > 1)
                     {
                         if (tokens[1] == "off")
                         {
-                            if (outFile != null)
-                            {
-                                outFile.Close();
-                                outFile = null;
-                            }
+                            CloseSpool();
                         }
                         else if (tokens[1] == "out")
                         {
                         }
                         else
                         {
-                            if (outFile != null)
-                            {
-                                outFile.Close();
-                                outFile = null;
-                            }
+                            CloseSpool();
                             outFile = new StreamWriter(tokens[1]);
                         }
                     }
@@ -1807,33 +1795,21 @@ namespace veltalinSqlExplorer
                             // Opening a new writer first closes any writer already open.
                             if (tokens.Length > 2 && tokens[2] == "on")
                             {
-                                if (outFile != null)
-                                {
-                                    outFile.Close();
-                                    outFile = null;
-                                }
+                                CloseSpool();
                                 outFile = new StreamWriter(tokens[1]);
                             }
                             else if (tokens.Length > 1)
                             {
                                 if (tokens[1] == "off")
                                 {
-                                    if (outFile != null)
-                                    {
-                                        outFile.Close();
-                                    }
-                                    outFile = null;
+                                    CloseSpool();
                                 }
                                 else if (tokens[1] == "out")
                                 {
                                 }
                                 else
                                 {
-                                    if (outFile != null)
-                                    {
-                                        outFile.Close();
-                                        outFile = null;
-                                    }
+                                    CloseSpool();
                                     outFile = new StreamWriter(tokens[1]);
                                 }
                             }
@@ -2198,6 +2174,14 @@ namespace veltalinSqlExplorer
             scTime = false;
             scEcho = false;
             scReport = false;
+            CloseSpool();
+        }
+
+        /// <summary>
+        /// Closes the spool file, if one is open.
+        /// </summary>
+        private void CloseSpool()
+        {
             if (outFile != null)
             {
                 outFile.Close();
