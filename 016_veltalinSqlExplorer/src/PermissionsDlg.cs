@@ -219,9 +219,10 @@ namespace veltalinSqlExplorer
         }
 
         /// <summary>
-        /// Builds up to three comma-separated privilege lists per edited row, one each for grant,
-        /// revoke and grant-with-option. Example: Select=Yes, Delete=No, Insert=Yes,
-        /// Alter=WithGrant gives grant "SELECT,INSERT", revoke "DELETE" and with "ALTER".
+        /// Builds up to four comma-separated privilege lists per edited row, one each for grant,
+        /// revoke, grant-with-option and the grant option taken back. Example: Select=Yes,
+        /// Delete=No, Insert=Yes, Alter=WithGrant gives grant "SELECT,INSERT", revoke "DELETE" and
+        /// with "ALTER"; a right set from WithGrant to Yes goes into the last list too.
         /// </summary>
         private void buttonOK_Click(object sender, EventArgs e)
         {
@@ -239,6 +240,10 @@ namespace veltalinSqlExplorer
                     bool revokeV = false;
                     bool withV = false;
                     string user = (string)row["user"];
+                    string option = "";
+                    foreach (string right in new string[] { "Select", "Insert", "Delete", "Update", "Index", "Alter" })
+                        if ("WithGrant".Equals(row["has" + right, DataRowVersion.Original]) && "Yes".Equals(row["has" + right]))
+                            option += (option.Length > 0 ? "," : "") + right.ToUpperInvariant();
 
                     if (row["hasSelect", DataRowVersion.Original] != row["hasSelect", DataRowVersion.Current])
                     {
@@ -388,20 +393,20 @@ namespace veltalinSqlExplorer
                         foreach (TreeNode node in currentNode.Nodes)
                         {
                             if(node.Checked)
-                                SetPermissions(user, node.Text, grantV, grant, revokeV, revoke, withV, with);
+                                SetPermissions(user, node.Text, grantV, grant, revokeV, revoke, withV, with, option);
                         }
                     }
                     else
-                        SetPermissions(user, table, grantV, grant, revokeV, revoke, withV, with);
+                        SetPermissions(user, table, grantV, grant, revokeV, revoke, withV, with, option);
                 }
             }
         }
         /// <summary>
-        /// Runs up to three statements in a fixed order: GRANT, then REVOKE, then GRANT ... WITH
-        /// GRANT OPTION. A statement is sent only when its flag is set. A failure is reported and
-        /// the next statement still runs.
+        /// Runs up to four statements in a fixed order: GRANT, then REVOKE, then GRANT ... WITH
+        /// GRANT OPTION, then REVOKE GRANT OPTION FOR. A statement is sent only when its flag is
+        /// set, or its list is not empty. A failure is reported and the next statement still runs.
         /// </summary>
-        private void SetPermissions(string user, string table, bool grantv, string grant, bool revokev, string revoke, bool withv, string with)
+        private void SetPermissions(string user, string table, bool grantv, string grant, bool revokev, string revoke, bool withv, string with, string option)
         {
             string query;
 
@@ -453,6 +458,19 @@ namespace veltalinSqlExplorer
                     ShowError(ex);
                 }
 
+            }
+            if (option.Length > 0)
+            {
+                query = "REVOKE GRANT OPTION FOR " + option + " ON " + Utils.Quote(tableUser) + "." + Utils.Quote(table) + " FROM \"" + EscapeIdentifier(user) + "\"";
+                cmd.CommandText = query;
+                try
+                {
+                    cmd.ExecuteNonQuery();
+                }
+                catch (VeltalinSqlException ex)
+                {
+                    ShowError(ex);
+                }
             }
         }
         /// <summary>

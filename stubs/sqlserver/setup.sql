@@ -24,7 +24,8 @@ WHERE c.relkind IN ('r', 'v', 'p')
   AND coalesce(obj_description(c.oid, 'pg_class'), '') NOT IN ('synonym', 'public synonym')
 ;;
 -- Who may use a table (or run a procedure): its owner, with every right, and each grantee of
--- PostgreSQL's grants (public included); a right is 'y', or '' when not held.
+-- PostgreSQL's grants (public included); a right is 'y', 'g' when held with the grant option,
+-- or '' when not held.
 DROP VIEW IF EXISTS admin.systabauth CASCADE;
 CREATE VIEW admin.systabauth AS
 SELECT t.owner AS tblowner, t.tbl, t.owner AS grantee, 'y'::varchar AS sel, 'y'::varchar AS ins,
@@ -33,14 +34,15 @@ FROM admin.systables t
 UNION ALL
 SELECT n.nspname::varchar, c.relname::varchar,
        CASE WHEN a.grantee = 0 THEN 'public' ELSE pg_get_userbyid(a.grantee) END::varchar,
-       max(CASE WHEN a.privilege_type = 'SELECT' THEN 'y' ELSE '' END)::varchar,
-       max(CASE WHEN a.privilege_type = 'INSERT' THEN 'y' ELSE '' END)::varchar,
-       max(CASE WHEN a.privilege_type = 'DELETE' THEN 'y' ELSE '' END)::varchar,
-       max(CASE WHEN a.privilege_type = 'UPDATE' THEN 'y' ELSE '' END)::varchar,
-       max(CASE WHEN a.privilege_type = 'REFERENCES' THEN 'y' ELSE '' END)::varchar,
-       max(CASE WHEN a.privilege_type = 'TRIGGER' THEN 'y' ELSE '' END)::varchar, ''::varchar
+       max(CASE WHEN a.privilege_type = 'SELECT' THEN r.held ELSE '' END)::varchar,
+       max(CASE WHEN a.privilege_type = 'INSERT' THEN r.held ELSE '' END)::varchar,
+       max(CASE WHEN a.privilege_type = 'DELETE' THEN r.held ELSE '' END)::varchar,
+       max(CASE WHEN a.privilege_type = 'UPDATE' THEN r.held ELSE '' END)::varchar,
+       max(CASE WHEN a.privilege_type = 'REFERENCES' THEN r.held ELSE '' END)::varchar,
+       max(CASE WHEN a.privilege_type = 'TRIGGER' THEN r.held ELSE '' END)::varchar, ''::varchar
 FROM pg_class c JOIN pg_namespace n ON n.oid = c.relnamespace
 CROSS JOIN LATERAL aclexplode(c.relacl) a
+CROSS JOIN LATERAL (SELECT CASE WHEN a.is_grantable THEN 'g' ELSE 'y' END AS held) r
 WHERE c.relkind IN ('r', 'v', 'p') AND a.grantee <> c.relowner
   AND n.nspname NOT IN ('pg_catalog', 'information_schema') AND n.nspname NOT LIKE 'pg_toast%'
 GROUP BY n.nspname, c.relname, a.grantee

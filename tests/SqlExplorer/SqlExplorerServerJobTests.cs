@@ -465,6 +465,44 @@ namespace Tests.SqlExplorer
         }
 
         [Fact]
+        public void PermissionsSetToYesFromWithGrantTakeBackTheGrantOption()
+        {
+            using (Form1 form = Connected())
+            {
+                string user = Name("u");
+                string table = Name("p");
+                form.conn.CreateCommand("create user " + user + " identified by 'pw'").ExecuteNonQuery();
+                form.conn.CreateCommand("create table " + table + " (id integer)").ExecuteNonQuery();
+                form.conn.CreateCommand("grant select on " + table + " to " + user + " with grant option").ExecuteNonQuery();
+                try
+                {
+                    string shown = null;
+                    Click(form, Child(Folder(form, "admin", "Tables"), table), "&Permissions", delegate(Form f)
+                    {
+                        foreach (System.Data.DataRow row in Private.Get<System.Data.DataTable>(f, "dataTable1").Rows)
+                            if ((string)row["user"] == user)
+                            {
+                                shown = (string)row["hasSelect"];
+                                row["hasSelect"] = "Yes";
+                            }
+                        f.AcceptButton.PerformClick();
+                    });
+                    Assert.Equal("WithGrant", shown);
+                    VeltalinSqlCommand cmd = form.conn.CreateCommand("select sel from admin.systabauth where tbl = ? and grantee = ?");
+                    cmd.Parameters.Add("t", table);
+                    cmd.Parameters.Add("u", user);
+                    Assert.Equal("y", cmd.ExecuteScalar());
+                }
+                finally
+                {
+                    form.conn.CreateCommand("drop table " + table).ExecuteNonQuery();
+                    form.conn.CreateCommand("drop schema \"" + user + "\"").ExecuteNonQuery();
+                    form.conn.CreateCommand("drop role \"" + user + "\"").ExecuteNonQuery();
+                }
+            }
+        }
+
+        [Fact]
         public void CreatedDatabaseKeepsItsOwnTables()
         {
             string database = Name("db");
