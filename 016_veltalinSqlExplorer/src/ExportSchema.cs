@@ -1866,10 +1866,6 @@ namespace veltalinSqlExplorer
 							{
 								try
 								{ 
-									if (isFirst)
-									{
-										sql += ",";
-									}
 									string strValue;
 									if (reader.IsDBNull(i))
 									{
@@ -1900,6 +1896,12 @@ namespace veltalinSqlExplorer
 											strValue = strValue.Replace("'", "''");
 										}
 										strValue = "'" + strValue + "'";
+									}
+									// The comma goes in with the value it comes before, so a
+									// column that fails to read leaves none behind.
+									if (isFirst)
+									{
+										sql += ",";
 									}
 									sql += strValue;
 									isFirst = true;
