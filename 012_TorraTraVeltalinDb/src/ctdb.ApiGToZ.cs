@@ -165,9 +165,10 @@ namespace TorraTra.VeltalinDb
          return (TIME_TYPE)ctdbGetFieldDefaultTimeType(Field);
       }
 
-      public static string GetFieldDefaultValue(IntPtr Field, out Int32 Length)
+      unsafe public static string GetFieldDefaultValue(IntPtr Field, out Int32 Length)
       {
-         return ctdbGetFieldDefaultValue(Field, out Length);
+         sbyte* ptr = (sbyte*)ctdbGetFieldDefaultValue(Field, out Length);
+         return ((ptr == null) ? null : new string(ptr));
       }
 
       public static Int32 GetFieldLength(IntPtr Field)
@@ -273,11 +274,10 @@ namespace TorraTra.VeltalinDb
        *
        * @return  This function returns the database handle
        **/
-      unsafe public static IntPtr GetFirstActiveDatabase(IntPtr Session, [Out] Int64 ScanIndex)
+      unsafe public static IntPtr GetFirstActiveDatabase(IntPtr Session, ref Int64 ScanIndex)
       {
-         // The native call gets the address of this method's own copy of ScanIndex. Since Int64 is
-         // a value type, the caller's variable is never changed by this call.
-         return ctdbGetFirstActiveDatabase(Session, &ScanIndex);
+         fixed (Int64* pScanIndex = &ScanIndex)
+            return ctdbGetFirstActiveDatabase(Session, pScanIndex);
       }
 
       /** /brief This method is used to get the  next active database handle.
@@ -289,11 +289,10 @@ namespace TorraTra.VeltalinDb
        *
        * @return  This function returns the database handle
        **/
-      unsafe public static IntPtr GetNextActiveDatabase(IntPtr Session, [Out] Int64 ScanIndex)
+      unsafe public static IntPtr GetNextActiveDatabase(IntPtr Session, ref Int64 ScanIndex)
       {
-         // As in GetFirstActiveDatabase, only the local copy of ScanIndex is passed by address,
-         // and the caller's value stays as it was.
-         return ctdbGetNextActiveDatabase(Session, &ScanIndex);
+         fixed (Int64* pScanIndex = &ScanIndex)
+            return ctdbGetNextActiveDatabase(Session, pScanIndex);
       }
 
       public static HANDLE_ID GetHandleType(IntPtr Handle)
@@ -647,7 +646,11 @@ namespace TorraTra.VeltalinDb
        **/
       public static CTDBRET GetPadChar(IntPtr Handle, out char PadChar, out char DmlChar)
       {
-         return ctdbGetPadChar(Handle, out PadChar, out DmlChar);
+         Int32 pad, dml;
+         CTDBRET retval = ctdbGetPadChar(Handle, out pad, out dml);
+         PadChar = (char)pad;
+         DmlChar = (char)dml;
+         return retval;
       }
 
       /** /brief This method is used to get the session's path prefix for the data files.

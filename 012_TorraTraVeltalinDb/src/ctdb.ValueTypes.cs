@@ -717,10 +717,10 @@ private
     }
 
     /// <summary>
-    /// pBlob is passed by value, so the copy made here never reaches the caller's struct; failure
-    /// is detected by a null data pointer, not by the return code.
+    /// Copies the blob into the caller's pBlob; failure is detected by a null data pointer, not by
+    /// the return code.
     /// </summary>
-    public void GetBlob(ctdbBLOB pBlob) {
+    public void GetBlob(out ctdbBLOB pBlob) {
         CTDBRET retValue;
         retValue = ctdb.BlobSet(out pBlob, m_blob.data, m_blob.size);
         if (pBlob.data == System.IntPtr.Zero) {

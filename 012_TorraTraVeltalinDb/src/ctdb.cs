@@ -60,7 +60,7 @@ namespace TorraTra.VeltalinDb
 	    [DllImport("ctreedbs.dll", CallingConvention=CallingConvention.Cdecl)]
 	    static extern TIME_TYPE ctdbGetFieldDefaultTimeType(IntPtr Field);
 	    [DllImport("ctreedbs.dll", CallingConvention=CallingConvention.Cdecl)]
-	    static extern String ctdbGetFieldDefaultValue(IntPtr Field, out Int32 Len);
+	    unsafe static extern char* ctdbGetFieldDefaultValue(IntPtr Field, out Int32 Len);
 	    [DllImport("ctreedbs.dll", CallingConvention=CallingConvention.Cdecl)]
 	    static extern Int32 ctdbGetFieldLength(IntPtr Field);
 	    [DllImport("ctreedbs.dll", CallingConvention=CallingConvention.Cdecl)]
@@ -152,7 +152,7 @@ namespace TorraTra.VeltalinDb
 	    [DllImport("ctreedbs.dll", CallingConvention=CallingConvention.Cdecl)]
 	    static extern OPS_MODE ctdbGetOperationState(IntPtr Handle);
 	    [DllImport("ctreedbs.dll", CallingConvention=CallingConvention.Cdecl)]
-	    static extern CTDBRET ctdbGetPadChar(IntPtr Handle, out char PadChar, out char DmlChar);
+	    static extern CTDBRET ctdbGetPadChar(IntPtr Handle, out Int32 PadChar, out Int32 DmlChar);
 	    [DllImport("ctreedbs.dll", CallingConvention=CallingConvention.Cdecl)]
 	    unsafe static extern char* ctdbGetPathPrefix(IntPtr Session);
 	    [DllImport("ctreedbs.dll", CallingConvention=CallingConvention.Cdecl)]

@@ -725,12 +725,8 @@ public partial class VeltalinDatabase
     [DllImport(veltalinDll, CallingConvention = CallingConvention.Cdecl)]
     private static extern TIME_TYPE ctdbGetFieldDefaultTimeType(nint Field);
 
-    /// <summary>
-    /// Unlike the char* returns, this one declares string, so the marshaler converts the returned
-    /// pointer into a managed string and takes over the native buffer.
-    /// </summary>
     [DllImport(veltalinDll, CallingConvention = CallingConvention.Cdecl)]
-    private static extern string ctdbGetFieldDefaultValue(nint Field, out int Len);
+    private static extern unsafe char* ctdbGetFieldDefaultValue(nint Field, out int Len);
 
     [DllImport(veltalinDll, CallingConvention = CallingConvention.Cdecl)]
     private static extern int ctdbGetFieldLength(nint Field);
@@ -881,7 +877,7 @@ public partial class VeltalinDatabase
     private static extern OPS_MODE ctdbGetOperationState(nint Handle);
 
     [DllImport(veltalinDll, CallingConvention = CallingConvention.Cdecl)]
-    private static extern CTDBRET ctdbGetPadChar(nint Handle, out char PadChar, out char DmlChar);
+    private static extern CTDBRET ctdbGetPadChar(nint Handle, out int PadChar, out int DmlChar);
 
     [DllImport(veltalinDll, CallingConvention = CallingConvention.Cdecl)]
     private static extern unsafe char* ctdbGetPathPrefix(nint Session);

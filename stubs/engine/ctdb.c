@@ -426,7 +426,7 @@ void *ctdbGetFieldByName(void *Table, const char *FieldName) { return NULL; }
 int32_t ctdbGetFieldDataLength(void *Record, int32_t FieldNbr) { return OK; }
 int32_t ctdbGetFieldDefaultDateType(void *Field) { return OK; }
 int32_t ctdbGetFieldDefaultTimeType(void *Field) { return OK; }
-char *ctdbGetFieldDefaultValue(void *Field, int32_t *Len) { if (Len) *Len = 0; return strdup(""); }
+char *ctdbGetFieldDefaultValue(void *Field, int32_t *Len) { if (Len) *Len = 0; return (char *)empty; }
 void *ctdbGetFieldHandle(void *Handle) { return Handle; }
 int32_t ctdbGetFieldLength(void *Field) { return OK; }
 char *ctdbGetFieldName(void *Field) { return (char *)empty; }
@@ -505,7 +505,7 @@ int32_t ctdbGetMinute(uint32_t Time) { return OK; }
 int32_t ctdbGetMonth(uint32_t Date) { return OK; }
 void *ctdbGetNextActiveDatabase(void *Handle, int64_t *pScanIndex) { return NULL; }
 uint32_t ctdbGetOperationState(void *Handle) { return OK; }
-int32_t ctdbGetPadChar(void *Handle, char *PadChar, char *DmlChar)
+int32_t ctdbGetPadChar(void *Handle, int32_t *PadChar, int32_t *DmlChar)
 {
 	if (PadChar) *PadChar = 0;
 	if (DmlChar) *DmlChar = 0;
