@@ -74,8 +74,7 @@ namespace TorraTra.Dtree
 			m_ErrProvider.BlinkStyle = System.Windows.Forms.ErrorBlinkStyle.NeverBlink;
 			m_ErrProvider.SetIconAlignment( this, ErrorIconAlignment.MiddleRight );
 
-			// Subscribes to a static event that is not removed in Dispose, so the application
-			// keeps a reference to this control.
+			// Subscribes to a static event; Dispose removes the handler.
 			dtApp.OnStatusChanged += new dtApp.StatusChangedDelegate( dtApp_OnStatusChanged );
 		}
 
@@ -128,6 +127,7 @@ namespace TorraTra.Dtree
 		{
 			if( disposing )
 			{
+				dtApp.OnStatusChanged -= new dtApp.StatusChangedDelegate( dtApp_OnStatusChanged );
 				if(components != null)
 				{
 					components.Dispose();
@@ -633,10 +633,10 @@ namespace TorraTra.Dtree
 		/// <param name="m"></param>
 		protected override void WndProc( ref Message m )
 		{
-			// Swallows key-up (0x101) before the base CheckBox sees it, so a released key never
-			// reaches the default key-up handling. Any key-up logic added to this control must run
+			// Swallows key-up (0x101) before the base CheckBox sees it, except for the space bar,
+			// whose release toggles the box. Any key-up logic added to this control must run
 			// before this return.
-			if( m.Msg==0x101 )
+			if( m.Msg==0x101 && (Keys)(int)m.WParam!=Keys.Space )
 			{
 				return;
 			}

@@ -118,6 +118,7 @@ namespace TorraTra.Dtree {
 		{
 			if( disposing )
 			{
+				dtApp.OnStatusChanged -= new dtApp.StatusChangedDelegate(dtApp_OnStatusChanged);
 				if(components != null)
 				{
 					components.Dispose();
@@ -398,8 +399,7 @@ namespace TorraTra.Dtree {
 		private bool ShouldSerializeStatusOptions()
 		{
 			bool serialize = false;
-			// Delete is not checked, so options set only for Delete are not serialized.
-			if(m_StatusOptions.Normal != 0 || m_StatusOptions.Insert != 0 || m_StatusOptions.User != 0)serialize=true;
+			if(m_StatusOptions.Normal != 0 || m_StatusOptions.Insert != 0 || m_StatusOptions.Delete != 0 || m_StatusOptions.User != 0)serialize=true;
 			return serialize;
 		}
 

@@ -19,6 +19,13 @@ namespace TorraTra.Dtree
 			dtApp.OnStatusChanged += new dtApp.StatusChangedDelegate(dtApp_OnStatusChanged);
 		}
 
+		protected override void Dispose(bool disposing)
+		{
+			if (disposing)
+				dtApp.OnStatusChanged -= new dtApp.StatusChangedDelegate(dtApp_OnStatusChanged);
+			base.Dispose(disposing);
+		}
+
 		private void dtApp_OnStatusChanged(dtApp.STATUS Status)
 		{
 			switch (Status)

@@ -126,6 +126,13 @@ namespace TorraTra.Dtree
 			dtApp.OnStatusChanged += new dtApp.StatusChangedDelegate(dtApp_OnStatusChanged);
 		}
 
+		protected override void Dispose(bool disposing)
+		{
+			if (disposing)
+				dtApp.OnStatusChanged -= new dtApp.StatusChangedDelegate(dtApp_OnStatusChanged);
+			base.Dispose(disposing);
+		}
+
 		#region properties
 
 		[Browsable(false), DesignerSerializationVisibility(DesignerSerializationVisibility.Hidden)]

@@ -264,6 +264,18 @@ namespace Tests.Dtree
         }
 
         [Fact]
+        public void SpaceTogglesTheCheckBox()
+        {
+            dtCheckBox chk = new dtCheckBox();
+            IntPtr handle = chk.Handle;
+            bool before = chk.Checked;
+            Tests.Private.Call(chk, "WndProc", Message.Create(handle, 0x100, (IntPtr)Keys.Space, IntPtr.Zero));
+            Tests.Private.Call(chk, "WndProc", Message.Create(handle, 0x101, (IntPtr)Keys.Space, IntPtr.Zero));
+            Assert.NotEqual(before, chk.Checked);
+            chk.Dispose();
+        }
+
+        [Fact]
         public void StatusOptionsHideAndDisableByEditState()
         {
             dtTextBox tb = TextBox(a => { });
@@ -271,7 +283,9 @@ namespace Tests.Dtree
             dtComboBox cb = new dtComboBox();
             cb.StatusOptions = new dtStatusOptions(0, (int)dtStatusOptions.OPTION.HIDE_CONTROL, 0, 0);
             dtLabel label = new dtLabel();
-            label.StatusOptions = new dtStatusOptions((int)dtStatusOptions.OPTION.HIDE_CONTROL, 0, 0, 0);
+            label.StatusOptions = new dtStatusOptions((int)dtStatusOptions.OPTION.HIDE_CONTROL, 0, (int)dtStatusOptions.OPTION.HIDE_CONTROL, 0);
+            dtCheckBox chk = new dtCheckBox();
+            chk.StatusOptions = new dtStatusOptions(0, (int)dtStatusOptions.OPTION.HIDE_CONTROL, 0, 0);
             ((ISupportInitialize)cb).BeginInit();
             ((ISupportInitialize)cb).EndInit();
             ((ISupportInitialize)label).BeginInit();
@@ -288,6 +302,22 @@ namespace Tests.Dtree
                 Assert.True(tb.Enabled, "text box enabled in DELETE");
                 Assert.False(tb.Visible, "text box visible in DELETE");
                 Assert.True(cb.Visible, "combo box visible in DELETE");
+
+                // Disposed controls no longer follow the status.
+                tb.Dispose();
+                cb.Dispose();
+                label.Dispose();
+                chk.Dispose();
+                dtApp.Status = dtApp.STATUS.INSERT;
+                Assert.False(tb.Visible, "disposed text box shown in INSERT");
+                Assert.True(cb.Visible, "disposed combo box hidden in INSERT");
+                Assert.False(label.Visible, "disposed label shown in INSERT");
+                Assert.True(chk.Visible, "disposed check box hidden in INSERT");
+
+                // Options set for the Delete status alone are saved with the form.
+                dtComboBox deleteOnly = new dtComboBox();
+                deleteOnly.StatusOptions = new dtStatusOptions(0, 0, (int)dtStatusOptions.OPTION.HIDE_CONTROL, 0);
+                Assert.True(TypeDescriptor.GetProperties(deleteOnly)["StatusOptions"].ShouldSerializeValue(deleteOnly));
             }
             finally
             {
