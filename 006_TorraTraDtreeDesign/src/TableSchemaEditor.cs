@@ -924,6 +924,7 @@ namespace TorraTra.Dtree.Design
 		private void SetTableSchema()
 		{
 			// The table schema is replaced entirely. Rows without a name are dropped.
+			table.IsHuge = isHuge;
 			table.Schema.Fields.Clear();
 			table.Schema.Indexes.Clear();
 			
@@ -1130,7 +1131,7 @@ namespace TorraTra.Dtree.Design
                     // The path is set again before Create, after Open and Remove have run against
                     // the same table object.
                     tb.SetPath(table.Path);
-                    tb.Create(table.TableName, CREATE_MODE.NORMAL_CREATE);
+                    tb.Create(table.TableName, isHuge ? CREATE_MODE.LARGE_FILE_ENABLED : CREATE_MODE.NORMAL_CREATE);
 
                     tb.Commit();
 

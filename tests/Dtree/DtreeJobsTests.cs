@@ -120,7 +120,7 @@ namespace Tests.Dtree
         }
 
         [Fact]
-        public void TheSchemaEditorSavesANewIndexWithItsSegments()
+        public void TheSchemaEditorSavesANewIndexWithItsSegmentsAndTheHugeFlag()
         {
             dtTable table = new dtTable();
             table.TableName = "customers";
@@ -135,8 +135,10 @@ namespace Tests.Dtree
                 Call(editor, "indexDG_UserAddedRow", indexes, new DataGridViewRowEventArgs(indexes.Rows[0]));
                 Get<DataGridView>(editor, "segmentDG").Rows.Add("name", "SCHSEG_SEG", false);
                 Call(editor, "segmentDG_Leave", editor, EventArgs.Empty);
+                Get<CheckBox>(editor, "hugeCB").Checked = true;
                 Call(editor, "OKButton_Click", editor, EventArgs.Empty);
                 Assert.Single(table.Schema.Indexes["IDX1"].Segments);
+                Assert.True(table.IsHuge);
             }
             finally
             {
